@@ -1,0 +1,1203 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+
+namespace ZensaNia
+{
+  internal partial class Module1
+  {
+    #region Module1
+
+    /// <summary>
+    /// Writes or reads nCount 32-bit values through the archive. Bit 0 of the archive's mode word
+    /// at offset 24 selects the direction: clear means storing, set means loading. A null pElements
+    /// is accepted only when nCount is 0.
+    /// </summary>
+    internal unsafe static void cey(CArchive* ar, uint* pElements, int nCount)
+    {
+      if (nCount != 0 && pElements == null)
+      {
+        AfxThrowInvalidArgException();
+      }
+      uint nLoadRemaining;
+      uint nStoreRemaining;
+      uint nSize;
+      uint* lpTemp;
+      if ((*(int*)((nint)ar + 24) & 1) == 0)
+      {
+        nStoreRemaining = (uint)nCount;
+        uint nChunk;
+        uint* pData = pElements;
+        if ((uint)nCount > 0U)
+        {
+          do
+          {
+            // Each chunk holds at most 536870911 elements, so the byte count nChunk * 4 stays at
+            // 2147483644 and cannot wrap a uint. For example, 600000000 elements go out as one
+            // chunk of 536870911 and one of 63129089.
+            int nLimited = 536870911 < nStoreRemaining ? 536870911 : (int)nStoreRemaining;
+            nChunk = (uint)nLimited;
+            ehq(ar, pData, nChunk * 4U);
+            nStoreRemaining -= nChunk;
+            pData = (uint*)((nint)(nChunk * 4U) + (nint)pData);
+          }
+          while (nStoreRemaining > 0U);
+        }
+      }
+      else
+      {
+        nLoadRemaining = (uint)nCount;
+        lpTemp = pElements;
+        if ((uint)nCount > 0U)
+        {
+          do
+          {
+            int nLimited = 536870911 < nLoadRemaining ? 536870911 : (int)nLoadRemaining;
+            nSize = (uint)nLimited;
+            uint nBytes = nSize * 4U;
+            // A short read means the archive ended before all nCount values arrived. This raises
+            // an archive exception, so the caller never sees a partly filled buffer reported as
+            // complete.
+            if (ehp(ar, lpTemp, nBytes) != nBytes)
+            {
+              AfxThrowArchiveException(3, 0);
+              return;
+            }
+            nLoadRemaining -= nSize;
+            lpTemp = (uint*)((nint)(nSize * 4U) + (nint)lpTemp);
+          }
+          while (nLoadRemaining > 0U);
+        }
+      }
+    }
+
+    /// <summary>
+    /// This is the signed twin of cey. It uses the same direction bit, the same chunk cap and the
+    /// same short-read exception; only the element pointer type differs.
+    /// </summary>
+    internal unsafe static void cez(CArchive* ar, int* pElements, int nCount)
+    {
+      if (nCount != 0 && pElements == null)
+      {
+        AfxThrowInvalidArgException();
+      }
+      uint nLoadRemaining;
+      uint nStoreRemaining;
+      uint nSize;
+      int* lpTemp;
+      if ((*(int*)((nint)ar + 24) & 1) == 0)
+      {
+        nStoreRemaining = (uint)nCount;
+        uint nChunk;
+        int* pData = pElements;
+        if ((uint)nCount > 0U)
+        {
+          do
+          {
+            int nLimited = 536870911 < nStoreRemaining ? 536870911 : (int)nStoreRemaining;
+            nChunk = (uint)nLimited;
+            ehq(ar, pData, nChunk * 4U);
+            nStoreRemaining -= nChunk;
+            pData = (int*)((nint)(nChunk * 4U) + (nint)pData);
+          }
+          while (nStoreRemaining > 0U);
+        }
+      }
+      else
+      {
+        nLoadRemaining = (uint)nCount;
+        lpTemp = pElements;
+        if ((uint)nCount > 0U)
+        {
+          do
+          {
+            int nLimited = 536870911 < nLoadRemaining ? 536870911 : (int)nLoadRemaining;
+            nSize = (uint)nLimited;
+            uint nBytes = nSize * 4U;
+            if (ehp(ar, lpTemp, nBytes) != nBytes)
+            {
+              AfxThrowArchiveException(3, 0);
+              return;
+            }
+            nLoadRemaining -= nSize;
+            lpTemp = (int*)((nint)(nSize * 4U) + (nint)lpTemp);
+          }
+          while (nLoadRemaining > 0U);
+        }
+      }
+    }
+
+    internal unsafe static void* cfe(std.jn* p)
+    {
+      return (void*)((nint)p + 4);
+    }
+
+    internal unsafe static int cfk(ATL.an* pElement1, sbyte** pElement2)
+    {
+      if (pElement1 == null || pElement2 == null)
+      {
+        AfxThrowInvalidArgException();
+      }
+      sbyte* ptr = *pElement2;
+      return (byte)(efl(pElement1, ptr) == 0 ? 1 : 0);
+    }
+
+    internal unsafe static void cfl(CMapStringToPtr* p, sbyte* key, void* newValue)
+    {
+      *(int*)eic(p, key) = (int)newValue;
+    }
+
+    internal unsafe static void cfm(CMapStringToString* p, sbyte* key, sbyte* newValue)
+    {
+      efd(ego(p, key), newValue);
+    }
+
+    /// <summary>
+    /// Computes the 32-bit FNV-1a hash: start from the offset basis, then for each byte XOR it in
+    /// before multiplying by the FNV prime. With _Count of 0 the loop is skipped and the offset
+    /// basis 2166136261 is returned unchanged.
+    /// </summary>
+    internal unsafe static uint cgh(byte* _First, uint _Count)
+    {
+      uint index;
+      uint hash = 2166136261U;
+      index = 0U;
+      if (0U < _Count)
+      {
+        do
+        {
+          hash = (uint)(((*(byte*)(index + _First)) ^ hash) * 16777619);
+          index++;
+        }
+        while (index < _Count);
+      }
+      return hash;
+    }
+
+    /// <summary>
+    /// Maps the first character of a label to a bucket from 0 to 35. Digits go to 0 through 9.
+    /// Letters go to 10 through 35 without regard to case, because 'A' - '7' and 'a' - 'W' are both
+    /// 10. Any other character also lands in 35, so it shares a bucket with 'Z' and 'z'.
+    /// </summary>
+    internal static int GetMapLabelValueIndex(sbyte cFirstChar)
+    {
+      int index = 35;
+      if (_ismbcdigit((uint)cFirstChar) != 0)
+      {
+        index = cFirstChar - '0';
+      }
+      else if (_ismbcupper((uint)cFirstChar) != 0)
+      {
+        index = cFirstChar - '7';
+      }
+      else if (_ismbclower((uint)cFirstChar) != 0)
+      {
+        index = cFirstChar - 'W';
+      }
+      return index;
+    }
+
+    unsafe internal static void cgq(std.lm* p)
+    {
+      cnn((std.ok*)p);
+    }
+
+    /// <summary>
+    /// Compacts the database file once it reaches the size limit stored at offset 388. Returns true
+    /// only when a compaction ran. Nothing happens unless both the database manager and the session
+    /// manager exist and the path is non-empty and exists on disk.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    unsafe internal static bool chf(CLabelDatabaseBuilder* p)
+    {
+      CLabelDatabaseBuilder* pCLabelDatabaseBuilder;
+      CLabelDatabaseBuilder* pLabelDb;
+      uint uSizeDb;
+      uint uCompactedSize;
+      CLabelDatabaseBuilder* pDatabaseManagerSlot;
+      bool flag = false;
+      if (*(int*)(pDatabaseManagerSlot = (CLabelDatabaseBuilder*)((nuint)p + 400L)) != 0)
+      {
+        pLabelDb = (CLabelDatabaseBuilder*)((nuint)p + 404L);
+        if (*(int*)pLabelDb != 0)
+        {
+          pCLabelDatabaseBuilder = (CLabelDatabaseBuilder*)((nuint)p + 360L);
+          if (0U != efh((ATL.bn*)pCLabelDatabaseBuilder))
+          {
+            // chv returns uint.MaxValue when it cannot get the size, so that value is excluded
+            // rather than treated as a huge file that needs compacting.
+            if (PathFileExistsA(efj((ATL.bn*)pCLabelDatabaseBuilder)) != 0 && (uSizeDb = chv(p, efj((ATL.bn*)pCLabelDatabaseBuilder))) >= (uint)(*(int*)((nuint)p + 388L)) && uint.MaxValue != uSizeDb)
+            {
+              // The database and session are closed before compaction and only afterwards is the
+              // file handled by path again, so the file is not compacted while its connection is
+              // still open.
+              cgx(p);
+              CloseDatabaseOleDBAndCompact((COleDBDatabaseManager**)(nuint)((nuint)p + 400L), (COleDBSessionManager**)(nuint)pLabelDb);
+              chk(p, efj((ATL.bn*)pCLabelDatabaseBuilder));
+              uCompactedSize = chv(p, efj((ATL.bn*)pCLabelDatabaseBuilder));
+              // If compaction did not bring the file under the limit, the limit moves halfway from
+              // the compacted size toward 2^31. That stops every later call from compacting again.
+              // For example, a compacted size of 100000000 gives 100000000 + (2147483648 -
+              // 100000000) / 2 = 1123741824.
+              if (uCompactedSize >= (uint)(*(int*)((nuint)p + 388L)))
+              {
+                *(int*)((nuint)p + 388L) = (int)(((uint)(int.MinValue - uCompactedSize) >> (int)1) + uCompactedSize);
+              }
+              chp(p);
+              flag = true;
+            }
+          }
+        }
+      }
+      return flag;
+    }
+
+    /// <summary>
+    /// Opens the label database, creating the file first if it is missing. Returns 1 only when both
+    /// the data source and the session opened; otherwise it returns 0. Managers made by an earlier
+    /// call are reused, never replaced.
+    /// </summary>
+    unsafe internal static int chj(CLabelDatabaseBuilder* p)
+    {
+      int bDoClose = 0;
+      bool bCreated = false;
+
+      // if it does not exist, create it from scratch
+      if (0 == CheckFileExistence(efj((ATL.bn*)((nuint)p + 360L))))
+      {
+        chl(p, efj((ATL.bn*)((nuint)p + 360L)), (ATL.an*)((nuint)p + 364L), (ATL.an*)((nuint)p + 372L), (ATL.an*)((nuint)p + 376L), (ATL.an*)((nuint)p + 380L), *(int*)((nuint)p + 304L));
+        bCreated = true;
+      }
+
+      COleDBDatabaseManager** ppDatabaseManager = (COleDBDatabaseManager**)((nuint)p + 400L);
+      COleDBSessionManager** ppSessionManager = (COleDBSessionManager**)((nuint)p + 404L);
+
+      // if we don't have the session and database manager pointers, create them
+      if (*ppDatabaseManager == null)
+      {
+        // The sizes 12 and 100 must match the sizes passed to delete here and in ckh and ckg,
+        // which free these same objects.
+        COleDBDatabaseManager* pNewDatabaseManager = (COleDBDatabaseManager*)@new(12U);
+        bool bConstructed = false;
+        try
+        {
+          *ppDatabaseManager = pNewDatabaseManager != null ? dkl(pNewDatabaseManager) : null;
+          bConstructed = true;
+        }
+        finally
+        {
+          // The flag is set only after the constructor returns. If construction throws, the raw
+          // allocation is freed here and the slot keeps its previous null.
+          if (!bConstructed)
+          {
+            delete(pNewDatabaseManager, 12U);
+          }
+        }
+      }
+
+
+      if (*ppSessionManager == null)
+      {
+        COleDBSessionManager* pNewSessionManager = (COleDBSessionManager*)@new(100U);
+        bool bConstructed = false;
+        try
+        {
+          *ppSessionManager = pNewSessionManager != null ? dld(pNewSessionManager) : null;
+          bConstructed = true;
+        }
+        finally
+        {
+          if (!bConstructed)
+          {
+            delete(pNewSessionManager, 100U);
+          }
+        }
+      }
+
+      // If there were no errors, open the DB and return 1, otherwise return 0
+      if (*ppDatabaseManager != null && *ppSessionManager != null)
+      {
+        if (dkn(*ppDatabaseManager, efj((ATL.bn*)((nuint)p + 360L)), true) && dlg(*ppSessionManager, (ATL.CDataSource*)((nint)(*ppDatabaseManager) + 8), efj((ATL.bn*)((nuint)p + 360L))))
+        {
+          bDoClose = 1;
+          // Version fields are written only into a file created in this call. An existing database
+          // keeps the fields it already has.
+          if (bCreated)
+          {
+            SetNewLabelSiteVersionFields(*ppSessionManager, (ATL.an*)((nuint)p + 368L));
+          }
+        }
+
+        return bDoClose;
+      }
+
+      return 0;
+    }
+
+    /// <summary>
+    /// Closes cached queries whose use counters have passed their thresholds, or all of them when
+    /// bForceClose is set. The thresholds are 2500, 2500, 2500, 500 and 1000. The first check is
+    /// strictly greater than 2500, while the others use greater-or-equal. Each pointer is tested
+    /// for null because any query may never have been opened.
+    /// </summary>
+    unsafe internal static void chq(CLabelDatabaseBuilder* p, [MarshalAs(UnmanagedType.U1)]bool bForceClose)
+    {
+      if (*(int*)((nuint)p + 556L) != 0)
+      {
+        dbc(*(void**)((nuint)p + 556L));
+      }
+
+      if (*(int*)((nuint)p + 352L) > 2500 || bForceClose)
+      {
+        if (*(int*)((nuint)p + 23368L) != 0)
+        {
+          cmz(*(ATL.oe**)((nuint)p + 23368L));
+        }
+      }
+
+      if (*(int*)((nuint)p + 340L) >= 2500 || bForceClose)
+      {
+        if (*(int*)((nuint)p + 23360L) != 0)
+        {
+          cne(*(ATL.of**)((nuint)p + 23360L));
+        }
+      }
+
+      if (*(int*)((nuint)p + 336L) >= 2500 || bForceClose)
+      {
+        if (*(int*)((nuint)p + 23364L) != 0)
+        {
+          cms(*(ATL.oc**)((nuint)p + 23364L));
+        }
+      }
+
+      if (*(int*)((nuint)p + 348L) >= 500 || bForceClose)
+      {
+        if (*(int*)((nuint)p + 23372L) != 0)
+        {
+          cmo(*(ATL.oa**)((nuint)p + 23372L));
+        }
+      }
+
+      // The two queries here close together under one counter. The queries in the nested block
+      // below close only on a forced close, never because of usage.
+      if (*(int*)((nuint)p + 344L) >= 1000 || bForceClose)
+      {
+        if (*(int*)((nuint)p + 23352L) != 0)
+        {
+          cmv(*(ATL.od**)((nuint)p + 23352L));
+        }
+
+        if (*(int*)((nuint)p + 23356L) != 0)
+        {
+          cni(*(ATL.og**)((nuint)p + 23356L));
+        }
+
+        if (bForceClose)
+        {
+          if (*(int*)((nuint)p + 23376L) != 0)
+          {
+            cmf(*(ATL.nu**)((nuint)p + 23376L));
+          }
+
+          if (*(int*)((nuint)p + 23380L) != 0)
+          {
+            cmk(*(ATL.ny**)((nuint)p + 23380L));
+          }
+
+          if (*(int*)((nuint)p + 23384L) != 0)
+          {
+            cmh(*(ATL.nw**)((nuint)p + 23384L));
+          }
+
+          if (*(int*)((nuint)p + 23388L) != 0)
+          {
+            cdd(*(void**)((nuint)p + 23388L));
+          }
+
+          if (*(int*)((nuint)p + 23412L) != 0)
+          {
+            cmc(*(ATL.nt**)((nuint)p + 23412L));
+          }
+
+          if (*(int*)((nuint)p + 23392L) != 0)
+          {
+            clz(*(ATL.nr**)((nuint)p + 23392L));
+          }
+
+          if (*(int*)((nuint)p + 23396L) != 0)
+          {
+            clw(*(ATL.np**)((nuint)p + 23396L));
+          }
+
+          if (*(int*)((nuint)p + 23400L) != 0)
+          {
+            cls(*(ATL.nn**)((nuint)p + 23400L));
+          }
+        }
+      }
+    }
+
+    /// <summary>
+    /// Comparator in qsort style for records whose path string pointer sits at offset 4. It
+    /// compares case-insensitively with multibyte awareness and returns a negative, zero or
+    /// positive result.
+    /// </summary>
+    unsafe public static int CompareIndexSystemPath(void* pvPointer1, void* pvPointer2)
+    {
+      sbyte* pszSystemPath2;
+      pszSystemPath2 = *(sbyte**)((nint)pvPointer2 + 4);
+      return _mbsicmp(*(byte**)((nint)pvPointer1 + 4), (byte*)pszSystemPath2);
+    }
+
+    /// <summary>
+    /// Destroys and frees the owned session manager, if there is one. The 100-byte size matches the
+    /// allocation in chj. The slot itself is left unchanged.
+    /// </summary>
+    unsafe internal static void ckg(std.mr* p)
+    {
+      COleDBSessionManager* pCOleDBSessionManager;
+      if (*(int*)p != 0)
+      {
+        pCOleDBSessionManager = (COleDBSessionManager*)((nuint)(*(int*)p));
+        dlf(pCOleDBSessionManager);
+        delete(pCOleDBSessionManager, 100U);
+      }
+    }
+
+    /// <summary>
+    /// Same as ckg for the database manager, whose allocation is 12 bytes.
+    /// </summary>
+    unsafe internal static void ckh(std.ms* p)
+    {
+      COleDBDatabaseManager* pCOleDBDatabaseManager;
+      if (*(int*)p != 0)
+      {
+        pCOleDBDatabaseManager = (COleDBDatabaseManager*)((nuint)(*(int*)p));
+        dkm(pCOleDBDatabaseManager);
+        delete(pCOleDBDatabaseManager, 12U);
+      }
+    }
+
+    /// <summary>
+    /// Each of these close helpers acts only when a rowset is held. It releases the accessor
+    /// bindings against that rowset first and then releases the rowset, since the bindings belong
+    /// to the rowset. Calling one again after the rowset is gone has no effect.
+    /// </summary>
+    unsafe internal static void ckl(ATL.mu* p)
+    {
+      IRowset* pIRowset;
+      ATL.mu* pStringAccessor;
+      pStringAccessor = (ATL.mu*)((nuint)p + 1064L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        cob((ATL.om*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cnz((ATL.mt*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void ckp(ATL.mw* p)
+    {
+      IRowset* pIRowset;
+      ATL.mw* pStringAccessor;
+      pStringAccessor = (ATL.mw*)((nuint)p + 16L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        coh((ATL.oo*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        coe((ATL.mv*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cku(ATL.na* p)
+    {
+      IRowset* pIRowset;
+      ATL.na* pStringAccessor;
+      pStringAccessor = (ATL.na*)((nuint)p + 328L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        col((ATL.op*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        coj((ATL.mz*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void ckx(ATL.nc* p)
+    {
+      IRowset* pIRowset;
+      ATL.nc* pStringAccessor;
+      pStringAccessor = (ATL.nc*)((nuint)p + 96L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        csh((ATL.oq*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        con((ATL.nb*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cla(ATL.ne* p)
+    {
+      IRowset* pIRowset;
+      ATL.ne* pStringAccessor;
+      pStringAccessor = (ATL.ne*)((nuint)p + 840L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        csj((ATL.os*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        coq((ATL.nd*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cld(ATL.ng* p)
+    {
+      IRowset* pIRowset;
+      ATL.ng* pStringAccessor;
+      pStringAccessor = (ATL.ng*)((nuint)p + 272L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        cox((ATL.ot*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cou((ATL.nf*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void clh(ATL.ni* p)
+    {
+      IRowset* pIRowset;
+      ATL.ni* pStringAccessor;
+      pStringAccessor = (ATL.ni*)((nuint)p + 272L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        cpd((ATL.ou*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cpa((ATL.nh*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void clk(ATL.nj* p)
+    {
+      IRowset* pIRowset;
+      ATL.nj* pStringAccessor;
+      pStringAccessor = (ATL.nj*)((nuint)p + 532L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        csv((ATL.ov*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cpe((ATL.pl*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void clo(ATL.nl* p)
+    {
+      IRowset* pIRowset;
+      ATL.nl* pStringAccessor;
+      pStringAccessor = (ATL.nl*)((nuint)p + 20L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        crj((ATL.ow*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cpj((ATL.nk*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cls(ATL.nn* p)
+    {
+      IRowset* pIRowset;
+      ATL.nn* pStringAccessor;
+      pStringAccessor = (ATL.nn*)((nuint)p + 272L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        csy((ATL.ox*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cpn((ATL.nm*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void clw(ATL.np* p)
+    {
+      IRowset* pIRowset;
+      ATL.np* pStringAccessor;
+      pStringAccessor = (ATL.np*)((nuint)p + 792L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        crk((ATL.oy*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cpr((ATL.no*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void clz(ATL.nr* p)
+    {
+      IRowset* pIRowset;
+      ATL.nr* pStringAccessor;
+      pStringAccessor = (ATL.nr*)((nuint)p + 20L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        ctb((ATL.oz*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cpv((ATL.nq*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cmc(ATL.nt* p)
+    {
+      IRowset* pIRowset;
+      ATL.nt* pStringAccessor;
+      pStringAccessor = (ATL.nt*)((nuint)p + 28L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        cri((ATL.pa*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cqa((ATL.ns*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cmf(ATL.nu* p)
+    {
+      IRowset* pIRowset;
+      ATL.nu* pStringAccessor;
+      pStringAccessor = (ATL.nu*)((nuint)p + 20L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        cti((ATL.pb*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cqc((ATL.jf*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cmh(ATL.nw* p)
+    {
+      IRowset* pIRowset;
+      ATL.nw* pStringAccessor;
+      pStringAccessor = (ATL.nw*)((nuint)p + 528L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        cte((ATL.pc*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cqg((ATL.nv*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cmk(ATL.ny* p)
+    {
+      IRowset* pIRowset;
+      ATL.ny* pStringAccessor;
+      pStringAccessor = (ATL.ny*)((nuint)p + 272L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        ctg((ATL.pd*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cqk((ATL.nx*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cmo(ATL.oa* p)
+    {
+      IRowset* pIRowset;
+      ATL.oa* pStringAccessor;
+      pStringAccessor = (ATL.oa*)((nuint)p + 4112L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        ctk((ATL.pe*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cqn((ATL.nz*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cms(ATL.oc* p)
+    {
+      IRowset* pIRowset;
+      ATL.oc* pStringAccessor;
+      pStringAccessor = (ATL.oc*)((nuint)p + 352L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        crm((ATL.pf*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cqr((ATL.ob*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cmv(ATL.od* p)
+    {
+      IRowset* pIRowset;
+      ATL.od* pStringAccessor;
+      pStringAccessor = (ATL.od*)((nuint)p + 276L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        ctr((ATL.pg*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cqt((ATL.jg*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cmz(ATL.oe* p)
+    {
+      IRowset* pIRowset;
+      ATL.oe* pStringAccessor;
+      pStringAccessor = (ATL.oe*)((nuint)p + 28L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        crl((ATL.ph*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cqx((ATL.gi*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cne(ATL.of* p)
+    {
+      IRowset* pIRowset;
+      ATL.of* pStringAccessor;
+      pStringAccessor = (ATL.of*)((nuint)p + 288L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        crn((ATL.pi*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cra((ATL.gj*)pStringAccessor);
+      }
+    }
+
+    unsafe internal static void cni(ATL.og* p)
+    {
+      IRowset* pIRowset;
+      ATL.og* pStringAccessor;
+      pStringAccessor = (ATL.og*)((nuint)p + 280L);
+      if (*(int*)pStringAccessor != 0)
+      {
+        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        ctp((ATL.pj*)p, pIRowset);
+        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        cre((ATL.gk*)pStringAccessor);
+      }
+    }
+
+    /// <summary>
+    /// Destroys every element but keeps the allocated storage. It does this by setting the end
+    /// pointer back to the start pointer, so the vector becomes empty and can be refilled without
+    /// reallocating.
+    /// </summary>
+    unsafe internal static void cnj(std.oi* p)
+    {
+      ATL.an* _First;
+      ATL.an* _Last;
+      _Last = *(ATL.an**)((nuint)p + 4L);
+      for (_First = *(ATL.an**)p; _First != _Last; _First = (ATL.an*)((nint)_First + 4))
+      {
+        efe(_First);
+      }
+      *(int*)((nuint)p + 4L) = *(int*)p;
+    }
+
+    unsafe internal static void cnl(std.oi* p)
+    {
+      cro(p);
+    }
+
+    unsafe internal static std.mx* cnq(std.ol* p, std.mx* __result)
+    {
+      *(int*)__result = *(int*)((nuint)p + 4L);
+      return __result;
+    }
+
+    unsafe internal static std.mx* cnr(std.ol* p, std.mx* __result)
+    {
+      *(int*)__result = (int)(nuint)(*(int*)p);
+      return __result;
+    }
+
+    unsafe internal static void cns(std.ol* p)
+    {
+      crv(p);
+    }
+
+    unsafe internal static std.ka* cnu(std.ln* p, std.ka* __result)
+    {
+      *(int*)__result = (int)((nuint)p + 256L);
+      return __result;
+    }
+
+    unsafe internal static std.ka* cnv(std.ln* p, std.ka* __result)
+    {
+      *(int*)__result = (int)(nuint)p;
+      return __result;
+    }
+
+    /// <summary>
+    /// Prepares the command text on the session first and returns that failure HRESULT unchanged.
+    /// Execution and optional binding run only after the prepare succeeds.
+    /// </summary>
+    unsafe internal static int cnx(ATL.mp* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int hr = bqo((ATL.CCommandBase*)((nint)p + 1088), session, wszCommand, guidCommand);
+      if (hr < 0)
+      {
+        return hr;
+      }
+      return cnx(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+    }
+
+    unsafe internal static int bwq(ATL.hn* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int hr = bqo((ATL.CCommandBase*)((nint)p + 584), session, wszCommand, guidCommand);
+      if (hr < 0)
+      {
+        return hr;
+      }
+      return bwq(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+    }
+
+    unsafe internal static int cog(ATL.mk* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int hr = bqo((ATL.CCommandBase*)((nint)p + 36), session, wszCommand, guidCommand);
+      if (hr < 0)
+      {
+        return hr;
+      }
+      return cog(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+    }
+
+    unsafe internal static int cow(ATL.mg* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int hr = bqo((ATL.CCommandBase*)((nint)p + 292), session, wszCommand, guidCommand);
+      if (hr < 0)
+      {
+        return hr;
+      }
+      return cow(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+    }
+
+    unsafe internal static int cpc(ATL.mf* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int hr = bqo((ATL.CCommandBase*)((nint)p + 292), session, wszCommand, guidCommand);
+      if (hr < 0)
+      {
+        return hr;
+      }
+      return cpc(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+    }
+
+    unsafe internal static int crh(ATL.ml* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int hr = bqo((ATL.CCommandBase*)((nint)p + 40), session, wszCommand, guidCommand);
+      if (hr < 0)
+      {
+        return hr;
+      }
+      return crh(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+    }
+
+    /// <summary>
+    /// Destroys all elements, then frees the storage using its full capacity (the capacity end at
+    /// offset 8) rather than the element count. It then nulls all three pointers, so a second call
+    /// does nothing.
+    /// </summary>
+    unsafe internal static void cro(std.oi* p)
+    {
+      ATL.an* _Last;
+      ATL.an* _First;
+      _First = (ATL.an*)(nuint)(*(int*)p);
+      if (_First != null)
+      {
+        _Last = *(ATL.an**)((nuint)p + 4L);
+        if (_First != _Last)
+        {
+          do
+          {
+            efe(_First);
+            _First = (ATL.an*)((nint)_First + 4);
+          }
+          while (_First != _Last);
+          _First = (ATL.an*)(nuint)(*(int*)p);
+        }
+        boy((uint)(nuint)_First, (uint)(((nuint)(*(int*)((nuint)p + 8L)) - (uint)(nuint)_First) / 4), 4);
+        *(int*)p = 0;
+        *(int*)((nuint)p + 4L) = 0;
+        *(int*)((nuint)p + 8L) = 0;
+      }
+    }
+
+    /// <summary>
+    /// Destroys the last _Count elements and moves the end pointer back. _Count must not exceed the
+    /// current size, because no bound is checked.
+    /// </summary>
+    unsafe internal static void crq(std.oi* p, uint _Count)
+    {
+      ATL.an* _First;
+      ATL.an* _NewLast;
+      ATL.an* _Last;
+      _Last = *(ATL.an**)((nuint)p + 4L);
+      _NewLast = (ATL.an*)((nint)_Last - (int)(_Count << 2));
+      _First = _NewLast;
+      if (_First != _Last)
+      {
+        do
+        {
+          efe(_First);
+          _First = (ATL.an*)((nint)_First + 4);
+        }
+        while (_First != _Last);
+      }
+      *(int*)((nuint)p + 4L) = (int)(nuint)_NewLast;
+    }
+
+    unsafe internal static void crr(std.pn* p)
+    {
+      ctt(p);
+    }
+
+    unsafe internal static std.li* crs(std.po* p, std.li* __result)
+    {
+      *(int*)__result = *(int*)p;
+      return __result;
+    }
+
+    /// <summary>
+    /// Frees the storage of 8-byte elements without running destructors, then resets the three
+    /// pointers so that repeating the call is harmless.
+    /// </summary>
+    unsafe internal static void crv(std.ol* p)
+    {
+      uint _First = (uint)(*(int*)p);
+      if (_First != 0)
+      {
+        boy(_First, (uint)(((*(int*)((nuint)p + 8L) - (uint)_First)) >> 3), 8);
+        *(int*)p = 0;
+        *(int*)((nuint)p + 4L) = 0;
+        *(int*)((nuint)p + 8L) = 0;
+      }
+    }
+
+    /// <summary>
+    /// Compares two byte ranges as unsigned bytes up to the shorter length. If those bytes are
+    /// equal, the shorter range sorts first. For example, "ab" against "abc" gives -1, and two
+    /// empty ranges give 0.
+    /// </summary>
+    unsafe internal static int crx(sbyte* _Left, uint _Left_size, sbyte* _Right, uint _Right_size)
+    {
+      uint _Size;
+      byte leftByte;
+      byte rightByte;
+      uint _Num;
+      int _Ans;
+      _Size = _Left_size >= _Right_size ? _Right_size : _Left_size;
+      if ((_Num = _Size) != 0)
+      {
+        _Ans = 0;
+        leftByte = *(byte*)_Left;
+        rightByte = *(byte*)_Right;
+        // Only _Right advances; the left byte is read through the fixed distance between the two
+        // buffers.
+        int offset = (int)((nint)_Left - (nint)_Right);
+        while (true)
+        {
+          if ((uint)leftByte < (uint)rightByte)
+          {
+            _Ans = -1;
+            break;
+          }
+          if ((uint)leftByte > (uint)rightByte)
+          {
+            _Ans = 1;
+            break;
+          }
+          if (_Num == 1)
+          {
+            break;
+          }
+          _Num--;
+          _Right++;
+          leftByte = *(byte*)(offset + (nint)_Right);
+          rightByte = *(byte*)_Right;
+        }
+        if (_Ans != 0)
+        {
+          return _Ans;
+        }
+      }
+      if (_Left_size >= _Right_size)
+      {
+        return _Left_size > _Right_size ? 1 : 0;
+      }
+      return -1;
+    }
+
+    unsafe internal static void cry(std.pr* p)
+    {
+      boy((uint)(*(int*)p), 1, 56);
+    }
+
+    /// <summary>
+    /// The execute HRESULT is returned unchanged when binding is skipped. When bBind is set, the
+    /// result of binding replaces it.
+    /// </summary>
+    unsafe internal static int cnx(ATL.mp* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int __result;
+      int hr;
+      hr = cve(p, (IUnknown**)((nint)p + 1064), 0, pPropSet, pRowsAffected, ulPropSets);
+      if (hr < 0)
+      {
+        __result = hr;
+      }
+      else if (bBind)
+      {
+        __result = ctz((ATL.mu*)p);
+      }
+      else
+      {
+        __result = hr;
+      }
+      return __result;
+    }
+
+    unsafe internal static int cog(ATL.mk* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int __result;
+      int hr;
+      hr = cvh(p, (IUnknown**)((nint)p + 16), 0, pPropSet, pRowsAffected, ulPropSets);
+      if (hr < 0)
+      {
+        __result = hr;
+      }
+      else if (bBind)
+      {
+        __result = cvg((ATL.mw*)p);
+      }
+      else
+      {
+        __result = hr;
+      }
+      return __result;
+    }
+
+    unsafe internal static int cow(ATL.mg* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int __result;
+      int hr;
+      hr = cvm(p, (IUnknown**)((nint)p + 272), 0, pPropSet, pRowsAffected, ulPropSets);
+      if (hr < 0)
+      {
+        __result = hr;
+      }
+      else if (bBind)
+      {
+        __result = cvl((ATL.ng*)p);
+      }
+      else
+      {
+        __result = hr;
+      }
+      return __result;
+    }
+
+    unsafe internal static int cpc(ATL.mf* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int __result;
+      int hr;
+      hr = cvn(p, (IUnknown**)((nint)p + 272), 0, pPropSet, pRowsAffected, ulPropSets);
+      if (hr < 0)
+      {
+        __result = hr;
+      }
+      else if (bBind)
+      {
+        __result = cuf((ATL.ni*)p);
+      }
+      else
+      {
+        __result = hr;
+      }
+      return __result;
+    }
+
+    unsafe internal static int crh(ATL.ml* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    {
+      int __result;
+      int hr;
+      hr = cvp(p, (IUnknown**)((nint)p + 20), 0, pPropSet, pRowsAffected, ulPropSets);
+      if (hr < 0)
+      {
+        __result = hr;
+      }
+      else if (bBind)
+      {
+        __result = cui((ATL.nl*)p);
+      }
+      else
+      {
+        __result = hr;
+      }
+      return __result;
+    }
+
+    /// <summary>
+    /// Same release pattern as crv, for 4-byte elements.
+    /// </summary>
+    unsafe internal static void ctt(std.pn* p)
+    {
+      uint _First = (uint)(*(int*)p);
+      if (_First != 0)
+      {
+        boy(_First, (uint)(((*(int*)((nuint)p + 8L) - (uint)_First)) >> 2), 4);
+        *(int*)p = 0;
+        *(int*)((nuint)p + 4L) = 0;
+        *(int*)((nuint)p + 8L) = 0;
+      }
+    }
+
+    /// <summary>
+    /// Returns E_FAIL (-2147467259) if no rowset is open. Any success code from binding, including
+    /// informational ones, comes back as 0, so callers only need to test for failure.
+    /// </summary>
+    unsafe internal static int ctz(ATL.mu* p)
+    {
+      int hr;
+      int _Ans;
+      if (*(int*)((nuint)p + 1064L) == 0)
+      {
+        return -2147467259;
+      }
+      hr = cvf((ATL.om*)p, (IUnknown*)(nuint)(*(int*)((nuint)p + 1064L)));
+      _Ans = hr < 0 ? hr : 0;
+      hr = _Ans;
+      return hr;
+    }
+
+    unsafe internal static int cuf(ATL.ni* p)
+    {
+      int hr;
+      int _Ans;
+      if (*(int*)((nuint)p + 272L) == 0)
+      {
+        return -2147467259;
+      }
+      hr = cvo((ATL.ou*)p, (IUnknown*)(nuint)(*(int*)((nuint)p + 272L)));
+      _Ans = hr < 0 ? hr : 0;
+      hr = _Ans;
+      return hr;
+    }
+    #endregion
+
+  }
+}
