@@ -5,6 +5,10 @@ using Lucene.Net.Search;
 
 namespace Pelrenor.UX.Search
 {
+    /// <summary>
+    /// Each implementation decides how text becomes a query, how hits become snippets, and how many
+    /// results are returned.
+    /// </summary>
     public abstract class SearchBehavior
     {
         /// <summary>
