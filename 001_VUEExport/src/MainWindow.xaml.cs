@@ -264,9 +264,8 @@ namespace VUEExport
                 // Update the Recent Source list
                 UpdateList(SourceFolderPath.Text, SourcePlaces);
                 string ItemText = fbdSource.SelectedPath;
-                // This write goes to its own subkey. Startup reads the source path from the
-                // Settings key, which SetRegistryData writes on close.
-                rk = Registry.CurrentUser.CreateSubKey(strRegString + "SourceFolderPath");
+                // Saved at once under Settings, where startup reads the source path.
+                rk = Registry.CurrentUser.CreateSubKey(strRegString + "Settings");
                 rk.SetValue("SourceFolderPath", ItemText);
                 rk.Close();
                 SourceFolderPath.Text = ItemText;
@@ -434,7 +433,7 @@ namespace VUEExport
                 // UPdate the Recent Destination List
                 UpdateList(DestinationFolderPath.Text, DestinationPlaces);
                 string ItemText = fbdDestination.SelectedPath;
-                rk = Registry.CurrentUser.CreateSubKey(strRegString + "DestinationFolderPath");
+                rk = Registry.CurrentUser.CreateSubKey(strRegString + "Settings");
                 rk.SetValue("DestinationFolderPath", ItemText);
                 rk.Close();
                 DestinationFolderPath.Text = ItemText;
@@ -876,7 +875,7 @@ namespace VUEExport
                 // defaults following the PV Elite entries.
                 if (HasPVEliteFiles && HasTankFiles)
                 {
-                    if (index > ElementColors.Count())
+                    if (index >= ElementColors.Count())
                     {
                         clr = TankInputColors[index - ElementColors.Count()];
                     }
