@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+namespace ZensaNia;
 
 internal partial class Module1
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Security;
+namespace ZensaNia;
 
 internal partial class Module1
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
+namespace ZensaNia;
 
 partial class Module1
 {
@@ -1226,7 +1227,7 @@ partial class Module1
             ceh(p, (int)count, -1);
         }
         
-        cez(A_0, System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 4), System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8));
+        cez(A_0, (int*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 4), System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8));
     }
     /// <summary>
     /// Destroys the string in every node, walking the next links, then resets head, tail, count and
