@@ -1,0 +1,9 @@
+namespace Help.Models
+{
+    public enum HelpViewState
+    {
+        Home,
+        Topic,
+        SearchResults
+    }
+}
