@@ -16,10 +16,12 @@ namespace CefSharp.Wpf
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnAddressChanged));
 
         // Given to each loaded page: cefFind counts the matches of t (case-sensitive when c), selects
-        // the n-th and returns the count; the page's context menu is asked of the MenuHandler.
+        // the n-th and returns the count; the page's context menu is asked of the MenuHandler, and a
+        // link opening a new window of the LifeSpanHandler.
         private const string PageScript = "window.cefFind = function (t, n, c) { var r = document.body.createTextRange(), i = 0;" +
             " while (t && r.findText(t, 1, c ? 4 : 0)) { if (++i == n) { r.select(); r.scrollIntoView(); } r.collapse(false); } return i; };" +
-            " document.oncontextmenu = function () { return !window.external.ContextMenu(); };";
+            " document.oncontextmenu = function () { return !window.external.ContextMenu(); };" +
+            " document.onclick = function () { for (var a = event.srcElement; a && a.tagName != 'A'; a = a.parentElement); return !(a && a.target == '_blank' && window.external.Popup(a.href, a.target)); };";
 
         private readonly WebBrowser webBrowser = new WebBrowser();
         private readonly BrowserHost host = new BrowserHost();
@@ -30,7 +32,7 @@ namespace CefSharp.Wpf
 
         public ChromiumWebBrowser()
         {
-            scriptHost = new ScriptHost(ShowContextMenu);
+            scriptHost = new ScriptHost(ShowContextMenu, OpenPopup);
             webBrowser.ObjectForScripting = scriptHost;
             webBrowser.Navigating += OnNavigating;
             webBrowser.LoadCompleted += OnLoadCompleted;
@@ -134,6 +136,12 @@ namespace CefSharp.Wpf
             var model = new MenuModel { { "&Copy", CefMenuCommand.Copy }, { "", CefMenuCommand.NotFound }, { "&Print...", CefMenuCommand.Print }, { "View s&ource", CefMenuCommand.ViewSource } };
             MenuHandler.OnBeforeContextMenu(this, host, host, host, model);
             return MenuHandler.RunContextMenu(this, host, host, host, model, new RunContextMenuCallback(() => MenuHandler.OnContextMenuDismissed(this, host, host)));
+        }
+
+        private bool OpenPopup(string url, string targetFrameName)
+        {
+            var noJavascriptAccess = false;
+            return LifeSpanHandler != null && LifeSpanHandler.OnBeforePopup(this, host, host, url, targetFrameName, WindowOpenDisposition.Unknown, true, host, host, BrowserSettings, ref noJavascriptAccess, out _);
         }
 
         private void ShowSource()

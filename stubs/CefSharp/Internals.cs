@@ -6,9 +6,9 @@ using System.Collections.Generic;
 namespace CefSharp.Internals
 {
     /// <summary>
-    /// The one browser shown by a ChromiumWebBrowser, also given as its frame and menu parameters.
+    /// The one browser shown by a ChromiumWebBrowser, also given as its frame, menu and popup parameters.
     /// </summary>
-    public class BrowserHost : IBrowser, IFrame, IContextMenuParams
+    public class BrowserHost : IBrowser, IFrame, IContextMenuParams, IPopupFeatures, IWindowInfo
     {
     }
 
@@ -45,15 +45,17 @@ namespace CefSharp.Internals
 
     /// <summary>
     /// The page's window.external: hands out the objects registered by name and reports the
-    /// page's context menu requests. Public, so that the page's script can call it.
+    /// page's context menu and popup requests. Public, so that the page's script can call it.
     /// </summary>
     public class ScriptHost
     {
         private readonly Func<bool> contextMenu;
+        private readonly Func<string, string, bool> popup;
 
-        public ScriptHost(Func<bool> contextMenu)
+        public ScriptHost(Func<bool> contextMenu, Func<string, string, bool> popup)
         {
             this.contextMenu = contextMenu;
+            this.popup = popup;
         }
 
         internal Dictionary<string, object> Objects { get; } = new Dictionary<string, object>();
@@ -61,5 +63,7 @@ namespace CefSharp.Internals
         public object Get(string name) => Objects[name];
 
         public bool ContextMenu() => contextMenu();
+
+        public bool Popup(string url, string targetFrameName) => popup(url, targetFrameName);
     }
 }
