@@ -34,7 +34,7 @@ namespace Help.ViewModels
 		private static HelpViewModel instance;
 		
 		private string internalFindText = "";
-		private TocItems internalTocItems;
+		private TocItems internalTocItems = new TocItems();
 		private bool isNavigating;
 		private bool isLoaded;
 		private bool isFinding;
@@ -435,7 +435,7 @@ namespace Help.ViewModels
 				string subTopicId = null;
 				
 				// The part after '#' names a subtopic; when one is present, the TOC is searched by
-				// it instead of by the page name.
+				// the subtopic's ID (page_subtopic) instead of by the page name.
 				var uriParts = uri.ToString().Split('#');
 				if (uriParts.Length > 1)
 				{
@@ -444,7 +444,7 @@ namespace Help.ViewModels
 
 				UpdateHelpHistory(new HelpHistoryItem {ViewState = HelpViewState.Topic, TopicId = topicId, SubTopicId = subTopicId});
 				
-				FindTopic(string.IsNullOrEmpty(subTopicId) ? topicId : subTopicId);
+				FindTopic(string.IsNullOrEmpty(subTopicId) ? topicId : topicId + "_" + subTopicId);
 			}
 		}
 		
@@ -1241,8 +1241,7 @@ namespace Help.ViewModels
 				IsLightTheme = App.CommandLineArgs["/theme"].ToLower() == "light";
 			}
 
-			// Without data the TOC stays empty; internalTocItems stays null, so a later topic
-			// lookup fails.
+			// Without data the TOC stays empty, so a topic asked for is reported as not found.
 			if (HelpFilesExist())
 			{
 				LoadToc();
