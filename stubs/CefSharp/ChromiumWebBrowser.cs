@@ -2,6 +2,7 @@
 // the page is shown through WPF's own WebBrowser, and find, print, copy, view source and the
 // context menu are done through the page's script.
 using System;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -74,11 +75,11 @@ namespace CefSharp.Wpf
 
         public void Find(int identifier, string searchText, bool forward, bool matchCase, bool findNext)
         {
-            var count = Convert.ToInt32(webBrowser.InvokeScript("cefFind", searchText, 0, matchCase));
+            var count = Convert.ToInt32(Invoke("cefFind", searchText, 0, matchCase));
             // Ordinals are 1-based and wrap round at both ends; with no match it is 0.
             findOrdinal = findNext ? findOrdinal + (forward ? 1 : -1) : 1;
             findOrdinal = findOrdinal > count ? Math.Min(1, count) : findOrdinal < 1 ? count : findOrdinal;
-            webBrowser.InvokeScript("cefFind", searchText, findOrdinal, matchCase);
+            Invoke("cefFind", searchText, findOrdinal, matchCase);
             FindHandler?.OnFindResult(this, host, identifier, count, new Rect(), findOrdinal, true);
         }
 
@@ -156,7 +157,22 @@ namespace CefSharp.Wpf
 
         private object Eval(string script)
         {
-            return webBrowser.InvokeScript("eval", script);
+            return Invoke("eval", script);
+        }
+
+        /// <summary>
+        /// Null where the page has no script to run it (as a document that isn't HTML).
+        /// </summary>
+        private object Invoke(string function, params object[] args)
+        {
+            try
+            {
+                return webBrowser.InvokeScript(function, args);
+            }
+            catch (Exception e) when (e is COMException || e is InvalidOperationException)
+            {
+                return null;
+            }
         }
 
         private class BrowserCommand : ICommand
