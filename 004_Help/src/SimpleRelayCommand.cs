@@ -1,30 +1,15 @@
 using System;
-using System.Windows.Input;
+using Pelrenor.UX.WPF.Toolkit;
 
 namespace Help
 {
 	/// <summary>
 	/// A command that runs an action and can always execute.
 	/// </summary>
-	public class SimpleRelayCommand : ICommand
+	public class SimpleRelayCommand : RelayCommand
 	{
-		private readonly Action execute;
-
-		public SimpleRelayCommand(Action execute)
+		public SimpleRelayCommand(Action execute) : base(execute)
 		{
-			this.execute = execute;
-		}
-
-		public event EventHandler CanExecuteChanged { add { } remove { } }
-
-		public bool CanExecute(object parameter)
-		{
-			return true;
-		}
-
-		public void Execute(object parameter)
-		{
-			execute();
 		}
 	}
 }
