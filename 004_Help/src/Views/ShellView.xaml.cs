@@ -86,6 +86,24 @@ namespace Help.Views
             }
         }
 
+        /// <summary>
+        /// Shows the view model's VisualState and search bar focus, then loads the help content.
+        /// </summary>
+        private void ShellView_OnLoaded(object sender, RoutedEventArgs e)
+        {
+            HelpViewModel viewModel = (HelpViewModel)DataContext;
+            viewModel.PropertyChanged += (s, args) =>
+            {
+                if (args.PropertyName == nameof(HelpViewModel.VisualState))
+                    VisualStateManager.GoToElementState(ViewStatesRoot, viewModel.VisualState, false);
+                else if (args.PropertyName == nameof(HelpViewModel.IsSearchBarFocused) && viewModel.IsSearchBarFocused)
+                    SearchBarView.SearchTextBox.Focus();
+                else if (args.PropertyName == nameof(HelpViewModel.IsFindOpen) && viewModel.IsFindOpen)
+                    FindTextBox.Focus();
+            };
+            viewModel.LoadedCommand.Execute(null);
+        }
+
         private void FindTextBox_OnGotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
         {
             // Selecting everything on focus lets new typing replace the previous search term.
