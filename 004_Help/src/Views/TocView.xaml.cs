@@ -19,7 +19,11 @@ namespace Help.Views
         public TocView()
         {
             InitializeComponent();
-            DataContextChanged += (s, e) => ((HelpViewModel)e.NewValue).PropertyChanged += OnViewModelPropertyChanged;
+            DataContextChanged += (s, e) =>
+            {
+                if (e.NewValue is HelpViewModel viewModel)
+                    viewModel.PropertyChanged += OnViewModelPropertyChanged;
+            };
         }
 
         private void TocTree_OnSelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
