@@ -1,3 +1,8 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Documents;
+
 namespace Help.Models
 {
     /// <summary>
@@ -12,5 +17,15 @@ namespace Help.Models
         public string ParentTopicTitle { get; set; }
 
         public string Snippet { get; set; }
+
+        /// <summary>
+        /// The snippet as runs for TextBlockInlinesBindingBehavior, the hits that the search marks
+        /// with &lt;B&gt; in bold.
+        /// </summary>
+        public List<Inline> SnippetInlines
+        {
+            // Splitting on the marks leaves the hits at the odd places.
+            get { return Regex.Split(Snippet ?? "", "</?B>").Select((part, i) => i % 2 == 1 ? new Bold(new Run(part)) : (Inline)new Run(part)).ToList(); }
+        }
     }
 }
