@@ -422,14 +422,13 @@ namespace Help.ViewModels
 
 				OnPropertyChanged(() => TopicUrl);
 				
-				// During back/forward, history is already positioned, and external links are not
-				// topics, so neither adds a history entry.
-				if (isNavigating || IsExternalLink(topicUrl))
+				// During back/forward, history is already positioned, and external links and the
+				// empty URL that history clears it to are not topics, so none adds a history entry.
+				if (isNavigating || IsExternalLink(topicUrl) || topicUrl == "")
 					return;
 				
 				HandleCloseFindCommand();
-				// A non-empty relative string makes this Uri constructor throw; an empty string,
-				// as set from history, also fails here.
+				// A non-empty relative string makes this Uri constructor throw.
 				var uri = new Uri(TopicUrl);
 				var topicId = Path.GetFileNameWithoutExtension(uri.LocalPath);
 				string subTopicId = null;
