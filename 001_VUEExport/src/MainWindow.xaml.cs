@@ -1030,8 +1030,8 @@ namespace VUEExport
                 stringArray = stringArray.Where(val => val != folderName).ToArray();
             }
             List.Clear();
-            // Add itmes in the SourceList to Source Places Stack List
-            for (int iLoc = 0; iLoc < stringArray.Count(); iLoc++)
+            // Add itmes in the SourceList to Source Places Stack List, oldest first, so their order is kept
+            for (int iLoc = stringArray.Count() - 1; iLoc >= 0; iLoc--)
             {
                 if (stringArray[iLoc].Trim() != "")
                 {
