@@ -61,6 +61,16 @@ namespace Pelrenor.UX.Search.Tests
         }
 
         [Fact]
+        public void FragmentKeepsCapitalisedHitAsFirstWord()
+        {
+            _manager.AddItemToIndex(new Note { Id = "4", Text = "Chocolate cake is sweet" });
+
+            Assert.StartsWith("<B>Chocolate</B> cake", _engine.PerformSearch<Note>("chocolat", "Text").Single().Fragments["Text"]);
+            _engine.SearchBehavior = new SynonymSearchBehavior();
+            Assert.StartsWith("<B>Chocolate</B> cake", _engine.PerformSearch<Note>("chocolate", "Text").Single().Fragments["Text"]);
+        }
+
+        [Fact]
         public void SynonymSearchFindsBySynonymAndPhraseOnlyByAdjacentWords()
         {
             _engine.SearchBehavior = new SynonymSearchBehavior { SynonymSets = new List<List<string>> { new List<string> { "automobile", "car" } } };

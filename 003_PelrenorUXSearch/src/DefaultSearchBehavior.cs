@@ -47,10 +47,10 @@ namespace Pelrenor.UX.Search
             // result never reaches the caller as an empty string.
             if (tokenizedFragment.Length < 2) return "...";
 
-            // Drops the leading token when it does not start with a capital letter, treating it as
-            // a likely mid-sentence cut, and marks the gap with a leading ellipsis. An empty first
-            // token (leading double space inside the fragment) throws on the index.
-            if (!Regex.IsMatch(tokenizedFragment.First()[0].ToString(), "[A-Z]"))
+            // Drops the leading token when it does not start with a capital letter (after a hit's
+            // <B> tag), treating it as a likely mid-sentence cut, and marks the gap with a leading
+            // ellipsis.
+            if (!Regex.IsMatch(tokenizedFragment.First(), "^(<B>)?[A-Z]"))
             {
                 return "..." + string.Join(" ", tokenizedFragment.Skip(1)) + "...";
             }
