@@ -894,7 +894,7 @@ namespace Help.ViewModels
 		private void LoadFlatTocItems()
 		{
 			flatTocItems = new List<TocItem>();
-			FlattenToc(internalTocItems);
+			FlattenToc(internalTocItems.First().Children);
 		}
 
 		private void FlattenToc(TocItems tocItemsToFlatten)
@@ -945,7 +945,9 @@ namespace Help.ViewModels
 				if (HelpHistoryItems[HelpHistoryIndex].ViewState == HelpViewState.SearchResults)
 				{
 					ClearHelpHistoryFromCurrentIndex();
+					isNavigating = true;
 					GoToCurrentHistoryItem();
+					isNavigating = false;
 				}
 			}
 		}
@@ -1409,7 +1411,7 @@ namespace Help.ViewModels
 			if (tocItem != null)
 			{
 				TopicUrl = GetTopicUrl(tocItem, subTopicId);
-				FindTopic(topicId);
+				FindTopic(string.IsNullOrEmpty(subTopicId) ? topicId : topicId + "_" + subTopicId);
 				GoToVisualState(HelpViewState.Topic);
 			}
 			else
