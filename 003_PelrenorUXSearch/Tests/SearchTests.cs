@@ -61,13 +61,16 @@ namespace Pelrenor.UX.Search.Tests
         }
 
         [Fact]
-        public void FragmentKeepsCapitalisedHitAsFirstWord()
+        public void FragmentKeepsHitAsFirstWord()
         {
             _manager.AddItemToIndex(new Note { Id = "4", Text = "Chocolate cake is sweet" });
+            _manager.AddItemToIndex(new Note { Id = "5", Text = "marzipan cake is sweet" });
 
             Assert.StartsWith("<B>Chocolate</B> cake", _engine.PerformSearch<Note>("chocolat", "Text").Single().Fragments["Text"]);
+            Assert.StartsWith("<B>marzipan</B> cake", _engine.PerformSearch<Note>("marzipan", "Text").Single().Fragments["Text"]);
             _engine.SearchBehavior = new SynonymSearchBehavior();
             Assert.StartsWith("<B>Chocolate</B> cake", _engine.PerformSearch<Note>("chocolate", "Text").Single().Fragments["Text"]);
+            Assert.StartsWith("<B>marzipan</B> cake", _engine.PerformSearch<Note>("marzipan", "Text").Single().Fragments["Text"]);
         }
 
         [Fact]

@@ -47,10 +47,10 @@ namespace Pelrenor.UX.Search
             // result never reaches the caller as an empty string.
             if (tokenizedFragment.Length < 2) return "...";
 
-            // Drops the leading token when it does not start with a capital letter (after a hit's
-            // <B> tag), treating it as a likely mid-sentence cut, and marks the gap with a leading
-            // ellipsis.
-            if (!Regex.IsMatch(tokenizedFragment.First(), "^(<B>)?[A-Z]"))
+            // Drops the leading token when it is neither a hit (starting with its <B> tag) nor
+            // starts with a capital letter, treating it as a likely mid-sentence cut, and marks the
+            // gap with a leading ellipsis.
+            if (!Regex.IsMatch(tokenizedFragment.First(), "^(<B>|[A-Z])"))
             {
                 return "..." + string.Join(" ", tokenizedFragment.Skip(1)) + "...";
             }

@@ -81,9 +81,9 @@ namespace Pelrenor.UX.Search {
             if (words.Length < 2)
                 return "...";
 
-            // A fragment not starting with a capital letter (after a hit's <B> tag) is taken to
+            // A fragment starting with neither a hit (its <B> tag) nor a capital letter is taken to
             // begin mid-sentence, so its first, likely partial, word is replaced by an ellipsis.
-            if (!Regex.IsMatch(words.First(), "^(<B>)?[A-Z]"))
+            if (!Regex.IsMatch(words.First(), "^(<B>|[A-Z])"))
                 return $"...{string.Join(" ", words.Skip(1))}...";
 
             return $"{string.Join(" ", words)}...";
