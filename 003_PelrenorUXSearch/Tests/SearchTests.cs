@@ -90,6 +90,8 @@ namespace Pelrenor.UX.Search.Tests
             _manager.AddItemToIndex(new Note { Id = "4", Text = "A zebra grazes" });
             Assert.Equal(new[] { "4" }, Ids("zebra"));
 
+            _manager.Close();
+            _manager.Open();
             _manager.Clear();
             Assert.Empty(Ids("quick"));
         }
@@ -101,6 +103,7 @@ namespace Pelrenor.UX.Search.Tests
             Assert.Throws<Exception>(() => _engine.PerformSearch<Note>("car", new List<string>()));
             Assert.Throws<InvalidCastException>(() => _manager.AddItemToIndex(new Numbered { Id = "5", Number = 5 }));
             Assert.Throws<Exception>(() => new SearchIndexManager { SearchIndex = new SearchIndex(_path) }.AddItemToIndex(new Note { Id = "6", Text = "x" }));
+            Assert.ThrowsAny<IOException>(() => new SearchIndexManager { SearchIndex = new SearchIndex(_path) }.Open());
         }
     }
 }

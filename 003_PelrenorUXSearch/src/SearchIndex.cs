@@ -27,9 +27,8 @@ namespace Pelrenor.UX.Search
         {
             get
             {
-                // Every access forcibly clears any write lock, so a writer left locked by a
-                // crashed process does not block opening; this also ignores a lock held by a live
-                // writer.
+                // Every access clears a write lock file left by a crashed process, so it does not
+                // block opening; a lock held by a live writer is kept.
                 UnlockDirectory(_directory);
                 return _directory;
             }
@@ -37,7 +36,10 @@ namespace Pelrenor.UX.Search
 
         public void Close()
         {
+            var path = _directory.Directory.FullName;
             _directory.Dispose();
+            // The folder is opened afresh, so a manager closed and then opened again can write.
+            _directory = FSDirectory.Open(path);
         }
 
         private static string GetDirectoryPath()
@@ -54,12 +56,12 @@ namespace Pelrenor.UX.Search
         {
             if (IndexWriter.IsLocked(directory))
             {
-                IndexWriter.Unlock(directory);
-                // After the index API unlock, a leftover lock file is also deleted directly;
-                // failures only log a warning.
+                // A live writer holds the lock, so it is left in place and a second writer fails.
                 Console.WriteLine("Warning: Directory was locked...");
+                return;
             }
 
+            // Otherwise a leftover lock file is deleted directly; failures only log a warning.
             var lockFilePath = Path.Combine(directory.Directory.FullName, "write.lock");
 
             if (!File.Exists(lockFilePath)) return;
@@ -74,6 +76,6 @@ namespace Pelrenor.UX.Search
             }
         }
 
-        private readonly FSDirectory _directory;
+        private FSDirectory _directory;
     }
 }
