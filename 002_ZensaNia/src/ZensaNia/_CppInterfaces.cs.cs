@@ -849,7 +849,7 @@ namespace ZensaNia
     /// </summary>
     unsafe internal static int cnx(ATL.mp* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
-      int hr = bqo((ATL.CCommandBase*)((nint)p + 1088), session, wszCommand, guidCommand);
+      int hr = bqo((ATL.CCommandBase*)((nint)p + 1084), session, wszCommand, guidCommand);
       if (hr < 0)
       {
         return hr;
