@@ -10,14 +10,14 @@ namespace VUEExport
         public string FileSize { get; set; }
         /// <summary>
         /// Parsed from FileSize on every read: null gives 0, while non-numeric text or values
-        /// beyond int range throw.
+        /// beyond int range throw. A set writes FileSize.
         /// </summary>
-        public int nFileSize { get { return Convert.ToInt32(FileSize); } set { nFileSize = Convert.ToInt32(FileSize); } }
+        public int nFileSize { get { return Convert.ToInt32(FileSize); } set { FileSize = value.ToString(); } }
         /// <summary>
         /// Parsed from Modified with the current culture on every read; null gives
-        /// DateTime.MinValue.
+        /// DateTime.MinValue. A set writes Modified.
         /// </summary>
-        public DateTime LastModified { get { return Convert.ToDateTime(Modified); } set { LastModified = Convert.ToDateTime(Modified); } }
+        public DateTime LastModified { get { return Convert.ToDateTime(Modified); } set { Modified = value.ToString(); } }
         bool IsChk = false;
         public bool IsChecked
         {
