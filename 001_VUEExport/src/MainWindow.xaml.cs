@@ -641,6 +641,7 @@ namespace VUEExport
         {
             string pv_filename, vue_filename;
             Int32 exportStatus=0;
+            bool exportFailed = false;
             // An empty destination switches on the same-as-source option, so the files are written
             // beside their sources.
             if (DestinationFolderPath.Text == "")
@@ -711,13 +712,17 @@ namespace VUEExport
                         }
                     }
                     ((MyFileItem)item).IsFileExported = exportStatus;
+                    if (exportStatus == 0) exportFailed = true;
                 }
                 
             }
             this.Cursor = Cursors.Arrow;
-            // exportStatus holds only the last checked file's result, so the completion message
-            // depends on that file alone.
-            if (exportStatus != 0)
+            // A failure of any checked file is reported; completion only when all were exported.
+            if (exportFailed)
+            {
+                this.SetStatus(4);
+            }
+            else if (exportStatus != 0)
             {
                 this.SetStatus(1);
             }
