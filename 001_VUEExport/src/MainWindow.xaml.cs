@@ -155,6 +155,7 @@ namespace VUEExport
                 SourceFolderPath.Text = text;
                 UpdateListItems();
             }
+            rk.Close();
             // Initialize Destination folder path
             rk = Registry.CurrentUser.CreateSubKey(strRegString + "Settings");
             text = (string)rk.GetValue("DestinationFolderPath");
@@ -162,6 +163,7 @@ namespace VUEExport
             {
                 DestinationFolderPath.Text = text;
             }
+            rk.Close();
             // Initialize Recent Source Folder paths read from Registry
             String strKey = strRegString + "RecentSource";
             rk = Registry.CurrentUser.CreateSubKey(strKey);
@@ -176,6 +178,7 @@ namespace VUEExport
                     SourcePlaces.Push(sItemString1);
                 }
             }
+            rk.Close();
             // Initialize Recent Destination Folder paths read from Registry
             strKey = strRegString + "RecentDestination";
             rk = Registry.CurrentUser.CreateSubKey(strKey);
@@ -188,6 +191,7 @@ namespace VUEExport
                 }
             }
             strKey = strRegString +"Settings";
+            rk.Close();
             rk = Registry.CurrentUser.CreateSubKey(strKey);
             // The flag is stored as the string "True" or "False", which Convert.ToBoolean parses.
             // While it is set, the destination box is forced to match the source.
@@ -579,6 +583,7 @@ namespace VUEExport
             }
             iLoc = 0;
             strKey = strRegString + "RecentDestination";
+            rk.Close();
             rk = Registry.CurrentUser.CreateSubKey(strKey);
             foreach (string str in DestinationPlaces)
             {
@@ -589,15 +594,19 @@ namespace VUEExport
                     break;
                 }
             }
+            rk.Close();
             // Save checkbox details to registry
             rk = Registry.CurrentUser.CreateSubKey(strRegString + "Settings");
             rk.SetValue("SourceFolderPath", SourceFolderPath.Text);
+            rk.Close();
             rk = Registry.CurrentUser.CreateSubKey(strRegString + "Settings");
             rk.SetValue("DestinationFolderPath", DestinationFolderPath.Text);
+            rk.Close();
             rk = Registry.CurrentUser.CreateSubKey(strRegString + "Settings");
             // The nullable bool is stored through its string form, which the constructor reads
             // back with Convert.ToBoolean.
             rk.SetValue("FolderChecked", DestSourceChck.IsChecked);
+            rk.Close();
             rk = Registry.CurrentUser.CreateSubKey(strRegString + "Settings");
             // The brush is stored as its string form, for example "#FF7AA8F5". UpdateColorsList
             // parses that back with ColorConverter.
@@ -761,6 +770,7 @@ namespace VUEExport
                 //All other languages
                 strHelpPath = HlpPath + "Help\\PV\\1033";
             }
+            rk.Close();
             strCmndLn = "/content \"" + strHelpPath + "\"" + " /topic 680977";
             // When Help.exe is absent beside the executable, F1 and the Help button do nothing.
             if (File.Exists(strInit))
@@ -835,6 +845,7 @@ namespace VUEExport
             }
             ColorlistView.ItemsSource = DetailsColorList;
             strKey = strRegString + "Settings";
+            rk.Close();
             rk = Registry.CurrentUser.CreateSubKey(strKey);
             if (rk.GetValue("SingleColor") != null)
             {
@@ -1302,6 +1313,7 @@ namespace VUEExport
                     }
                 }
             }
+            rkPV.Close();
             rkPV = Registry.CurrentUser.CreateSubKey(strTKRegString);
             // The tank rows follow the PV Elite rows when both groups are shown.
             index = HasPVEliteFiles ? ElementNames.Count() : 0;
