@@ -116,14 +116,14 @@ namespace Help.Models
         }
 
         /// <summary>
-        /// Counts the node, its direct children and then each child's subtree again. A root with
-        /// two leaf children gives 1 + 2 + 1 + 1 = 5, so every non-root node is counted twice.
+        /// Counts the node, its direct children and then the nodes below each child. A root with
+        /// two leaf children gives 1 + 2 + 0 + 0 = 3, so every node is counted once.
         /// </summary>
         private int _getInnerNodeCount(Node node, int sum = 1)
         {
             sum += node.Children.Count;
             foreach (Node child in node.Children) {
-                sum +=_getInnerNodeCount(child,1);
+                sum +=_getInnerNodeCount(child,0);
             }
             return sum;
         }
