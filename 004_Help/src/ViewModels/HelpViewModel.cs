@@ -847,8 +847,8 @@ namespace Help.ViewModels
 		
 		public void FindTopic(string topicId)
 		{
-			// Next/previous are found by exact, case-sensitive ID; LocateTopic compares without
-			// case, so IDs that differ only in case find the item but no neighbors.
+			// Next/previous are found by ID without case, as LocateTopic finds the item, since
+			// the TopicUrl setter lowercases the ID.
 			UpdateTopicNavigation(topicId);
 			// Looks only in the visible tree, so a hidden topic still opens but nothing is
 			// selected in the TOC.
@@ -887,8 +887,8 @@ namespace Help.ViewModels
 			// out: next is the item after the topic, previous the item before it, found by
 			// reversing the list.
 			var visibleTocs = flatTocItems.Select(x => x).Where(x => !x.IsHidden).Reverse().ToList();
-			NextTocItem = flatTocItems.Select(x => x).Where(x => !x.IsHidden).SkipWhile(t => t.Id != topicId).Skip(1).FirstOrDefault();
-			PreviousTocItem = visibleTocs.SkipWhile(t => t.Id != topicId).Skip(1).FirstOrDefault();
+			NextTocItem = flatTocItems.Select(x => x).Where(x => !x.IsHidden).SkipWhile(t => !string.Equals(t.Id, topicId, StringComparison.OrdinalIgnoreCase)).Skip(1).FirstOrDefault();
+			PreviousTocItem = visibleTocs.SkipWhile(t => !string.Equals(t.Id, topicId, StringComparison.OrdinalIgnoreCase)).Skip(1).FirstOrDefault();
 		}
 
 		private void LoadFlatTocItems()
@@ -1255,7 +1255,9 @@ namespace Help.ViewModels
 			{
 				GoToTopic(App.CommandLineArgs["/topic"], null);
 			}
-			else
+			// A topic that is not found adds no history entry, so the start then goes home as
+			// without one, and a search finds the entry it needs.
+			if (HelpHistoryItems.Count == 0)
 			{
 				UpdateHelpHistory(new HelpHistoryItem {ViewState = HelpViewState.Home});
 				GoHome();
