@@ -1,6 +1,8 @@
 using CefSharp;
 using Help.ViewModels;
+using System;
 using System.Diagnostics;
+using System.IO;
 
 namespace Help
 {
@@ -23,12 +25,26 @@ namespace Help
 		{
 			targetUrl = FormatUrl(targetUrl);
 
-		   Process.Start(targetUrl);
+		   //Only web and mail links, and files inside the help folder, go to the shell.
+		   if (IsShellTarget(targetUrl))
+			   Process.Start(targetUrl);
 
 		   //Suppress the popup window and return the new browser.
 		   newBrowser = null;
 
 		   return true;
+		}
+
+		private static bool IsShellTarget(string targetUrl)
+		{
+			Uri uri;
+			if (!Uri.TryCreate(targetUrl, UriKind.Absolute, out uri))
+				return false;
+
+			if (uri.IsFile)
+				return uri.LocalPath.StartsWith(Path.GetFullPath(new ViewModelLocator().HelpViewModel.HelpSourcePath).TrimEnd('\\') + "\\", StringComparison.OrdinalIgnoreCase);
+
+			return uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps || uri.Scheme == Uri.UriSchemeMailto;
 		}
 
 		private string FormatUrl(string targetUrl)
@@ -42,9 +58,10 @@ namespace Help
 			string correctSourcePath = p.HelpViewModel.HelpSourcePath;
 			string helpSourceFileFormat1 = correctSourcePath.Replace("\\", "/");
 
-			targetUrl = targetUrl.ToLowerInvariant();
+			//Compared without case and with spaces decoded; the link itself keeps its case
+			string comparedUrl = targetUrl.Replace("%20", " ").ToLowerInvariant();
 
-			if (targetUrl.Contains(helpSourceFileFormat1) && targetUrl.StartsWith("file:///"))
+			if (comparedUrl.Contains(helpSourceFileFormat1.ToLowerInvariant()) && comparedUrl.StartsWith("file:///"))
 			{
 				targetUrl = targetUrl.Replace("%20", " ");
 				return targetUrl.Replace("file:///", "");
@@ -54,7 +71,7 @@ namespace Help
 			//Support paths like files://General_Toolbox/Reducing%20the%20Amount%20of%20Text/Overview_of_reducingText.htm
 			//Ref: Defect: 898996
 			//Support paths like file://Building_Construction/Creating%20Cost%20Estimates/Creating%20Cost%20Estimates.htm
-			if (targetUrl.StartsWith("file://"))
+			if (comparedUrl.StartsWith("file://"))
 			{
 				//Ref:Defect 864738
 				//Ignore nothing is linked
