@@ -17,7 +17,7 @@ namespace Pelrenor.UX.Search
             var fields = new List<Field>();
 
             var properties = obj.GetType().GetProperties();
-            var timeToIndex = properties
+            var propertiesToIndex = properties
                 .Select(p =>
                     new
                     {
@@ -31,7 +31,7 @@ namespace Pelrenor.UX.Search
                         attribute = f.attributes.First() as SearchFieldAttribute
                     });
 
-            foreach (var prop in timeToIndex)
+            foreach (var prop in propertiesToIndex)
             {
                 if (prop.p.PropertyType != typeof(string))
                 {
