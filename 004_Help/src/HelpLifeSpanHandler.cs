@@ -53,15 +53,15 @@ namespace Help
 			//IE we should always come in linking to an help content dir with "/" instead of "\"
 			//CEF replaces any spaces with %20
 
-			ViewModelLocator p = new ViewModelLocator();
+			ViewModelLocator locator = new ViewModelLocator();
 
-			string correctSourcePath = p.HelpViewModel.HelpSourcePath;
-			string helpSourceFileFormat1 = correctSourcePath.Replace("\\", "/");
+			string correctSourcePath = locator.HelpViewModel.HelpSourcePath;
+			string helpSourceUrlPath = correctSourcePath.Replace("\\", "/");
 
 			//Compared without case and with spaces decoded; the link itself keeps its case
 			string comparedUrl = targetUrl.Replace("%20", " ").ToLowerInvariant();
 
-			if (comparedUrl.Contains(helpSourceFileFormat1.ToLowerInvariant()) && comparedUrl.StartsWith("file:///"))
+			if (comparedUrl.Contains(helpSourceUrlPath.ToLowerInvariant()) && comparedUrl.StartsWith("file:///"))
 			{
 				targetUrl = targetUrl.Replace("%20", " ");
 				return targetUrl.Replace("file:///", "");
@@ -82,7 +82,7 @@ namespace Help
 
 				targetUrl = targetUrl.Replace("%20", " ");
 
-				return targetUrl.Replace("file://", p.HelpViewModel.HelpSourcePath + "\\");
+				return targetUrl.Replace("file://", locator.HelpViewModel.HelpSourcePath + "\\");
 			}
 
 			//Don't change anything

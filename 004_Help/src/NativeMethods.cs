@@ -41,7 +41,7 @@ namespace Help
 			}
 			finally
 			{
-				IntPtr p = _LocalFree(argv);
+				_LocalFree(argv);
 			}
 		}
 		#endregion

@@ -17,15 +17,12 @@ using Help.Models;
 using Help.Properties;
 using Pelrenor.UX.Search;
 using Pelrenor.UX.WPF.Toolkit;
-using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
 using NLog;
 using Telerik.Windows.Controls;
 using Application = System.Windows.Application;
-using Binding = System.Windows.Data.Binding;
 using CefMenuCommand = CefSharp.CefMenuCommand;
 using MessageBox = System.Windows.MessageBox;
-using Binder = Microsoft.CSharp.RuntimeBinder.Binder;
 
 namespace Help.ViewModels
 {
@@ -886,8 +883,8 @@ namespace Help.ViewModels
 			// Both neighbors come from the full tree in document order, with hidden items left
 			// out: next is the item after the topic, previous the item before it, found by
 			// reversing the list.
-			var visibleTocs = flatTocItems.Select(x => x).Where(x => !x.IsHidden).Reverse().ToList();
-			NextTocItem = flatTocItems.Select(x => x).Where(x => !x.IsHidden).SkipWhile(t => !string.Equals(t.Id, topicId, StringComparison.OrdinalIgnoreCase)).Skip(1).FirstOrDefault();
+			var visibleTocs = flatTocItems.Where(x => !x.IsHidden).Reverse().ToList();
+			NextTocItem = flatTocItems.Where(x => !x.IsHidden).SkipWhile(t => !string.Equals(t.Id, topicId, StringComparison.OrdinalIgnoreCase)).Skip(1).FirstOrDefault();
 			PreviousTocItem = visibleTocs.SkipWhile(t => !string.Equals(t.Id, topicId, StringComparison.OrdinalIgnoreCase)).Skip(1).FirstOrDefault();
 		}
 
