@@ -1115,25 +1115,25 @@ internal partial class Module1
         return t;
     }
 
-    internal static void ecq(Exception innerException, Exception nestedException)
+    internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n",
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n",
             innerException, nestedException);
     }
 
-    internal static void ecr(string errorMessage)
+    internal static void ThrowModuleLoadException(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
-    internal static void ecr(string errorMessage, Exception innerException)
+    internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
-    internal static void ecs(EventHandler handler)
+    internal static void RegisterModuleUninitializer(EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     /// <summary>
@@ -1141,7 +1141,7 @@ internal partial class Module1
     /// single bytes, 16 bytes in total.
     /// </summary>
     [SecuritySafeCritical]
-    internal unsafe static System.Guid ect(_GUID* guid)
+    internal unsafe static System.Guid FromGUID(_GUID* guid)
     {
         var gd = new System.Guid((uint)(*((int*)guid)), *((ushort*)((int)guid + 4)), *((ushort*)((int)guid + 6)), *((byte*)((int)guid + 8)), *((byte*)((int)guid + 9)), *((byte*)((int)guid + 10)), *((byte*)((int)guid + 11)), *((byte*)((int)guid + 12)), *((byte*)((int)guid + 13)), *((byte*)((int)guid + 14)), *((byte*)((int)guid + 15)));
         return gd;

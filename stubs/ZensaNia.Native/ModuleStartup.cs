@@ -2,7 +2,7 @@
 // throws and the uninitializer that runs the module's clean-up handlers when the process ends.
 using System;
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal class ModuleLoadException : Exception
     {
