@@ -28,8 +28,8 @@ public unsafe class Module1Tests
     [Fact]
     public void Allocators_GiveNullForOverflowAndZeroCount()
     {
-        Assert.True(Module1.bnc(65536, 65537) == null);
-        Assert.True(Module1.box(0, 8, false) == null);
+        Assert.True(Module1.AtlCoTaskMemCAlloc(65536, 65537) == null);
+        Assert.True(Module1._Allocate(0, 8, false) == null);
     }
 
     [Fact]

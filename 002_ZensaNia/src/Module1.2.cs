@@ -1254,9 +1254,9 @@ internal partial class Module1
 
 	/// <summary>
 	/// Adds two unsigned values with an overflow check: when tLeft + tRight would exceed
-	/// uint.MaxValue, the error is raised through bnd and 0 is returned if control comes back.
+	/// uint.MaxValue, the error is raised through AtlThrowImpl and 0 is returned if control comes back.
 	/// </summary>
-	internal static uint dix(uint tLeft, uint tRight)
+	internal static uint AtlAddThrow(uint tLeft, uint tRight)
 	{
 		uint result = 0U;
 		if (uint.MaxValue - tLeft >= tRight)
@@ -1265,7 +1265,7 @@ internal partial class Module1
 		}
 		else
 		{
-			bnd(-2147024362);
+			AtlThrowImpl(-2147024362);
 		}
 		return result;
 	}

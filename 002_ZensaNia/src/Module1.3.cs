@@ -442,15 +442,15 @@ internal partial class Module1
     }
     internal unsafe static void dtw(std.ub* p)
     {
-        boy((void*)*((int*)p), 1u, 32u);
+        _Deallocate((void*)*((int*)p), 1u, 32u);
     }
     internal unsafe static void dtx(std.uc* p)
     {
-        boy((void*)*((int*)p), 1u, 40u);
+        _Deallocate((void*)*((int*)p), 1u, 40u);
     }
     internal unsafe static void dty(std.ud* p)
     {
-        boy((void*)*((int*)p), 1u, 80u);
+        _Deallocate((void*)*((int*)p), 1u, 80u);
     }
     /// <summary>
     /// Releases the vector storage only when begin is nonzero; an empty vector that never allocated
@@ -464,7 +464,7 @@ internal partial class Module1
         {
             // Element count = (capacity end at offset 8 - begin) / 4; for example, begin 0x1000
             // and end 0x1010 free 4 slots of 4 bytes.
-            boy((void*)t, (uint)(((int)(((uint)(*((int*)((int)p + 8)))) - t)) >> 2), 4u);
+            _Deallocate((void*)t, (uint)(((int)(((uint)(*((int*)((int)p + 8)))) - t)) >> 2), 4u);
             *((int*)p) = 0;
             *((int*)((int)p + 4)) = 0;
             *((int*)((int)p + 8)) = 0;
@@ -476,7 +476,7 @@ internal partial class Module1
 
         if (t != 0u)
         {
-            boy((void*)t, (uint)(((int)(((uint)(*((int*)((int)p + 8)))) - t)) >> 2), 4u);
+            _Deallocate((void*)t, (uint)(((int)(((uint)(*((int*)((int)p + 8)))) - t)) >> 2), 4u);
             *((int*)p) = 0;
             *((int*)((int)p + 4)) = 0;
             *((int*)((int)p + 8)) = 0;
@@ -488,7 +488,7 @@ internal partial class Module1
 
         if (t != 0u)
         {
-            boy((void*)t, (uint)(((int)(((uint)(*((int*)((int)p + 8)))) - t)) >> 2), 4u);
+            _Deallocate((void*)t, (uint)(((int)(((uint)(*((int*)((int)p + 8)))) - t)) >> 2), 4u);
             *((int*)p) = 0;
             *((int*)((int)p + 4)) = 0;
             *((int*)((int)p + 8)) = 0;
@@ -507,7 +507,7 @@ internal partial class Module1
     internal unsafe static void duq(std.uc* p, std.ul* _Pnode)
     {
         dvg(((std.tv*)((int)_Pnode + 8)));
-        boy(((void*)_Pnode), 1u, 40u);
+        _Deallocate(((void*)_Pnode), 1u, 40u);
     }
     internal unsafe static std.up* dus(std.ty* p, std.up* t)
     {
@@ -517,7 +517,7 @@ internal partial class Module1
     internal unsafe static void dut(std.ud* p, std.uh* _Pnode)
     {
         dvh(((std.to*)((int)_Pnode + 8)));
-        boy(((void*)_Pnode), 1u, 80u);
+        _Deallocate(((void*)_Pnode), 1u, 80u);
     }
     internal unsafe static std.tb* dvd(std.tb* _First, std.tb* _Last, std.tb* _Dest, std.uj* _Al)
     {
@@ -539,7 +539,7 @@ internal partial class Module1
     }
     internal unsafe static void dvi(std.uq* p)
     {
-        boy((void*)*((int*)p), 1u, 16u);
+        _Deallocate((void*)*((int*)p), 1u, 16u);
     }
 
     internal unsafe static void dvz(ATL.uw* p)

@@ -10,7 +10,7 @@ partial class Module1
     /// overflow is detected instead of wrapping. Returns null when the product exceeds 4294967295,
     /// e.g. 65536 * 65537.
     /// </summary>
-    unsafe static internal void* bnc(uint nCount, uint nSize)
+    unsafe static internal void* AtlCoTaskMemCAlloc(uint nCount, uint nSize)
     {
         ulong total = (ulong)nCount * nSize;
         // A 32-bit size cannot hold a larger request, so null is returned rather than allocating a
@@ -26,7 +26,7 @@ partial class Module1
     /// Turns a failing HRESULT into an MFC exception. The out-of-memory code maps to a memory
     /// exception; every other code becomes an OLE exception carrying hr.
     /// </summary>
-    static internal void bnd(int hr)
+    static internal void AtlThrowImpl(int hr)
     {
         // This is the value passed by bpu when A2WBSTR returns null, so string conversion failures
         // surface as memory exceptions.
@@ -75,9 +75,9 @@ partial class Module1
     }
     /// <summary>
     /// Allocates _Count elements of _Sz bytes. A zero count returns null without allocating; a
-    /// count whose byte size overflows 32 bits goes to efv.
+    /// count whose byte size overflows 32 bits goes to _Xbad_alloc.
     /// </summary>
-    unsafe static internal void* box(uint _Count, uint _Sz, [MarshalAs(UnmanagedType.U1)] bool _Try_aligned_allocation)
+    unsafe static internal void* _Allocate(uint _Count, uint _Sz, [MarshalAs(UnmanagedType.U1)] bool _Try_aligned_allocation)
     {
         if(_Count == 0)
         {
@@ -88,12 +88,12 @@ partial class Module1
         // most 536870911 elements.
         if(uint.MaxValue / _Sz < _Count)
         {
-                efv();
+                _Xbad_alloc();
         }
         
         void* result;
         uint size = _Count * _Sz;
-        // Blocks of 4096 bytes or more are aligned to 32 bytes. boy must be given the same count
+        // Blocks of 4096 bytes or more are aligned to 32 bytes. _Deallocate must be given the same count
         // and size so it takes the matching branch when freeing.
         if(_Try_aligned_allocation && size >= 4096)
         {
@@ -104,7 +104,7 @@ partial class Module1
             // smaller than the request.
             if(paddedSize <= size)
             {
-                    efv();
+                    _Xbad_alloc();
             }
             
             uint rawBlock = (uint)@new(paddedSize);
@@ -117,7 +117,7 @@ partial class Module1
             // 0x1001 gives 0x1024, 35 bytes in; raw 0x1000 gives 0x1020, 32 bytes in.
             result = (void*)((rawBlock + 35) & 4294967264u);
             // The raw block address is stored in the 4 bytes just before the aligned pointer so
-            // boy can recover it.
+            // _Deallocate can recover it.
             System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)result - 4, val:  (int)rawBlock);
         }
         else
@@ -132,17 +132,17 @@ partial class Module1
         return result;
     }
     /// <summary>
-    /// Frees a block from box. _Count and _Sz must match the allocation so a 4096-byte-or-larger
+    /// Frees a block from _Allocate. _Count and _Sz must match the allocation so a 4096-byte-or-larger
     /// block is recognised as aligned and its raw pointer is recovered.
     /// </summary>
-    unsafe static internal void boy(void* _Ptr, uint _Count, uint _Sz)
+    unsafe static internal void _Deallocate(void* _Ptr, uint _Count, uint _Sz)
     {
         if(_Count > uint.MaxValue / _Sz)
         {
                 _invalid_parameter_noinfo_noreturn();
         }
         
-        // Same threshold as box; a mismatch here would free an interior pointer or misread the
+        // Same threshold as _Allocate; a mismatch here would free an interior pointer or misread the
         // header.
         if(_Count * _Sz >= 4096)
         {
@@ -159,7 +159,7 @@ partial class Module1
                     _invalid_parameter_noinfo_noreturn();
             }
             
-            // Distance from the raw block to the aligned pointer; box always produces 4 to 35, so
+            // Distance from the raw block to the aligned pointer; _Allocate always produces 4 to 35, so
             // anything outside that range points to a corrupted header.
             uint offset = (uint)_Ptr - rawBlock;
             if(offset < 4)
@@ -195,7 +195,7 @@ partial class Module1
     }
     /// <summary>
     /// Initialises a CComBSTR from an ANSI string. A null source leaves the BSTR null; a failed
-    /// conversion throws through bnd with the out-of-memory code.
+    /// conversion throws through AtlThrowImpl with the out-of-memory code.
     /// </summary>
     unsafe static internal ATL.CComBSTR* bpu(ATL.CComBSTR* p, sbyte* pSrc)
     {
@@ -208,7 +208,7 @@ partial class Module1
                     return p;
             }
             
-            bnd(-2147024882);
+            AtlThrowImpl(-2147024882);
         }
         
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p, val:  0);
@@ -230,7 +230,7 @@ partial class Module1
     {
         if(pBinding == null)
         {
-                bnd(-2147467259);
+                AtlThrowImpl(-2147467259);
         }
         
         // When the by-reference bit (0x4000) is set in the type, the memory-owner field is set to
@@ -288,18 +288,18 @@ partial class Module1
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 20, val:  0);
         CoTaskMemFree((void*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 24));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 24, val:  0);
-        eew(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8));
+        DeleteArray(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  0);
-        eew(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 16));
+        DeleteArray(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 16));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 16, val:  0);
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 12, val:  0);
     }
-    unsafe static internal void bql(ATL.av* p)
+    unsafe static internal void Free(ATL.av* p)
     {
         CoTaskMemFree((void*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p, val:  0);
     }
-    unsafe static internal void bqm(ATL.ax* p)
+    unsafe static internal void Free(ATL.ax* p)
     {
         CoTaskMemFree((void*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p, val:  0);
@@ -370,9 +370,9 @@ partial class Module1
         
         return p;
     }
-    unsafe static internal void bre(ATL.bm* p)
+    unsafe static internal void Free(ATL.bm* p)
     {
-        eew(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p));
+        DeleteArray(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p, val:  0);
     }
     /// <summary>
@@ -429,14 +429,14 @@ partial class Module1
         
         return result;
     }
-    unsafe static internal void brr(ATL.bq* p)
+    unsafe static internal void Free(ATL.bq* p)
     {
         CoTaskMemFree((void*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p, val:  0);
     }
-    unsafe static internal void brt(ATL.br* p)
+    unsafe static internal void Free(ATL.br* p)
     {
-        eew(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p));
+        DeleteArray(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p, val:  0);
     }
     /// <summary>
@@ -1007,10 +1007,10 @@ partial class Module1
         VariantClear((tagVARIANT*)p);
     }
     /// <summary>
-    /// Reallocation counterpart of bnc; same 64-bit overflow check, and null on overflow leaves
+    /// Reallocation counterpart of AtlCoTaskMemCAlloc; same 64-bit overflow check, and null on overflow leaves
     /// pvMemory untouched.
     /// </summary>
-    unsafe static internal void* cae(void* pvMemory, uint nCount, uint nSize)
+    unsafe static internal void* AtlCoTaskMemRecalloc(void* pvMemory, uint nCount, uint nSize)
     {
         ulong total = (ulong)nCount * nSize;
         if(total > 4294967295)

@@ -275,7 +275,7 @@ internal unsafe partial class Module1
     internal static void ebp(ATL.vn* a0) { }
     internal static void ecd(vq* a0, int a1, int a2) { }
     internal static int eco(CToken* a0) => 0;
-    internal static void eew(int a0) { }
+    internal static void DeleteArray(int a0) { }
     internal static void efd(ATL.an* a0, void* a1) { }
     internal static void efe(ATL.an* a0) { }
     internal static int efh(ATL.bn* a0) => 0;
@@ -283,7 +283,7 @@ internal unsafe partial class Module1
     internal static int efl(ATL.an* a0, sbyte* a1) => -1;
     internal static void efq(CStringArray* a0, int a1, int a2) { }
     internal static void efr(CStringArray* a0, int a1, ATL.an* a2) { }
-    internal static void efv() { }
+    internal static void _Xbad_alloc() { }
     internal static int egc(ATL.an* a0, sbyte* a1) => -1;
     internal static ATL.an* ego(CMapStringToString* a0, sbyte* a1) => null;
     internal static CRuntimeClass* ehb() => null;

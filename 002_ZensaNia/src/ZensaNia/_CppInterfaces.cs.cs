@@ -930,7 +930,7 @@ namespace ZensaNia
           while (_First != _Last);
           _First = (ATL.an*)(nuint)(*(int*)p);
         }
-        boy((void*)(nuint)_First, (uint)(((nuint)(*(int*)((nuint)p + 8L)) - (uint)(nuint)_First) / 4), 4);
+        _Deallocate((void*)(nuint)_First, (uint)(((nuint)(*(int*)((nuint)p + 8L)) - (uint)(nuint)_First) / 4), 4);
         *(int*)p = 0;
         *(int*)((nuint)p + 4L) = 0;
         *(int*)((nuint)p + 8L) = 0;
@@ -981,7 +981,7 @@ namespace ZensaNia
       uint _First = (uint)(*(int*)p);
       if (_First != 0)
       {
-        boy((void*)_First, (uint)(((*(int*)((nuint)p + 8L) - (uint)_First)) >> 3), 8);
+        _Deallocate((void*)_First, (uint)(((*(int*)((nuint)p + 8L) - (uint)_First)) >> 3), 8);
         *(int*)p = 0;
         *(int*)((nuint)p + 4L) = 0;
         *(int*)((nuint)p + 8L) = 0;
@@ -1044,7 +1044,7 @@ namespace ZensaNia
 
     unsafe internal static void cry(std.pr* p)
     {
-      boy((void*)(uint)(*(int*)p), 1, 56);
+      _Deallocate((void*)(uint)(*(int*)p), 1, 56);
     }
 
     /// <summary>
@@ -1159,7 +1159,7 @@ namespace ZensaNia
       uint _First = (uint)(*(int*)p);
       if (_First != 0)
       {
-        boy((void*)_First, (uint)(((*(int*)((nuint)p + 8L) - (uint)_First)) >> 2), 4);
+        _Deallocate((void*)_First, (uint)(((*(int*)((nuint)p + 8L) - (uint)_First)) >> 2), 4);
         *(int*)p = 0;
         *(int*)((nuint)p + 4L) = 0;
         *(int*)((nuint)p + 8L) = 0;
