@@ -16,12 +16,12 @@ public unsafe class Module1Tests
         Assert.Equal(index, Module1.GetMapLabelValueIndex((sbyte)c));
 
     [Fact]
-    public void Cgh_IsFnv1a()
+    public void Hash_seq_IsFnv1a()
     {
         fixed (byte* a = Z("a"))
         {
-            Assert.Equal(2166136261u, Module1.cgh(a, 0));
-            Assert.Equal(0xE40C292Cu, Module1.cgh(a, 1));
+            Assert.Equal(2166136261u, Module1._Hash_seq(a, 0));
+            Assert.Equal(0xE40C292Cu, Module1._Hash_seq(a, 1));
         }
     }
 

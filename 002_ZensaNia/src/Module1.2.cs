@@ -580,7 +580,7 @@ internal partial class Module1
 	/// each byte XOR it in and multiply by the prime 16777619, wrapping mod 2^32. An empty key
 	/// (length 0) returns the offset basis unchanged.
 	/// </summary>
-	internal static unsafe uint cwh(std.kw* p, std.er* _Keyval)
+	internal static unsafe uint Hash(std.kw* p, std.basic_string* _Keyval)
 	{
 		uint result;
 		byte* ptr;
@@ -800,7 +800,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void dcy(gq* p, gq.CAssoc* A_0)
 	{
-		efe((ATL.an*)((byte*)A_0 + 4L));
+		efe((ATL.CStringT*)((byte*)A_0 + 4L));
 		*(int*)((byte*)A_0 + 8L) = *(int*)((byte*)p + 16L);
 		*(int*)((byte*)p + 16L) = (int)A_0;
 		*(int*)((byte*)p + 12L) = *(int*)((byte*)p + 12L) + -1;
@@ -815,7 +815,7 @@ internal partial class Module1
 	/// pointer to the first digit. The do-while guarantees that zero still produces "0". Example:
 	/// 407 writes '7', '0', '4' moving left, and the result points at '4'.
 	/// </summary>
-	internal static unsafe sbyte* ddc(sbyte* _RNext, uint _UVal)
+	internal static unsafe sbyte* _UIntegral_to_buff(sbyte* _RNext, uint _UVal)
 	{
 		uint num = _UVal;
 		do
@@ -1095,7 +1095,7 @@ internal partial class Module1
 		return dej(p, 1U, 260U, pUnk);
 	}
 
-	internal static unsafe std.qg* des(std.qg* p, std.er* t)
+	internal static unsafe std.qg* des(std.qg* p, std.basic_string* t)
 	{
 		*(int*)p = (int)t;
 		return p;
@@ -1241,7 +1241,7 @@ internal partial class Module1
 	/// Returns the string in the current node and advances rPosition to the next node, which
 	/// becomes null after the tail. A null position throws before any dereference.
 	/// </summary>
-	internal static unsafe ATL.an* diu(CStringList* p, __POSITION** rPosition)
+	internal static unsafe ATL.CStringT* diu(CStringList* p, __POSITION** rPosition)
 	{
 		CStringList.CNode* ptr = (CStringList.CNode*)(*(int*)rPosition);
 		if (ptr == null)
@@ -1249,7 +1249,7 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 		*(int*)rPosition = *(int*)ptr;
-		return (ATL.an*)((byte*)ptr + 8L);
+		return (ATL.CStringT*)((byte*)ptr + 8L);
 	}
 
 	/// <summary>
@@ -1274,11 +1274,11 @@ internal partial class Module1
 	/// Stores the file names and the log stream for the merge job. The log handle is kept but not
 	/// owned, so the caller must keep it open for as long as the object uses it. Always returns 0.
 	/// </summary>
-	internal static unsafe int djc(CLabelDatabaseMerging* p, ATL.an* csLabelDBsFile, ATL.an* csLabelDatabase, ATL.an* csLabelDatabaseSchemaFileName, _iobuf* pLogFile)
+	internal static unsafe int djc(CLabelDatabaseMerging* p, ATL.CStringT* csLabelDBsFile, ATL.CStringT* csLabelDatabase, ATL.CStringT* csLabelDatabaseSchemaFileName, _iobuf* pLogFile)
 	{
-		efd((ATL.an*)p, csLabelDBsFile);
-		efd((ATL.an*)((byte*)p + 4L), csLabelDatabase);
-		efd((ATL.an*)((byte*)p + 8L), csLabelDatabaseSchemaFileName);
+		Assign((ATL.CStringT*)p, csLabelDBsFile);
+		Assign((ATL.CStringT*)((byte*)p + 4L), csLabelDatabase);
+		Assign((ATL.CStringT*)((byte*)p + 8L), csLabelDatabaseSchemaFileName);
 		*(int*)((byte*)p + 12L) = (int)pLogFile;
 		return 0;
 	}

@@ -741,7 +741,7 @@ internal partial class Module1
     /// nType 0 and 1 pick between two readers for the same entry and attribute; any other type
     /// leaves csValue untouched.
     /// </summary>
-    internal unsafe static void dyp(CFWPBinaryLableFileReader* p, int nType, int nEntry, int nAttribute, ATL.an* csValue)
+    internal unsafe static void dyp(CFWPBinaryLableFileReader* p, int nType, int nEntry, int nAttribute, ATL.CStringT* csValue)
     {
         if (nType != 0)
         {
@@ -773,7 +773,7 @@ internal partial class Module1
     {
         int result = 1;
 
-        efd(((ATL.an*)((int)p + 4)), pcsFileName);
+        Assign(((ATL.CStringT*)((int)p + 4)), pcsFileName);
         dzk(p, 0);
         var pbCreateNonexistantDatabase = false;
         // Only version 1 asks for the database to be created when it is missing.
@@ -781,15 +781,15 @@ internal partial class Module1
 
         var databaseManager = ((COleDBDatabaseManager*)((int)p + 12));
 
-        if (dkp(databaseManager, efj(((ATL.bn*)((int)p + 4))), pbCreateNonexistantDatabase))
+        if (dkp(databaseManager, GetString(((ATL.CSimpleStringT*)((int)p + 4))), pbCreateNonexistantDatabase))
         {
             // The just-opened manager is closed again before reopening it with the third argument
             // true; the session is then built on the data source at offset 20.
             dko(databaseManager);
 
-            if (!dkn(databaseManager, efj(((ATL.bn*)((int)p + 4))), true))
+            if (!dkn(databaseManager, GetString(((ATL.CSimpleStringT*)((int)p + 4))), true))
                 result = 0;
-            else if (!dlg(((COleDBSessionManager*)((int)p + 24)), ((ATL.CDataSource*)((int)p + 20)), efj(((ATL.bn*)((int)p + 4)))))
+            else if (!dlg(((COleDBSessionManager*)((int)p + 24)), ((ATL.CDataSource*)((int)p + 20)), GetString(((ATL.CSimpleStringT*)((int)p + 4)))))
                 result = 0;
         }
         else
@@ -808,7 +808,7 @@ internal partial class Module1
         // are closed, so the file is no longer held open.
         if (bCompactOnClose == 1)
         {
-            dkq(efj(((ATL.bn*)((int)p + 4))));
+            dkq(GetString(((ATL.CSimpleStringT*)((int)p + 4))));
         }
     }
     internal unsafe static void eac(ATL.vi* p)
@@ -1073,7 +1073,7 @@ internal partial class Module1
 
             if (elementIndex >= 0 && elementIndex < *((int*)((int)p + 16 + 8)))
             {
-                efd(((ATL.an*)((int)p + 8)), (ATL.an*)((elementIndex * 4) + *((int*)((int)p + 16 + 4))));
+                Assign(((ATL.CStringT*)((int)p + 8)), (ATL.CStringT*)((elementIndex * 4) + *((int*)((int)p + 16 + 4))));
             }
             else
             {
@@ -1092,8 +1092,8 @@ internal partial class Module1
         if (pcString != null)
         {
             var pThis = ((CToken*)((int)p + 36));
-            efd(((ATL.an*)(pThis)), pcString);
-            *((int*)((int)p + 40)) = efh(((ATL.bn*)(pThis)));
+            Assign(((ATL.CStringT*)(pThis)), pcString);
+            *((int*)((int)p + 40)) = GetLength(((ATL.CSimpleStringT*)(pThis)));
 
             *((int*)((int)p + 44)) = 0;
             efq(((CStringArray*)((int)p + 16)), 0, -1);
@@ -1101,7 +1101,7 @@ internal partial class Module1
 
         if (pcTerm != null)
         {
-            efd(((ATL.an*)((int)p + 12)), pcTerm);
+            Assign(((ATL.CStringT*)((int)p + 12)), pcTerm);
         }
     }
 

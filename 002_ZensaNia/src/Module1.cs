@@ -28,8 +28,8 @@ partial class Module1
     /// </summary>
     static internal void AtlThrowImpl(int hr)
     {
-        // This is the value passed by bpu when A2WBSTR returns null, so string conversion failures
-        // surface as memory exceptions.
+        // This is the value passed by the CComBSTR Construct when A2WBSTR returns null, so string
+        // conversion failures surface as memory exceptions.
         if(hr == -2147024882)
         {
                 AfxThrowMemoryException();
@@ -53,7 +53,7 @@ partial class Module1
     /// Appends newElement to the array and returns the index it took. The element count at offset 8
     /// is read before the insert, so an empty array returns 0.
     /// </summary>
-    unsafe static internal int bos(CStringArray* p, ATL.an* newElement)
+    unsafe static internal int bos(CStringArray* p, ATL.CStringT* newElement)
     {
         int count = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8);
         efr(p, count, newElement);
@@ -180,12 +180,12 @@ partial class Module1
     unsafe static internal void bpd(std.es* p)
     {
     }
-    unsafe static internal void bpe(std.et._Bxty* p)
+    unsafe static internal void bpe(std._String_val._Bxty* p)
     {
     }
     unsafe static internal void bpl(CEncryptor* p)
     {
-        efe((ATL.an*)p);
+        efe((ATL.CStringT*)p);
     }
     unsafe static internal void bpn(ATL.fa* p)
     {
@@ -197,7 +197,7 @@ partial class Module1
     /// Initialises a CComBSTR from an ANSI string. A null source leaves the BSTR null; a failed
     /// conversion throws through AtlThrowImpl with the out-of-memory code.
     /// </summary>
-    unsafe static internal ATL.CComBSTR* bpu(ATL.CComBSTR* p, sbyte* pSrc)
+    unsafe static internal ATL.CComBSTR* Construct(ATL.CComBSTR* p, sbyte* pSrc)
     {
         if(pSrc != null)
         {
@@ -214,11 +214,11 @@ partial class Module1
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p, val:  0);
         return p;
     }
-    unsafe static internal void bpv(ATL.CComBSTR* p)
+    unsafe static internal void Destroy(ATL.CComBSTR* p)
     {
         SysFreeString((char*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p));
     }
-    unsafe static internal void bpx(ATL.CComVariant* p)
+    unsafe static internal void Destroy(ATL.CComVariant* p)
     {
         VariantClear((tagVARIANT*)p);
     }
@@ -360,12 +360,12 @@ partial class Module1
     /// Move-assigns _Right into p. Self-assignment is skipped so p is not released before its own
     /// contents are read.
     /// </summary>
-    unsafe static internal std.er* brc(std.er* p, std.er* _Right)
+    unsafe static internal std.basic_string* MoveAssign(std.basic_string* p, std.basic_string* _Right)
     {
         if(p != _Right)
         {
-                bpf(p, true, 0u);
-            brn(p, _Right);
+                _Tidy(p, true, 0u);
+            _Assign_rv(p, _Right);
         }
         
         return p;
@@ -380,7 +380,7 @@ partial class Module1
     /// so it is copied including its terminator; otherwise the heap pointer is taken over and
     /// cleared in _Right.
     /// </summary>
-    unsafe static internal void brn(std.er* p, std.er* _Right)
+    unsafe static internal void _Assign_rv(std.basic_string* p, std.basic_string* _Right)
     {
         if((uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)_Right + 20) < 16)
         {
@@ -404,7 +404,7 @@ partial class Module1
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 16, val:  System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)_Right + 16));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 20, val:  System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)_Right + 20));
         // _Right is reset to empty without freeing, since its buffer now belongs to p.
-        bpf(_Right, false, 0u);
+        _Tidy(_Right, false, 0u);
     }
     /// <summary>
     /// Executes the command into the rowset at offset 268. When bBind is set and execution
@@ -541,9 +541,9 @@ partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe static internal bool btc(CLblAppendSharedMemory* p)
     {
-        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 4, val:  (int)OpenEventA(2031619u, 0, efj((ATL.bn*)((byte*)p + 16))));
-        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)OpenEventA(2031619u, 0, efj((ATL.bn*)((byte*)p + 20))));
-        void* mapping = OpenFileMappingA(983071u, 0, efj((ATL.bn*)((byte*)p + 12)));
+        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 4, val:  (int)OpenEventA(2031619u, 0, GetString((ATL.CSimpleStringT*)((byte*)p + 16))));
+        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)OpenEventA(2031619u, 0, GetString((ATL.CSimpleStringT*)((byte*)p + 20))));
+        void* mapping = OpenFileMappingA(983071u, 0, GetString((ATL.CSimpleStringT*)((byte*)p + 12)));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p, val:  (int)mapping);
         // The view is mapped only when the mapping opened, so offset 24 keeps its earlier value
         // otherwise; it must start at zero for the success check to hold.
@@ -774,7 +774,7 @@ partial class Module1
         // offset 458 is set.
         if(*((byte*)p + 458) != 0)
         {
-                cin(builder, efj((ATL.bn*)((byte*)p + 48104)), efj((ATL.bn*)((byte*)p + 48148)));
+                cin(builder, GetString((ATL.CSimpleStringT*)((byte*)p + 48104)), GetString((ATL.CSimpleStringT*)((byte*)p + 48148)));
         }
         
         cgx(builder);
@@ -992,17 +992,17 @@ partial class Module1
     /// Returns the address of element nIndex; an index outside 0..count-1 throws an
     /// invalid-argument exception.
     /// </summary>
-    unsafe static internal ATL.an* bzy(CStringArray* p, int nIndex)
+    unsafe static internal ATL.CStringT* bzy(CStringArray* p, int nIndex)
     {
         if(nIndex >= 0 && nIndex < System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8))
         {
-                return (ATL.an*)(nIndex * 4 + System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 4));
+                return (ATL.CStringT*)(nIndex * 4 + System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 4));
         }
         
         AfxThrowInvalidArgException();
         return null;
     }
-    unsafe static internal void cac(COleVariant* p)
+    unsafe static internal void Destroy(COleVariant* p)
     {
         VariantClear((tagVARIANT*)p);
     }
@@ -1082,7 +1082,7 @@ partial class Module1
     /// including for an empty array.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe static internal bool cat(XMLProcessing* p, ATL.an* csClassDefUID)
+    unsafe static internal bool cat(XMLProcessing* p, ATL.CStringT* csClassDefUID)
     {
         bool isUnique = true;
         int count = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 23824);
@@ -1099,8 +1099,8 @@ partial class Module1
                     break;
                 }
                 
-                ATL.an* defUID = (ATL.an*)(index * 4 + System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 23816 + 4));
-                if(egc(csClassDefUID, efj((ATL.bn*)defUID)) == 0)
+                ATL.CStringT* defUID = (ATL.CStringT*)(index * 4 + System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 23816 + 4));
+                if(egc(csClassDefUID, GetString((ATL.CSimpleStringT*)defUID)) == 0)
                 {
                         isUnique = false;
                     break;
@@ -1240,7 +1240,7 @@ partial class Module1
         {
                 do
         {
-            efe((ATL.an*)((byte*)node + 8));
+            efe((ATL.CStringT*)((byte*)node + 8));
             node = (jm.CNode*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)node);
         }
         while(node != null);

@@ -17,10 +17,10 @@ internal unsafe partial class Module1
     internal static void* OpenFileMappingA(uint a0, int a1, sbyte* a2) => null;
     internal static void RegCloseKey(uint a0) { }
     internal static void SendMessageA(HWND__* a0, uint a1, uint a2, int a3) { }
-    internal static void SetNewLabelSiteVersionFields(COleDBSessionManager* a0, ATL.an* a1) { }
+    internal static void SetNewLabelSiteVersionFields(COleDBSessionManager* a0, ATL.CStringT* a1) { }
     internal static void VariantClear(tagVARIANT* a0) { }
     internal static void bol() { }
-    internal static void bpf(std.er* a0, bool a1, uint a2) { }
+    internal static void _Tidy(std.basic_string* a0, bool a1, uint a2) { }
     internal static void bpz(ATL.CAccessorBase* a0, IUnknown* a1) { }
     internal static int bqo(ATL.CCommandBase* a0, ATL.CSession* a1, char* a2, _GUID* a3) => E_FAIL;
     internal static void bri(ATL.fn* a0) { }
@@ -67,7 +67,7 @@ internal unsafe partial class Module1
     internal static void cgw(CLabelDatabaseBuilder* a0, bool a1) { }
     internal static void cgx(CLabelDatabaseBuilder* a0) { }
     internal static void chk(CLabelDatabaseBuilder* a0, sbyte* a1) { }
-    internal static void chl(CLabelDatabaseBuilder* a0, sbyte* a1, ATL.an* a2, ATL.an* a3, ATL.an* a4, ATL.an* a5, int a6) { }
+    internal static void chl(CLabelDatabaseBuilder* a0, sbyte* a1, ATL.CStringT* a2, ATL.CStringT* a3, ATL.CStringT* a4, ATL.CStringT* a5, int a6) { }
     internal static void chp(CLabelDatabaseBuilder* a0) { }
     internal static uint chv(CLabelDatabaseBuilder* a0, sbyte* a1) => 0;
     internal static void cin(CLabelDatabaseBuilder* a0, sbyte* a1, sbyte* a2) { }
@@ -258,8 +258,8 @@ internal unsafe partial class Module1
     internal static void dxu(ATL.vc* a0) { }
     internal static int dxv(ATL.vd* a0, uint a1, uint a2, IUnknown* a3) => E_FAIL;
     internal static void dxw(ATL.vd* a0) { }
-    internal static void dyq(CFWPBinaryLableFileReader* a0, int a1, int a2, ATL.an* a3) { }
-    internal static void dyr(CFWPBinaryLableFileReader* a0, int a1, int a2, ATL.an* a3) { }
+    internal static void dyq(CFWPBinaryLableFileReader* a0, int a1, int a2, ATL.CStringT* a3) { }
+    internal static void dyr(CFWPBinaryLableFileReader* a0, int a1, int a2, ATL.CStringT* a3) { }
     internal static void eam(ATL.vh* a0) { }
     internal static void eap(ATL.vn* a0, IRowset* a1) { }
     internal static void ear(ATL.vj* a0) { }
@@ -276,16 +276,16 @@ internal unsafe partial class Module1
     internal static void ecd(vq* a0, int a1, int a2) { }
     internal static int eco(CToken* a0) => 0;
     internal static void DeleteArray(int a0) { }
-    internal static void efd(ATL.an* a0, void* a1) { }
-    internal static void efe(ATL.an* a0) { }
-    internal static int efh(ATL.bn* a0) => 0;
-    internal static sbyte* efj(ATL.bn* a0) => null;
-    internal static int efl(ATL.an* a0, sbyte* a1) => -1;
+    internal static void Assign(ATL.CStringT* a0, void* a1) { }
+    internal static void efe(ATL.CStringT* a0) { }
+    internal static int GetLength(ATL.CSimpleStringT* a0) => 0;
+    internal static sbyte* GetString(ATL.CSimpleStringT* a0) => null;
+    internal static int efl(ATL.CStringT* a0, sbyte* a1) => -1;
     internal static void efq(CStringArray* a0, int a1, int a2) { }
-    internal static void efr(CStringArray* a0, int a1, ATL.an* a2) { }
+    internal static void efr(CStringArray* a0, int a1, ATL.CStringT* a2) { }
     internal static void _Xbad_alloc() { }
-    internal static int egc(ATL.an* a0, sbyte* a1) => -1;
-    internal static ATL.an* ego(CMapStringToString* a0, sbyte* a1) => null;
+    internal static int egc(ATL.CStringT* a0, sbyte* a1) => -1;
+    internal static ATL.CStringT* ego(CMapStringToString* a0, sbyte* a1) => null;
     internal static CRuntimeClass* ehb() => null;
     internal static void ehd(CDialog* a0) { }
     internal static CWnd* ehg(CWnd* a0, int a1) => null;

@@ -13,11 +13,11 @@ namespace ATL
     struct CDynamicAccessor { }
     struct CRegKey { }
     struct CSession { }
-    struct an { }
+    struct CSimpleStringT { }
+    struct CStringT { }
     struct av { }
     struct ax { }
     struct bm { }
-    struct bn { }
     struct bq { }
     struct br { }
     struct fa { }
@@ -261,12 +261,12 @@ namespace std
 {
     struct _Any_tag { }
     struct _General_ptr_iterator_tag { }
-    struct er { }
-    struct es { }
-    struct et
+    struct _String_val
     {
         internal struct _Bxty { }
     }
+    struct basic_string { }
+    struct es { }
     struct jh { }
     struct jj { }
     struct jn { }

@@ -132,7 +132,7 @@ namespace ZensaNia
       return (void*)((nint)p + 4);
     }
 
-    internal unsafe static int cfk(ATL.an* pElement1, sbyte** pElement2)
+    internal unsafe static int cfk(ATL.CStringT* pElement1, sbyte** pElement2)
     {
       if (pElement1 == null || pElement2 == null)
       {
@@ -149,7 +149,7 @@ namespace ZensaNia
 
     internal unsafe static void cfm(CMapStringToString* p, sbyte* key, sbyte* newValue)
     {
-      efd(ego(p, key), newValue);
+      Assign(ego(p, key), newValue);
     }
 
     /// <summary>
@@ -157,7 +157,7 @@ namespace ZensaNia
     /// before multiplying by the FNV prime. With _Count of 0 the loop is skipped and the offset
     /// basis 2166136261 is returned unchanged.
     /// </summary>
-    internal unsafe static uint cgh(byte* _First, uint _Count)
+    internal unsafe static uint _Hash_seq(byte* _First, uint _Count)
     {
       uint index;
       uint hash = 2166136261U;
@@ -222,19 +222,19 @@ namespace ZensaNia
         if (*(int*)pLabelDb != 0)
         {
           pCLabelDatabaseBuilder = (CLabelDatabaseBuilder*)((nuint)p + 360L);
-          if (0U != efh((ATL.bn*)pCLabelDatabaseBuilder))
+          if (0U != GetLength((ATL.CSimpleStringT*)pCLabelDatabaseBuilder))
           {
             // chv returns uint.MaxValue when it cannot get the size, so that value is excluded
             // rather than treated as a huge file that needs compacting.
-            if (PathFileExistsA(efj((ATL.bn*)pCLabelDatabaseBuilder)) != 0 && (uSizeDb = chv(p, efj((ATL.bn*)pCLabelDatabaseBuilder))) >= (uint)(*(int*)((nuint)p + 388L)) && uint.MaxValue != uSizeDb)
+            if (PathFileExistsA(GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder)) != 0 && (uSizeDb = chv(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder))) >= (uint)(*(int*)((nuint)p + 388L)) && uint.MaxValue != uSizeDb)
             {
               // The database and session are closed before compaction and only afterwards is the
               // file handled by path again, so the file is not compacted while its connection is
               // still open.
               cgx(p);
               CloseDatabaseOleDBAndCompact((COleDBDatabaseManager**)(nuint)((nuint)p + 400L), (COleDBSessionManager**)(nuint)pLabelDb);
-              chk(p, efj((ATL.bn*)pCLabelDatabaseBuilder));
-              uCompactedSize = chv(p, efj((ATL.bn*)pCLabelDatabaseBuilder));
+              chk(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder));
+              uCompactedSize = chv(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder));
               // If compaction did not bring the file under the limit, the limit moves halfway from
               // the compacted size toward 2^31. That stops every later call from compacting again.
               // For example, a compacted size of 100000000 gives 100000000 + (2147483648 -
@@ -263,9 +263,9 @@ namespace ZensaNia
       bool bCreated = false;
 
       // if it does not exist, create it from scratch
-      if (0 == CheckFileExistence(efj((ATL.bn*)((nuint)p + 360L))))
+      if (0 == CheckFileExistence(GetString((ATL.CSimpleStringT*)((nuint)p + 360L))))
       {
-        chl(p, efj((ATL.bn*)((nuint)p + 360L)), (ATL.an*)((nuint)p + 364L), (ATL.an*)((nuint)p + 372L), (ATL.an*)((nuint)p + 376L), (ATL.an*)((nuint)p + 380L), *(int*)((nuint)p + 304L));
+        chl(p, GetString((ATL.CSimpleStringT*)((nuint)p + 360L)), (ATL.CStringT*)((nuint)p + 364L), (ATL.CStringT*)((nuint)p + 372L), (ATL.CStringT*)((nuint)p + 376L), (ATL.CStringT*)((nuint)p + 380L), *(int*)((nuint)p + 304L));
         bCreated = true;
       }
 
@@ -317,14 +317,14 @@ namespace ZensaNia
       // If there were no errors, open the DB and return 1, otherwise return 0
       if (*ppDatabaseManager != null && *ppSessionManager != null)
       {
-        if (dkn(*ppDatabaseManager, efj((ATL.bn*)((nuint)p + 360L)), true) && dlg(*ppSessionManager, (ATL.CDataSource*)((nint)(*ppDatabaseManager) + 8), efj((ATL.bn*)((nuint)p + 360L))))
+        if (dkn(*ppDatabaseManager, GetString((ATL.CSimpleStringT*)((nuint)p + 360L)), true) && dlg(*ppSessionManager, (ATL.CDataSource*)((nint)(*ppDatabaseManager) + 8), GetString((ATL.CSimpleStringT*)((nuint)p + 360L))))
         {
           bDoClose = 1;
           // Version fields are written only into a file created in this call. An existing database
           // keeps the fields it already has.
           if (bCreated)
           {
-            SetNewLabelSiteVersionFields(*ppSessionManager, (ATL.an*)((nuint)p + 368L));
+            SetNewLabelSiteVersionFields(*ppSessionManager, (ATL.CStringT*)((nuint)p + 368L));
           }
         }
 
@@ -799,10 +799,10 @@ namespace ZensaNia
     /// </summary>
     unsafe internal static void cnj(std.oi* p)
     {
-      ATL.an* _First;
-      ATL.an* _Last;
-      _Last = *(ATL.an**)((nuint)p + 4L);
-      for (_First = *(ATL.an**)p; _First != _Last; _First = (ATL.an*)((nint)_First + 4))
+      ATL.CStringT* _First;
+      ATL.CStringT* _Last;
+      _Last = *(ATL.CStringT**)((nuint)p + 4L);
+      for (_First = *(ATL.CStringT**)p; _First != _Last; _First = (ATL.CStringT*)((nint)_First + 4))
       {
         efe(_First);
       }
@@ -914,21 +914,21 @@ namespace ZensaNia
     /// </summary>
     unsafe internal static void cro(std.oi* p)
     {
-      ATL.an* _Last;
-      ATL.an* _First;
-      _First = (ATL.an*)(nuint)(*(int*)p);
+      ATL.CStringT* _Last;
+      ATL.CStringT* _First;
+      _First = (ATL.CStringT*)(nuint)(*(int*)p);
       if (_First != null)
       {
-        _Last = *(ATL.an**)((nuint)p + 4L);
+        _Last = *(ATL.CStringT**)((nuint)p + 4L);
         if (_First != _Last)
         {
           do
           {
             efe(_First);
-            _First = (ATL.an*)((nint)_First + 4);
+            _First = (ATL.CStringT*)((nint)_First + 4);
           }
           while (_First != _Last);
-          _First = (ATL.an*)(nuint)(*(int*)p);
+          _First = (ATL.CStringT*)(nuint)(*(int*)p);
         }
         _Deallocate((void*)(nuint)_First, (uint)(((nuint)(*(int*)((nuint)p + 8L)) - (uint)(nuint)_First) / 4), 4);
         *(int*)p = 0;
@@ -943,18 +943,18 @@ namespace ZensaNia
     /// </summary>
     unsafe internal static void crq(std.oi* p, uint _Count)
     {
-      ATL.an* _First;
-      ATL.an* _NewLast;
-      ATL.an* _Last;
-      _Last = *(ATL.an**)((nuint)p + 4L);
-      _NewLast = (ATL.an*)((nint)_Last - (int)(_Count << 2));
+      ATL.CStringT* _First;
+      ATL.CStringT* _NewLast;
+      ATL.CStringT* _Last;
+      _Last = *(ATL.CStringT**)((nuint)p + 4L);
+      _NewLast = (ATL.CStringT*)((nint)_Last - (int)(_Count << 2));
       _First = _NewLast;
       if (_First != _Last)
       {
         do
         {
           efe(_First);
-          _First = (ATL.an*)((nint)_First + 4);
+          _First = (ATL.CStringT*)((nint)_First + 4);
         }
         while (_First != _Last);
       }
@@ -993,7 +993,7 @@ namespace ZensaNia
     /// equal, the shorter range sorts first. For example, "ab" against "abc" gives -1, and two
     /// empty ranges give 0.
     /// </summary>
-    unsafe internal static int crx(sbyte* _Left, uint _Left_size, sbyte* _Right, uint _Right_size)
+    unsafe internal static int _Traits_compare(sbyte* _Left, uint _Left_size, sbyte* _Right, uint _Right_size)
     {
       uint _Size;
       byte leftByte;
