@@ -35,8 +35,8 @@ public unsafe class Module1Tests
     [Fact]
     public void ArchiveArrays_ThrowOnNullElementsWithCount()
     {
-        Assert.Throws<ArgumentException>(() => Module1.cey(null, null, 1));
-        Assert.Throws<ArgumentException>(() => Module1.cez(null, null, 1));
+        Assert.Throws<ArgumentException>(() => Module1.SerializeElements(null, (uint*)null, 1));
+        Assert.Throws<ArgumentException>(() => Module1.SerializeElements(null, (int*)null, 1));
     }
 
     [Fact]

@@ -650,7 +650,7 @@ internal partial class Module1
 	/// zeroed, then the node block chain at offset 20 is released. The node walk only advances and
 	/// touches no element, since the elements are plain ints.
 	/// </summary>
-	internal static unsafe void dbi(go* p)
+	internal static unsafe void RemoveAll(go* p)
 	{
 		go.CNode* ptr = (go.CNode*)(*(int*)((byte*)p + 4L));
 		if (ptr != null)
@@ -665,7 +665,7 @@ internal partial class Module1
 		*(int*)((byte*)p + 16L) = 0;
 		*(int*)((byte*)p + 8L) = 0;
 		*(int*)((byte*)p + 4L) = 0;
-		ehw((go.CNode*)(*(int*)((byte*)p + 20L)));
+		FreeDataChain((go.CNode*)(*(int*)((byte*)p + 20L)));
 		*(int*)((byte*)p + 20L) = 0;
 	}
 
@@ -674,7 +674,7 @@ internal partial class Module1
 	/// starts after startAfter when that is given, otherwise at the head; it returns null when no
 	/// node matches.
 	/// </summary>
-	internal static unsafe __POSITION* dbj(go* p, int searchValue, __POSITION* startAfter)
+	internal static unsafe __POSITION* Find(go* p, int searchValue, __POSITION* startAfter)
 	{
 		go.CNode* ptr;
 		if (startAfter == null)
@@ -708,7 +708,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same clearing steps as the go list, applied to the mm list.
 	/// </summary>
-	internal static unsafe void dby(mm* p)
+	internal static unsafe void RemoveAll(mm* p)
 	{
 		mm.CNode* ptr = (mm.CNode*)(*(int*)((byte*)p + 4L));
 		if (ptr != null)
@@ -723,14 +723,14 @@ internal partial class Module1
 		*(int*)((byte*)p + 16L) = 0;
 		*(int*)((byte*)p + 8L) = 0;
 		*(int*)((byte*)p + 4L) = 0;
-		ehw((mm.CNode*)(*(int*)((byte*)p + 20L)));
+		FreeDataChain((mm.CNode*)(*(int*)((byte*)p + 20L)));
 		*(int*)((byte*)p + 20L) = 0;
 	}
 
 	/// <summary>
-	/// Same search as dbj, over mm nodes.
+	/// Same search as Find over go nodes, here over mm nodes.
 	/// </summary>
-	internal static unsafe __POSITION* dbz(mm* p, int searchValue, __POSITION* startAfter)
+	internal static unsafe __POSITION* Find(mm* p, int searchValue, __POSITION* startAfter)
 	{
 		mm.CNode* ptr;
 		if (startAfter == null)
@@ -766,17 +766,17 @@ internal partial class Module1
 	/// the count is read first and the array resized to it, so the buffer at offset 4 is large
 	/// enough before the elements are read in.
 	/// </summary>
-	internal static unsafe void dcf(px* p, CArchive* A_0)
+	internal static unsafe void Serialize(px* p, CArchive* A_0)
 	{
 		if ((*(int*)((byte*)A_0 + 24L) & 1) == 0)
 		{
-			ehv(A_0, (uint)(*(int*)((byte*)p + 8L)));
+			WriteCount(A_0, (uint)(*(int*)((byte*)p + 8L)));
 		}
 		else
 		{
-			uint val = ehu(A_0);
+			uint val = ReadCount(A_0);
 			// The -1 passed with the new size leaves the grow step to the callee's default.
-			ddb(p, (int)val, -1);
+			SetSize(p, (int)val, -1);
 		}
 		ddf(A_0, (int*)(*(int*)((byte*)p + 4L)), *(int*)((byte*)p + 8L));
 	}
@@ -798,7 +798,7 @@ internal partial class Module1
 	/// the free list at offset 16 by linking it through its offset 8. The count at offset 12 is
 	/// decremented, and when it reaches zero the whole map is cleared.
 	/// </summary>
-	internal static unsafe void dcy(gq* p, gq.CAssoc* A_0)
+	internal static unsafe void FreeAssoc(gq* p, gq.CAssoc* A_0)
 	{
 		efe((ATL.CStringT*)((byte*)A_0 + 4L));
 		*(int*)((byte*)A_0 + 8L) = *(int*)((byte*)p + 16L);
@@ -806,7 +806,7 @@ internal partial class Module1
 		*(int*)((byte*)p + 12L) = *(int*)((byte*)p + 12L) + -1;
 		if (*(int*)((byte*)p + 12L) == 0)
 		{
-			dbs(p);
+			RemoveAll(p);
 		}
 	}
 
@@ -833,7 +833,7 @@ internal partial class Module1
 	/// Transfers an array of 4-byte elements through the archive. Bit 0 of the flags at offset 24
 	/// clear means storing (write); set means loading (read).
 	/// </summary>
-	internal static unsafe void ddd(CArchive* ar, void** pElements, int nCount)
+	internal static unsafe void SerializeElements(CArchive* ar, void** pElements, int nCount)
 	{
 		// A null buffer is allowed only when the count is zero; with nCount 0 neither loop runs.
 		if (nCount != 0 && pElements == null)
@@ -863,7 +863,7 @@ internal partial class Module1
 						num4 = (int)num;
 					}
 					uint num3 = (uint)num4;
-					ehq(ar, (void*)ptr2, num3 * 4U);
+					Write(ar, (void*)ptr2, num3 * 4U);
 					num -= num3;
 					ptr2 = (void**)((byte*)ptr2 + num3 * 4U);
 				}
@@ -891,7 +891,7 @@ internal partial class Module1
 					uint num7 = num6 * 4U;
 					// A short read means the stream ended before the whole array arrived and is
 					// reported as an archive exception; the remaining chunks are not read.
-					if (ehp(ar, (void*)ptr, num7) != num7)
+					if (Read(ar, (void*)ptr, num7) != num7)
 					{
 						AfxThrowArchiveException(3, null);
 						break;
@@ -907,7 +907,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same transfer as for 4-byte elements, for 8-byte elements.
 	/// </summary>
-	internal static unsafe void dde(CArchive* ar, long* pElements, int nCount)
+	internal static unsafe void SerializeElements(CArchive* ar, long* pElements, int nCount)
 	{
 		if (nCount != 0 && pElements == null)
 		{
@@ -936,7 +936,7 @@ internal partial class Module1
 						num4 = (int)num;
 					}
 					uint num3 = (uint)num4;
-					ehq(ar, (void*)ptr2, num3 * 8U);
+					Write(ar, (void*)ptr2, num3 * 8U);
 					num -= num3;
 					ptr2 = (long*)((byte*)ptr2 + num3 * 8U);
 				}
@@ -962,7 +962,7 @@ internal partial class Module1
 					}
 					uint num6 = (uint)num5;
 					uint num7 = num6 * 8U;
-					if (ehp(ar, (void*)ptr, num7) != num7)
+					if (Read(ar, (void*)ptr, num7) != num7)
 					{
 						AfxThrowArchiveException(3, null);
 						break;
@@ -1005,7 +1005,7 @@ internal partial class Module1
 						num4 = (int)num;
 					}
 					uint num3 = (uint)num4;
-					ehq(ar, (void*)ptr2, num3 * 4U);
+					Write(ar, (void*)ptr2, num3 * 4U);
 					num -= num3;
 					ptr2 = (int*)((byte*)ptr2 + num3 * 4U);
 				}
@@ -1031,7 +1031,7 @@ internal partial class Module1
 					}
 					uint num6 = (uint)num5;
 					uint num7 = num6 * 4U;
-					if (ehp(ar, (void*)ptr, num7) != num7)
+					if (Read(ar, (void*)ptr, num7) != num7)
 					{
 						AfxThrowArchiveException(3, null);
 						break;
@@ -1241,7 +1241,7 @@ internal partial class Module1
 	/// Returns the string in the current node and advances rPosition to the next node, which
 	/// becomes null after the tail. A null position throws before any dereference.
 	/// </summary>
-	internal static unsafe ATL.CStringT* diu(CStringList* p, __POSITION** rPosition)
+	internal static unsafe ATL.CStringT* GetNext(CStringList* p, __POSITION** rPosition)
 	{
 		CStringList.CNode* ptr = (CStringList.CNode*)(*(int*)rPosition);
 		if (ptr == null)

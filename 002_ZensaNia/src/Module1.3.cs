@@ -754,16 +754,16 @@ internal partial class Module1
         }
     }
     /// <summary>
-    /// Clears the counter at offset 124 and empties all three string arrays; RemoveAt(0, -1) style
+    /// Clears the counter at offset 124 and empties all three string arrays; SetSize(0, -1)
     /// calls drop every element.
     /// </summary>
     internal unsafe static void dzd(COleDBDatabaseUtility* p)
     {
         *((int*)((int)p + 124)) = 0;
 
-        efq(((CStringArray*)((int)p + 136)), 0, -1);
-        efq(((CStringArray*)((int)p + 240)), 0, -1);
-        efq(((CStringArray*)((int)p + 280)), 0, -1);
+        SetSize(((CStringArray*)((int)p + 136)), 0, -1);
+        SetSize(((CStringArray*)((int)p + 240)), 0, -1);
+        SetSize(((CStringArray*)((int)p + 280)), 0, -1);
     }
     /// <summary>
     /// Returns 1 on success and 0 on failure; any previously open database is closed first, without
@@ -942,26 +942,26 @@ internal partial class Module1
     /// Serializes the pointer array: when storing, it writes the count at offset 8 first; when
     /// loading, it reads the count, resizes the array to it, and then moves the elements.
     /// </summary>
-    internal unsafe static void ecb(vq* p, CArchive* A_0)
+    internal unsafe static void Serialize(vq* p, CArchive* A_0)
     {
         if ((*((int*)((int)A_0 + 24)) & 1) == 0)
         {
-            ehv(A_0, (uint)(*((int*)((int)p + 8))));
+            WriteCount(A_0, (uint)(*((int*)((int)p + 8))));
         }
         else
         {
-            var uiFileEntryCount = ehu(A_0);
+            var uiFileEntryCount = ReadCount(A_0);
 
-            // The array is resized before ece reads, so the buffer at offset 4 has room for
-            // uiFileEntryCount elements.
-            ecd(p, (int)uiFileEntryCount, -1);
+            // The array is resized before SerializeElements reads, so the buffer at offset 4 has room
+            // for uiFileEntryCount elements.
+            SetSize(p, (int)uiFileEntryCount, -1);
         }
 
         // Offsets 4 and 8 are read only after the resize, so when loading they give the new buffer
         // and count.
-        ece(A_0, (sbyte**)(*((int*)((int)p + 4))), *((int*)((int)p + 8)));
+        SerializeElements(A_0, (sbyte**)(*((int*)((int)p + 4))), *((int*)((int)p + 8)));
     }
-    internal unsafe static void ece(CArchive* ar, sbyte** pElements, int nCount)
+    internal unsafe static void SerializeElements(CArchive* ar, sbyte** pElements, int nCount)
     {
         // A nonzero count with a null buffer throws at once; a zero count with a null buffer is
         // allowed and does nothing.
@@ -990,7 +990,7 @@ internal partial class Module1
                     else
                         chunk = remaining;
 
-                    ehq(ar, (void*)buffer, chunk * 4u);
+                    Write(ar, (void*)buffer, chunk * 4u);
                     remaining = remaining - chunk;
 
                     // The pointer moves forward by the bytes just written, chunk * 4, so each pass
@@ -1023,7 +1023,7 @@ internal partial class Module1
                     uint byteCount = chunk * 4u;
                     // A short read means the archive ended early; this throws an archive
                     // exception, and the pointer array may already be partly filled at that point.
-                    if ((uint)ehp(ar, (void*)buffer, byteCount) != byteCount)
+                    if ((uint)Read(ar, (void*)buffer, byteCount) != byteCount)
                     {
                         AfxThrowArchiveException(3, 0u);
                         return;
@@ -1096,7 +1096,7 @@ internal partial class Module1
             *((int*)((int)p + 40)) = GetLength(((ATL.CSimpleStringT*)(pThis)));
 
             *((int*)((int)p + 44)) = 0;
-            efq(((CStringArray*)((int)p + 16)), 0, -1);
+            SetSize(((CStringArray*)((int)p + 16)), 0, -1);
         }
 
         if (pcTerm != null)

@@ -45,18 +45,18 @@ partial class Module1
     {
         return _mbsnbcpy_s((byte*)_Destination, _Destination_size_chars, (byte*)_Source, _Count);
     }
-    unsafe static internal void bor(CStringArray* p)
+    unsafe static internal void RemoveAll(CStringArray* p)
     {
-        efq(p, 0, -1);
+        SetSize(p, 0, -1);
     }
     /// <summary>
     /// Appends newElement to the array and returns the index it took. The element count at offset 8
     /// is read before the insert, so an empty array returns 0.
     /// </summary>
-    unsafe static internal int bos(CStringArray* p, ATL.CStringT* newElement)
+    unsafe static internal int Add(CStringArray* p, ATL.CStringT* newElement)
     {
         int count = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8);
-        efr(p, count, newElement);
+        SetAtGrow(p, count, newElement);
         return count;
     }
     /// <summary>
@@ -661,7 +661,7 @@ partial class Module1
         buu(p);
         if((System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 36)) != 0)
         {
-                efq((CStringArray*)((byte*)p + 28), 0, -1);
+                SetSize((CStringArray*)((byte*)p + 28), 0, -1);
         }
         
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 136, val:  0);
@@ -992,7 +992,7 @@ partial class Module1
     /// Returns the address of element nIndex; an index outside 0..count-1 throws an
     /// invalid-argument exception.
     /// </summary>
-    unsafe static internal ATL.CStringT* bzy(CStringArray* p, int nIndex)
+    unsafe static internal ATL.CStringT* ElementAt(CStringArray* p, int nIndex)
     {
         if(nIndex >= 0 && nIndex < System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8))
         {
@@ -1215,25 +1215,25 @@ partial class Module1
     /// Serialises the array. When storing (archive flag bit 1 clear), the count is written; when
     /// loading, the array is resized to the read count first, then elements are transferred.
     /// </summary>
-    unsafe static internal void cek(jl* p, CArchive* A_0)
+    unsafe static internal void Serialize(jl* p, CArchive* A_0)
     {
         if(((System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)A_0 + 24)) & 1) == 0)
         {
-                ehv(A_0, (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8));
+                WriteCount(A_0, (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8));
         }
         else
         {
-                uint count = ehu(A_0);
-            ceh(p, (int)count, -1);
+                uint count = ReadCount(A_0);
+            SetSize(p, (int)count, -1);
         }
         
-        cez(A_0, (int*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 4), System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8));
+        SerializeElements(A_0, (int*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 4), System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8));
     }
     /// <summary>
     /// Destroys the string in every node, walking the next links, then resets head, tail, count and
     /// free list and frees the block chain, so the list is empty and reusable.
     /// </summary>
-    unsafe static internal void cex(jm* p)
+    unsafe static internal void RemoveAll(jm* p)
     {
         jm.CNode* node = (jm.CNode*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 4);
         if(node != null)
@@ -1251,7 +1251,7 @@ partial class Module1
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 16, val:  0);
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  0);
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 4, val:  0);
-        ehw(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 20));
+        FreeDataChain(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 20));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 20, val:  0);
     }
 }

@@ -63,7 +63,7 @@ internal unsafe partial class Module1
     internal static int cdo(ATL.jc* a0, IUnknown** a1, void* a2, tagDBPROPSET* a3, int* a4, uint a5) => E_FAIL;
     internal static int cdr(ATL.ji* a0, uint a1, uint a2, IUnknown* a3) => E_FAIL;
     internal static void cds(ATL.ji* a0) { }
-    internal static void ceh(jl* a0, int a1, int a2) { }
+    internal static void SetSize(jl* a0, int a1, int a2) { }
     internal static void cgw(CLabelDatabaseBuilder* a0, bool a1) { }
     internal static void cgx(CLabelDatabaseBuilder* a0) { }
     internal static void chk(CLabelDatabaseBuilder* a0, sbyte* a1) { }
@@ -167,8 +167,8 @@ internal unsafe partial class Module1
     internal static int cyh(ATL.ot* a0, uint a1, uint a2, IUnknown* a3) => E_FAIL;
     internal static void cyi(ATL.ot* a0) { }
     internal static void dbc(void* a0) { }
-    internal static void dbs(gq* a0) { }
-    internal static void ddb(px* a0, int a1, int a2) { }
+    internal static void RemoveAll(gq* a0) { }
+    internal static void SetSize(px* a0, int a1, int a2) { }
     internal static void ddx(ATL.qa* a0) { }
     internal static void ddz(ATL.qd* a0, IRowset* a1) { }
     internal static void* deb(std.pt* a0, uint a1, uint a2) => null;
@@ -273,7 +273,7 @@ internal unsafe partial class Module1
     internal static void ebn(ATL.vp* a0) { }
     internal static int ebo(ATL.vn* a0, uint a1, uint a2, IUnknown* a3) => E_FAIL;
     internal static void ebp(ATL.vn* a0) { }
-    internal static void ecd(vq* a0, int a1, int a2) { }
+    internal static void SetSize(vq* a0, int a1, int a2) { }
     internal static int eco(CToken* a0) => 0;
     internal static void DeleteArray(int a0) { }
     internal static void Assign(ATL.CStringT* a0, void* a1) { }
@@ -281,21 +281,21 @@ internal unsafe partial class Module1
     internal static int GetLength(ATL.CSimpleStringT* a0) => 0;
     internal static sbyte* GetString(ATL.CSimpleStringT* a0) => null;
     internal static int efl(ATL.CStringT* a0, sbyte* a1) => -1;
-    internal static void efq(CStringArray* a0, int a1, int a2) { }
-    internal static void efr(CStringArray* a0, int a1, ATL.CStringT* a2) { }
+    internal static void SetSize(CStringArray* a0, int a1, int a2) { }
+    internal static void SetAtGrow(CStringArray* a0, int a1, ATL.CStringT* a2) { }
     internal static void _Xbad_alloc() { }
     internal static int egc(ATL.CStringT* a0, sbyte* a1) => -1;
-    internal static ATL.CStringT* ego(CMapStringToString* a0, sbyte* a1) => null;
+    internal static ATL.CStringT* ValueAt(CMapStringToString* a0, sbyte* a1) => null;
     internal static CRuntimeClass* ehb() => null;
     internal static void ehd(CDialog* a0) { }
     internal static CWnd* ehg(CWnd* a0, int a1) => null;
     internal static void ehh(CWnd* a0) { }
-    internal static uint ehp(CArchive* a0, void* a1, uint a2) => 0;
-    internal static void ehq(CArchive* a0, void* a1, uint a2) { }
-    internal static uint ehu(CArchive* a0) => 0;
-    internal static void ehv(CArchive* a0, uint a1) { }
-    internal static void ehw(void* a0) { }
-    internal static void ehw(int a0) { }
-    internal static void* eic(CMapStringToPtr* a0, sbyte* a1) => null;
+    internal static uint Read(CArchive* a0, void* a1, uint a2) => 0;
+    internal static void Write(CArchive* a0, void* a1, uint a2) { }
+    internal static uint ReadCount(CArchive* a0) => 0;
+    internal static void WriteCount(CArchive* a0, uint a1) { }
+    internal static void FreeDataChain(void* a0) { }
+    internal static void FreeDataChain(int a0) { }
+    internal static void* ValueAt(CMapStringToPtr* a0, sbyte* a1) => null;
     internal static void eio(CObList* a0) { }
 }

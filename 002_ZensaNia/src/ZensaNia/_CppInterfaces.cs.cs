@@ -13,7 +13,7 @@ namespace ZensaNia
     /// at offset 24 selects the direction: clear means storing, set means loading. A null pElements
     /// is accepted only when nCount is 0.
     /// </summary>
-    internal unsafe static void cey(CArchive* ar, uint* pElements, int nCount)
+    internal unsafe static void SerializeElements(CArchive* ar, uint* pElements, int nCount)
     {
       if (nCount != 0 && pElements == null)
       {
@@ -37,7 +37,7 @@ namespace ZensaNia
             // chunk of 536870911 and one of 63129089.
             int nLimited = 536870911 < nStoreRemaining ? 536870911 : (int)nStoreRemaining;
             nChunk = (uint)nLimited;
-            ehq(ar, pData, nChunk * 4U);
+            Write(ar, pData, nChunk * 4U);
             nStoreRemaining -= nChunk;
             pData = (uint*)((nint)(nChunk * 4U) + (nint)pData);
           }
@@ -58,7 +58,7 @@ namespace ZensaNia
             // A short read means the archive ended before all nCount values arrived. This raises
             // an archive exception, so the caller never sees a partly filled buffer reported as
             // complete.
-            if (ehp(ar, lpTemp, nBytes) != nBytes)
+            if (Read(ar, lpTemp, nBytes) != nBytes)
             {
               AfxThrowArchiveException(3, 0);
               return;
@@ -72,10 +72,10 @@ namespace ZensaNia
     }
 
     /// <summary>
-    /// This is the signed twin of cey. It uses the same direction bit, the same chunk cap and the
-    /// same short-read exception; only the element pointer type differs.
+    /// This is the signed twin of the uint SerializeElements. It uses the same direction bit, the
+    /// same chunk cap and the same short-read exception; only the element pointer type differs.
     /// </summary>
-    internal unsafe static void cez(CArchive* ar, int* pElements, int nCount)
+    internal unsafe static void SerializeElements(CArchive* ar, int* pElements, int nCount)
     {
       if (nCount != 0 && pElements == null)
       {
@@ -96,7 +96,7 @@ namespace ZensaNia
           {
             int nLimited = 536870911 < nStoreRemaining ? 536870911 : (int)nStoreRemaining;
             nChunk = (uint)nLimited;
-            ehq(ar, pData, nChunk * 4U);
+            Write(ar, pData, nChunk * 4U);
             nStoreRemaining -= nChunk;
             pData = (int*)((nint)(nChunk * 4U) + (nint)pData);
           }
@@ -114,7 +114,7 @@ namespace ZensaNia
             int nLimited = 536870911 < nLoadRemaining ? 536870911 : (int)nLoadRemaining;
             nSize = (uint)nLimited;
             uint nBytes = nSize * 4U;
-            if (ehp(ar, lpTemp, nBytes) != nBytes)
+            if (Read(ar, lpTemp, nBytes) != nBytes)
             {
               AfxThrowArchiveException(3, 0);
               return;
@@ -132,7 +132,7 @@ namespace ZensaNia
       return (void*)((nint)p + 4);
     }
 
-    internal unsafe static int cfk(ATL.CStringT* pElement1, sbyte** pElement2)
+    internal unsafe static int CompareElements(ATL.CStringT* pElement1, sbyte** pElement2)
     {
       if (pElement1 == null || pElement2 == null)
       {
@@ -142,14 +142,14 @@ namespace ZensaNia
       return (byte)(efl(pElement1, ptr) == 0 ? 1 : 0);
     }
 
-    internal unsafe static void cfl(CMapStringToPtr* p, sbyte* key, void* newValue)
+    internal unsafe static void SetAt(CMapStringToPtr* p, sbyte* key, void* newValue)
     {
-      *(int*)eic(p, key) = (int)newValue;
+      *(int*)ValueAt(p, key) = (int)newValue;
     }
 
-    internal unsafe static void cfm(CMapStringToString* p, sbyte* key, sbyte* newValue)
+    internal unsafe static void SetAt(CMapStringToString* p, sbyte* key, sbyte* newValue)
     {
-      Assign(ego(p, key), newValue);
+      Assign(ValueAt(p, key), newValue);
     }
 
     /// <summary>
