@@ -569,7 +569,7 @@ internal partial class Module1
 		return cxy(p, 1U, 264U, pUnk);
 	}
 
-	internal static unsafe std.pv* cwg(std.pn* p, std.pv* t)
+	internal static unsafe std.pv* begin(std.pn* p, std.pv* t)
 	{
 		*(int*)t = *(int*)p;
 		return t;
@@ -781,13 +781,13 @@ internal partial class Module1
 		ddf(A_0, (int*)(*(int*)((byte*)p + 4L)), *(int*)((byte*)p + 8L));
 	}
 
-	internal static unsafe std.la* dco(std.oi* p, std.la* t)
+	internal static unsafe std.la* end(std.oi* p, std.la* t)
 	{
 		*(int*)t = *(int*)((byte*)p + 4L);
 		return t;
 	}
 
-	internal static unsafe std.la* dcp(std.oi* p, std.la* t)
+	internal static unsafe std.la* begin(std.oi* p, std.la* t)
 	{
 		*(int*)t = *(int*)p;
 		return t;
@@ -1044,7 +1044,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.pt* ddn(std.pt* p, std.pq* _Al)
+	internal static unsafe std.pt* Construct(std.pt* p, std.pq* _Al)
 	{
 		*(int*)p = 0;
 		*(int*)((byte*)p + 4L) = 0;
@@ -1095,7 +1095,7 @@ internal partial class Module1
 		return dej(p, 1U, 260U, pUnk);
 	}
 
-	internal static unsafe std.qg* des(std.qg* p, std.basic_string* t)
+	internal static unsafe std.qg* Construct(std.qg* p, std.basic_string* t)
 	{
 		*(int*)p = (int)t;
 		return p;
@@ -1148,7 +1148,7 @@ internal partial class Module1
 	/// elements over 8 buckets gives 1.125, which exceeds a maximum of 1.0, so the table is
 	/// rehashed.
 	/// </summary>
-	internal static unsafe void dfk(std.ok* p)
+	internal static unsafe void _Check_size(std._Hash* p)
 	{
 		float num = *(float*)p;
 		uint num2 = (uint)(*(int*)((byte*)p + 28L));
@@ -1168,8 +1168,8 @@ internal partial class Module1
 			}
 			// The new bucket count is applied first and the elements are redistributed afterwards;
 			// both steps run only when the limit is exceeded.
-			ctu(p, num4);
-			dga(p);
+			_Init(p, num4);
+			_Reinsert(p);
 		}
 	}
 

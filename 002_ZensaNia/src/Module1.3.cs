@@ -428,17 +428,17 @@ internal partial class Module1
     {
         dti(((std.tl*)(p)));
     }
-    internal unsafe static void dtn(std.tq* p)
+    internal unsafe static void Destroy(std.tq* p)
     {
-        dtz(p);
+        _Tidy(p);
     }
-    internal unsafe static void dtq(std.tu* p)
+    internal unsafe static void Destroy(std.tu* p)
     {
-        dub(p);
+        _Tidy(p);
     }
-    internal unsafe static void dtt(std.ty* p)
+    internal unsafe static void Destroy(std.ty* p)
     {
-        dud(p);
+        _Tidy(p);
     }
     internal unsafe static void dtw(std.ub* p)
     {
@@ -456,7 +456,7 @@ internal partial class Module1
     /// Releases the vector storage only when begin is nonzero; an empty vector that never allocated
     /// is left alone.
     /// </summary>
-    internal unsafe static void dtz(std.tq* p)
+    internal unsafe static void _Tidy(std.tq* p)
     {
         uint t = ((uint)(*((int*)p)));
 
@@ -470,7 +470,7 @@ internal partial class Module1
             *((int*)((int)p + 8)) = 0;
         }
     }
-    internal unsafe static void dub(std.tu* p)
+    internal unsafe static void _Tidy(std.tu* p)
     {
         uint t = ((uint)(*((int*)p)));
 
@@ -482,7 +482,7 @@ internal partial class Module1
             *((int*)((int)p + 8)) = 0;
         }
     }
-    internal unsafe static void dud(std.ty* p)
+    internal unsafe static void _Tidy(std.ty* p)
     {
         uint t = ((uint)(*((int*)p)));
 
@@ -494,27 +494,27 @@ internal partial class Module1
             *((int*)((int)p + 8)) = 0;
         }
     }
-    internal unsafe static std.un* dum(std.tq* p, std.un* t)
+    internal unsafe static std.un* begin(std.tq* p, std.un* t)
     {
         *((int*)t) = *((int*)p);
         return t;
     }
-    internal unsafe static std.uo* dup(std.tu* p, std.uo* t)
+    internal unsafe static std.uo* begin(std.tu* p, std.uo* t)
     {
         *((int*)t) = *((int*)p);
         return t;
     }
-    internal unsafe static void duq(std.uc* p, std.ul* _Pnode)
+    internal unsafe static void _Freenode(std.uc* p, std.ul* _Pnode)
     {
         dvg(((std.tv*)((int)_Pnode + 8)));
         _Deallocate(((void*)_Pnode), 1u, 40u);
     }
-    internal unsafe static std.up* dus(std.ty* p, std.up* t)
+    internal unsafe static std.up* begin(std.ty* p, std.up* t)
     {
         *((int*)t) = *((int*)p);
         return t;
     }
-    internal unsafe static void dut(std.ud* p, std.uh* _Pnode)
+    internal unsafe static void _Freenode(std.ud* p, std.uh* _Pnode)
     {
         dvh(((std.to*)((int)_Pnode + 8)));
         _Deallocate(((void*)_Pnode), 1u, 80u);

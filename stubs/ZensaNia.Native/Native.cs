@@ -71,7 +71,7 @@ internal unsafe partial class Module1
     internal static void chp(CLabelDatabaseBuilder* a0) { }
     internal static uint chv(CLabelDatabaseBuilder* a0, sbyte* a1) => 0;
     internal static void cin(CLabelDatabaseBuilder* a0, sbyte* a1, sbyte* a2) { }
-    internal static void cnn(std.ok* a0) { }
+    internal static void cnn(std._Hash* a0) { }
     internal static void cnz(ATL.mt* a0) { }
     internal static void cob(ATL.om* a0, IRowset* a1) { }
     internal static void coe(ATL.mv* a0) { }
@@ -116,7 +116,7 @@ internal unsafe partial class Module1
     internal static void ctk(ATL.pe* a0, IRowset* a1) { }
     internal static void ctp(ATL.pj* a0, IRowset* a1) { }
     internal static void ctr(ATL.pg* a0, IRowset* a1) { }
-    internal static void ctu(std.ok* a0, uint a1) { }
+    internal static void _Init(std._Hash* a0, uint a1) { }
     internal static int cve(ATL.mp* a0, IUnknown** a1, int a2, tagDBPROPSET* a3, int* a4, uint a5) => E_FAIL;
     internal static int cvh(ATL.mk* a0, IUnknown** a1, int a2, tagDBPROPSET* a3, int* a4, uint a5) => E_FAIL;
     internal static int cvm(ATL.mg* a0, IUnknown** a1, int a2, tagDBPROPSET* a3, int* a4, uint a5) => E_FAIL;
@@ -179,7 +179,7 @@ internal unsafe partial class Module1
     internal static void dfr(ATL.qp* a0, IRowset* a1) { }
     internal static void dfv(ATL.qm* a0) { }
     internal static void dfx(ATL.qq* a0, IRowset* a1) { }
-    internal static void dga(std.ok* a0) { }
+    internal static void _Reinsert(std._Hash* a0) { }
     internal static void dge(std.qr* a0) { }
     internal static void dgh(std.qs* a0) { }
     internal static int dgq(ATL.qp* a0, uint a1, uint a2, IUnknown* a3) => E_FAIL;

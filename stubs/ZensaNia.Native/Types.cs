@@ -261,6 +261,7 @@ namespace std
 {
     struct _Any_tag { }
     struct _General_ptr_iterator_tag { }
+    struct _Hash { }
     struct _String_val
     {
         internal struct _Bxty { }
@@ -281,7 +282,6 @@ namespace std
     struct ms { }
     struct mx { }
     struct oi { }
-    struct ok { }
     struct ol { }
     struct pn { }
     struct po { }

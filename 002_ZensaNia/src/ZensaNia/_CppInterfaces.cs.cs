@@ -199,7 +199,7 @@ namespace ZensaNia
 
     unsafe internal static void cgq(std.lm* p)
     {
-      cnn((std.ok*)p);
+      cnn((std._Hash*)p);
     }
 
     /// <summary>
@@ -275,8 +275,8 @@ namespace ZensaNia
       // if we don't have the session and database manager pointers, create them
       if (*ppDatabaseManager == null)
       {
-        // The sizes 12 and 100 must match the sizes passed to delete here and in ckh and ckg,
-        // which free these same objects.
+        // The sizes 12 and 100 must match the sizes passed to delete here and in the two Destroy
+        // methods of std.ms and std.mr, which free these same objects.
         COleDBDatabaseManager* pNewDatabaseManager = (COleDBDatabaseManager*)@new(12U);
         bool bConstructed = false;
         try
@@ -454,7 +454,7 @@ namespace ZensaNia
     /// Destroys and frees the owned session manager, if there is one. The 100-byte size matches the
     /// allocation in chj. The slot itself is left unchanged.
     /// </summary>
-    unsafe internal static void ckg(std.mr* p)
+    unsafe internal static void Destroy(std.mr* p)
     {
       COleDBSessionManager* pCOleDBSessionManager;
       if (*(int*)p != 0)
@@ -466,9 +466,9 @@ namespace ZensaNia
     }
 
     /// <summary>
-    /// Same as ckg for the database manager, whose allocation is 12 bytes.
+    /// Same as the Destroy above for the database manager, whose allocation is 12 bytes.
     /// </summary>
-    unsafe internal static void ckh(std.ms* p)
+    unsafe internal static void Destroy(std.ms* p)
     {
       COleDBDatabaseManager* pCOleDBDatabaseManager;
       if (*(int*)p != 0)
@@ -797,7 +797,7 @@ namespace ZensaNia
     /// pointer back to the start pointer, so the vector becomes empty and can be refilled without
     /// reallocating.
     /// </summary>
-    unsafe internal static void cnj(std.oi* p)
+    unsafe internal static void clear(std.oi* p)
     {
       ATL.CStringT* _First;
       ATL.CStringT* _Last;
@@ -809,35 +809,35 @@ namespace ZensaNia
       *(int*)((nuint)p + 4L) = *(int*)p;
     }
 
-    unsafe internal static void cnl(std.oi* p)
+    unsafe internal static void Destroy(std.oi* p)
     {
-      cro(p);
+      _Tidy(p);
     }
 
-    unsafe internal static std.mx* cnq(std.ol* p, std.mx* __result)
+    unsafe internal static std.mx* end(std.ol* p, std.mx* __result)
     {
       *(int*)__result = *(int*)((nuint)p + 4L);
       return __result;
     }
 
-    unsafe internal static std.mx* cnr(std.ol* p, std.mx* __result)
+    unsafe internal static std.mx* begin(std.ol* p, std.mx* __result)
     {
       *(int*)__result = (int)(nuint)(*(int*)p);
       return __result;
     }
 
-    unsafe internal static void cns(std.ol* p)
+    unsafe internal static void Destroy(std.ol* p)
     {
-      crv(p);
+      _Tidy(p);
     }
 
-    unsafe internal static std.ka* cnu(std.ln* p, std.ka* __result)
+    unsafe internal static std.ka* end(std.ln* p, std.ka* __result)
     {
       *(int*)__result = (int)((nuint)p + 256L);
       return __result;
     }
 
-    unsafe internal static std.ka* cnv(std.ln* p, std.ka* __result)
+    unsafe internal static std.ka* begin(std.ln* p, std.ka* __result)
     {
       *(int*)__result = (int)(nuint)p;
       return __result;
@@ -912,7 +912,7 @@ namespace ZensaNia
     /// offset 8) rather than the element count. It then nulls all three pointers, so a second call
     /// does nothing.
     /// </summary>
-    unsafe internal static void cro(std.oi* p)
+    unsafe internal static void _Tidy(std.oi* p)
     {
       ATL.CStringT* _Last;
       ATL.CStringT* _First;
@@ -941,7 +941,7 @@ namespace ZensaNia
     /// Destroys the last _Count elements and moves the end pointer back. _Count must not exceed the
     /// current size, because no bound is checked.
     /// </summary>
-    unsafe internal static void crq(std.oi* p, uint _Count)
+    unsafe internal static void _Pop_back_n(std.oi* p, uint _Count)
     {
       ATL.CStringT* _First;
       ATL.CStringT* _NewLast;
@@ -961,9 +961,9 @@ namespace ZensaNia
       *(int*)((nuint)p + 4L) = (int)(nuint)_NewLast;
     }
 
-    unsafe internal static void crr(std.pn* p)
+    unsafe internal static void Destroy(std.pn* p)
     {
-      ctt(p);
+      _Tidy(p);
     }
 
     unsafe internal static std.li* crs(std.po* p, std.li* __result)
@@ -976,7 +976,7 @@ namespace ZensaNia
     /// Frees the storage of 8-byte elements without running destructors, then resets the three
     /// pointers so that repeating the call is harmless.
     /// </summary>
-    unsafe internal static void crv(std.ol* p)
+    unsafe internal static void _Tidy(std.ol* p)
     {
       uint _First = (uint)(*(int*)p);
       if (_First != 0)
@@ -1152,9 +1152,9 @@ namespace ZensaNia
     }
 
     /// <summary>
-    /// Same release pattern as crv, for 4-byte elements.
+    /// Same release pattern as the _Tidy above, for 4-byte elements.
     /// </summary>
-    unsafe internal static void ctt(std.pn* p)
+    unsafe internal static void _Tidy(std.pn* p)
     {
       uint _First = (uint)(*(int*)p);
       if (_First != 0)
