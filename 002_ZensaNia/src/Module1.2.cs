@@ -8,7 +8,7 @@ internal partial class Module1
 	/// Otherwise the accessor is bound to it and any success code is collapsed to S_OK. The sibling
 	/// methods below follow the same pattern with their own rowset offsets.
 	/// </summary>
-	internal static unsafe int cui(ATL.nl* p)
+	internal static unsafe int Bind(ATL.nl* p)
 	{
 		int result;
 		int num = *(int*)((byte*)p + 20L);
@@ -20,7 +20,7 @@ internal partial class Module1
 		{
 			ushort* ptr = (ushort*)num;
 			IRowset* unk = (IRowset*)ptr;
-			result = cvs((ATL.ow*)p, (IUnknown*)unk);
+			result = BindColumns((ATL.ow*)p, (IUnknown*)unk);
 			int num2;
 			if (result < 0)
 			{
@@ -35,7 +35,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int cun(ATL.nt* p)
+	internal static unsafe int Bind(ATL.nt* p)
 	{
 		int result;
 		int num = *(int*)((byte*)p + 28L);
@@ -47,7 +47,7 @@ internal partial class Module1
 		{
 			ushort* ptr2 = (ushort*)num;
 			IRowset* unk = (IRowset*)ptr2;
-			result = cvq((ATL.pa*)p, (IUnknown*)unk);
+			result = BindColumns((ATL.pa*)p, (IUnknown*)unk);
 			int num2;
 			if (result < 0)
 			{
@@ -62,7 +62,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int cur(ATL.ny* p)
+	internal static unsafe int Bind(ATL.ny* p)
 	{
 		int result;
 		int num = *(int*)((byte*)p + 272L);
@@ -74,7 +74,7 @@ internal partial class Module1
 		{
 			ushort* ptr = (ushort*)num;
 			IRowset* unk = (IRowset*)ptr;
-			result = cvx((ATL.pd*)p, (IUnknown*)unk);
+			result = BindColumns((ATL.pd*)p, (IUnknown*)unk);
 			int num2;
 			if (result < 0)
 			{
@@ -89,7 +89,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int cuu(ATL.oc* p)
+	internal static unsafe int Bind(ATL.oc* p)
 	{
 		int result;
 		int num = *(int*)((byte*)p + 352L);
@@ -101,7 +101,7 @@ internal partial class Module1
 		{
 			ushort* ptr = (ushort*)num;
 			IRowset* unk = (IRowset*)ptr;
-			result = cwb((ATL.pf*)p, (IUnknown*)unk);
+			result = BindColumns((ATL.pf*)p, (IUnknown*)unk);
 			int num2;
 			if (result < 0)
 			{
@@ -116,7 +116,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int cux(ATL.oe* p)
+	internal static unsafe int Bind(ATL.oe* p)
 	{
 		int result;
 		int num = *(int*)((byte*)p + 28L);
@@ -128,7 +128,7 @@ internal partial class Module1
 		{
 			ushort* ptr = (ushort*)num;
 			IRowset* unk = (IRowset*)ptr;
-			result = cwa((ATL.ph*)p, (IUnknown*)unk);
+			result = BindColumns((ATL.ph*)p, (IUnknown*)unk);
 			int num2;
 			if (result < 0)
 			{
@@ -143,7 +143,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int cva(ATL.of* p)
+	internal static unsafe int Bind(ATL.of* p)
 	{
 		int result;
 		int num = *(int*)((byte*)p + 288L);
@@ -155,7 +155,7 @@ internal partial class Module1
 		{
 			ushort* ptr = (ushort*)num;
 			IRowset* unk = (IRowset*)ptr;
-			result = cwc((ATL.pi*)p, (IUnknown*)unk);
+			result = BindColumns((ATL.pi*)p, (IUnknown*)unk);
 			int num2;
 			if (result < 0)
 			{
@@ -172,10 +172,10 @@ internal partial class Module1
 
 	/// <summary>
 	/// Points the buffer pointer at offset 8 at the record data that follows the accessor header
-	/// (offset 16 here, 12 for most siblings). The bindings are then set up, and a single accessor
+	/// (offset 16 here, 12 for most siblings). The record is then cleared, and a single accessor
 	/// is created with a record size of 1048 bytes. The size passed must match the record layout.
 	/// </summary>
-	internal static unsafe int cvf(ATL.om* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.om* p, IUnknown* pUnk)
 	{
 		ATL.om* ptr2;
 		if (p != null)
@@ -188,11 +188,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cwj(p);
-		return cwi(p, 1U, 1048U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 1048U, pUnk);
 	}
 
-	internal static unsafe int cvg(ATL.mw* p)
+	internal static unsafe int Bind(ATL.mw* p)
 	{
 		int result;
 		int num = *(int*)((byte*)p + 16L);
@@ -204,7 +204,7 @@ internal partial class Module1
 		{
 			ushort* ptr = (ushort*)num;
 			IRowset* unk = (IRowset*)ptr;
-			result = cwl((ATL.oo*)p, (IUnknown*)unk);
+			result = BindColumns((ATL.oo*)p, (IUnknown*)unk);
 			int num2;
 			if (result < 0)
 			{
@@ -219,7 +219,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int cvi(ATL.op* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.op* p, IUnknown* pUnk)
 	{
 		ATL.op* ptr2;
 		if (p != null)
@@ -232,11 +232,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cwn(p);
-		return cwm(p, 1U, 316U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 316U, pUnk);
 	}
 
-	internal static unsafe int cvj(ATL.oq* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.oq* p, IUnknown* pUnk)
 	{
 		ATL.oq* ptr2;
 		if (p != null)
@@ -249,11 +249,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cwp(p);
-		return cwo(p, 1U, 80U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 80U, pUnk);
 	}
 
-	internal static unsafe int cvk(ATL.os* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.os* p, IUnknown* pUnk)
 	{
 		ATL.os* ptr2;
 		if (p != null)
@@ -266,11 +266,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cwr(p);
-		return cwq(p, 1U, 824U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 824U, pUnk);
 	}
 
-	internal static unsafe int cvl(ATL.ng* p)
+	internal static unsafe int Bind(ATL.ng* p)
 	{
 		int result;
 		int num = *(int*)((byte*)p + 272L);
@@ -282,7 +282,7 @@ internal partial class Module1
 		{
 			ushort* ptr = (ushort*)num;
 			IRowset* unk = (IRowset*)ptr;
-			result = cwt((ATL.ot*)p, (IUnknown*)unk);
+			result = BindColumns((ATL.ot*)p, (IUnknown*)unk);
 			int num2;
 			if (result < 0)
 			{
@@ -297,7 +297,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int cvo(ATL.ou* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.ou* p, IUnknown* pUnk)
 	{
 		ATL.ou* ptr2;
 		if (p != null)
@@ -310,11 +310,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cwv(p);
-		return cwu(p, 1U, 260U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 260U, pUnk);
 	}
 
-	internal static unsafe int cvq(ATL.pa* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.pa* p, IUnknown* pUnk)
 	{
 		ATL.pa* ptr2;
 		if (p != null)
@@ -327,11 +327,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cwx(p);
-		return cww(p, 1U, 16U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 16U, pUnk);
 	}
 
-	internal static unsafe int cvr(ATL.ov* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.ov* p, IUnknown* pUnk)
 	{
 		ATL.ov* ptr2;
 		if (p != null)
@@ -344,11 +344,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cwz(p);
-		return cwy(p, 1U, 520U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 520U, pUnk);
 	}
 
-	internal static unsafe int cvs(ATL.ow* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.ow* p, IUnknown* pUnk)
 	{
 		ATL.ow* ptr2;
 		if (p != null)
@@ -361,11 +361,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxb(p);
-		return cxa(p, 1U, 8U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 8U, pUnk);
 	}
 
-	internal static unsafe int cvt(ATL.ox* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.ox* p, IUnknown* pUnk)
 	{
 		ATL.ox* ptr2;
 		if (p != null)
@@ -378,11 +378,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxd(p);
-		return cxc(p, 1U, 260U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 260U, pUnk);
 	}
 
-	internal static unsafe int cvu(ATL.oy* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.oy* p, IUnknown* pUnk)
 	{
 		ATL.oy* ptr2;
 		if (p != null)
@@ -395,11 +395,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxf(p);
-		return cxe(p, 1U, 780U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 780U, pUnk);
 	}
 
-	internal static unsafe int cvv(ATL.oz* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.oz* p, IUnknown* pUnk)
 	{
 		ATL.oz* ptr2;
 		if (p != null)
@@ -412,11 +412,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxh(p);
-		return cxg(p, 1U, 8U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 8U, pUnk);
 	}
 
-	internal static unsafe int cvw(ATL.pc* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.pc* p, IUnknown* pUnk)
 	{
 		ATL.pc* ptr2;
 		if (p != null)
@@ -429,11 +429,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxj(p);
-		return cxi(p, 1U, 516U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 516U, pUnk);
 	}
 
-	internal static unsafe int cvx(ATL.pd* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.pd* p, IUnknown* pUnk)
 	{
 		ATL.pd* ptr2;
 		if (p != null)
@@ -446,11 +446,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxl(p);
-		return cxk(p, 1U, 260U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 260U, pUnk);
 	}
 
-	internal static unsafe int cvy(ATL.pb* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.pb* p, IUnknown* pUnk)
 	{
 		ATL.pb* ptr2;
 		if (p != null)
@@ -463,11 +463,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxn(p);
-		return cxm(p, 1U, 8U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 8U, pUnk);
 	}
 
-	internal static unsafe int cvz(ATL.pe* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.pe* p, IUnknown* pUnk)
 	{
 		ATL.pe* ptr2;
 		if (p != null)
@@ -480,11 +480,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxp(p);
-		return cxo(p, 1U, 4100U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 4100U, pUnk);
 	}
 
-	internal static unsafe int cwa(ATL.ph* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.ph* p, IUnknown* pUnk)
 	{
 		ATL.ph* ptr2;
 		if (p != null)
@@ -497,11 +497,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxr(p);
-		return cxq(p, 1U, 16U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 16U, pUnk);
 	}
 
-	internal static unsafe int cwb(ATL.pf* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.pf* p, IUnknown* pUnk)
 	{
 		ATL.pf* ptr2;
 		if (p != null)
@@ -514,11 +514,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxt(p);
-		return cxs(p, 1U, 340U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 340U, pUnk);
 	}
 
-	internal static unsafe int cwc(ATL.pi* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.pi* p, IUnknown* pUnk)
 	{
 		ATL.pi* ptr2;
 		if (p != null)
@@ -531,11 +531,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxv(p);
-		return cxu(p, 1U, 272U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 272U, pUnk);
 	}
 
-	internal static unsafe int cwd(ATL.pj* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.pj* p, IUnknown* pUnk)
 	{
 		ATL.pj* ptr2;
 		if (p != null)
@@ -548,11 +548,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxx(p);
-		return cxw(p, 1U, 268U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 268U, pUnk);
 	}
 
-	internal static unsafe int cwe(ATL.pg* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.pg* p, IUnknown* pUnk)
 	{
 		ATL.pg* ptr2;
 		if (p != null)
@@ -565,8 +565,8 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cxz(p);
-		return cxy(p, 1U, 264U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 264U, pUnk);
 	}
 
 	internal static unsafe std.pv* begin(std.pn* p, std.pv* t)
@@ -611,7 +611,7 @@ internal partial class Module1
 		return num2;
 	}
 
-	internal static unsafe int cwl(ATL.oo* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.oo* p, IUnknown* pUnk)
 	{
 		ATL.oo* ptr2;
 		if (p != null)
@@ -624,11 +624,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cyd(p);
-		return cyc(p, 1U, 4U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 4U, pUnk);
 	}
 
-	internal static unsafe int cwt(ATL.ot* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.ot* p, IUnknown* pUnk)
 	{
 		ATL.ot* ptr2;
 		if (p != null)
@@ -641,8 +641,8 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		cyi(p);
-		return cyh(p, 1U, 260U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 260U, pUnk);
 	}
 
 	/// <summary>
@@ -1056,15 +1056,15 @@ internal partial class Module1
 	/// Releases the accessor on the rowset before the rowset itself is closed. Nothing is done when
 	/// no rowset is open.
 	/// </summary>
-	internal static unsafe void ddr(ATL.qb* p)
+	internal static unsafe void Close(ATL.qb* p)
 	{
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 272L));
 		if (rowset != null)
 		{
 			IRowset* pUnk = rowset;
-			ddz((ATL.qd*)p, pUnk);
-			bpz((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
-			ddx((ATL.qa*)((byte*)p + 272L));
+			FreeRecordMemory((ATL.qd*)p, pUnk);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			CloseRowset((ATL.qa*)((byte*)p + 272L));
 		}
 	}
 
@@ -1078,7 +1078,7 @@ internal partial class Module1
 		def(p);
 	}
 
-	internal static unsafe int dei(ATL.qd* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.qd* p, IUnknown* pUnk)
 	{
 		ATL.qd* ptr2;
 		if (p != null)
@@ -1091,8 +1091,8 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		dek(p);
-		return dej(p, 1U, 260U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 260U, pUnk);
 	}
 
 	internal static unsafe std.qg* Construct(std.qg* p, std.basic_string* t)
@@ -1108,15 +1108,15 @@ internal partial class Module1
 		return dhf(_First, _Last, _Dest, _Al, general_ptr_iterator_tag, any_tag);
 	}
 
-	internal static unsafe void dfc(ATL.qk* p)
+	internal static unsafe void Close(ATL.qk* p)
 	{
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 528L));
 		if (rowset != null)
 		{
 			IRowset* pUnk = rowset;
-			dfr((ATL.qp*)p, pUnk);
-			bpz((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
-			dfp((ATL.qj*)((byte*)p + 528L));
+			FreeRecordMemory((ATL.qp*)p, pUnk);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			CloseRowset((ATL.qj*)((byte*)p + 528L));
 		}
 	}
 
@@ -1125,15 +1125,15 @@ internal partial class Module1
 		dge((std.qr*)p);
 	}
 
-	internal static unsafe void dfg(ATL.qn* p)
+	internal static unsafe void Close(ATL.qn* p)
 	{
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 272L));
 		if (rowset != null)
 		{
 			IRowset* pUnk = rowset;
-			dfx((ATL.qq*)p, pUnk);
-			bpz((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
-			dfv((ATL.qm*)((byte*)p + 272L));
+			FreeRecordMemory((ATL.qq*)p, pUnk);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			CloseRowset((ATL.qm*)((byte*)p + 272L));
 		}
 	}
 
@@ -1183,7 +1183,7 @@ internal partial class Module1
 		dgh(p);
 	}
 
-	internal static unsafe int dgo(ATL.qp* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.qp* p, IUnknown* pUnk)
 	{
 		ATL.qp* ptr2;
 		if (p != null)
@@ -1196,11 +1196,11 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		dgr(p);
-		return dgq(p, 1U, 516U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 516U, pUnk);
 	}
 
-	internal static unsafe int dgp(ATL.qq* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.qq* p, IUnknown* pUnk)
 	{
 		ATL.qq* ptr2;
 		if (p != null)
@@ -1213,8 +1213,8 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		dgt(p);
-		return dgs(p, 1U, 260U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 260U, pUnk);
 	}
 
 	internal static unsafe void* dhn(std.qv* p)
@@ -1294,7 +1294,7 @@ internal partial class Module1
 		{
 			*((byte*)p + 16L) = 0;
 			int num;
-			if (dqj((ATL.CSession*)p, 0, 2U, 0U) < 0)
+			if (Commit((ATL.CSession*)p, 0, 2U, 0U) < 0)
 			{
 				num = result;
 			}
@@ -1345,63 +1345,63 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void dml(ATL.rx* p)
+	internal static unsafe void Close(ATL.rx* p)
 	{
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 1116L));
 		if (rowset != null)
 		{
 			IRowset* pUnk = rowset;
-			dor((ATL.sh*)p, pUnk);
-			bpz((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
-			dnm((ATL.rw*)((byte*)p + 1116L));
+			FreeRecordMemory((ATL.sh*)p, pUnk);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			CloseRowset((ATL.rw*)((byte*)p + 1116L));
 		}
 	}
 
-	internal static unsafe void dmp(ATL.rz* p)
+	internal static unsafe void Close(ATL.rz* p)
 	{
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 16L));
 		if (rowset != null)
 		{
 			IRowset* pUnk = rowset;
-			dnt((ATL.si*)p, pUnk);
-			bpz((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
-			dnr((ATL.ry*)((byte*)p + 16L));
+			FreeRecordMemory((ATL.si*)p, pUnk);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			CloseRowset((ATL.ry*)((byte*)p + 16L));
 		}
 	}
 
-	internal static unsafe void dmu(ATL.sb* p)
+	internal static unsafe void Close(ATL.sb* p)
 	{
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 2016L));
 		if (rowset != null)
 		{
 			IRowset* pUnk = rowset;
-			doi((ATL.sj*)p, pUnk);
-			bpz((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
-			dnw((ATL.sa*)((byte*)p + 2016L));
+			FreeRecordMemory((ATL.sj*)p, pUnk);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			CloseRowset((ATL.sa*)((byte*)p + 2016L));
 		}
 	}
 
-	internal static unsafe void dmz(ATL.se* p)
+	internal static unsafe void Close(ATL.se* p)
 	{
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 676L));
 		if (rowset != null)
 		{
 			IRowset* pUnk = rowset;
-			doh((ATL.sk*)p, pUnk);
-			bpz((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
-			doa((ATL.sd*)((byte*)p + 676L));
+			FreeRecordMemory((ATL.sk*)p, pUnk);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			CloseRowset((ATL.sd*)((byte*)p + 676L));
 		}
 	}
 
-	internal static unsafe void dnd(ATL.sg* p)
+	internal static unsafe void Close(ATL.sg* p)
 	{
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 16L));
 		if (rowset != null)
 		{
 			IRowset* pUnk = rowset;
-			dog((ATL.sl*)p, pUnk);
-			bpz((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
-			doe((ATL.sf*)((byte*)p + 16L));
+			FreeRecordMemory((ATL.sl*)p, pUnk);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			CloseRowset((ATL.sf*)((byte*)p + 16L));
 		}
 	}
 
@@ -1409,7 +1409,7 @@ internal partial class Module1
 	/// Opens a schema rowset into offset 1116 and, only when bBind is set, binds the accessor to
 	/// it. An open that succeeds but leaves the rowset null is reported as E_FAIL.
 	/// </summary>
-	internal static unsafe int dno(ATL.ru* p, ATL.CSession* session, _GUID* guidSchema, [MarshalAs(UnmanagedType.U1)] bool bBind)
+	internal static unsafe int Open(ATL.ru* p, ATL.CSession* session, _GUID* guidSchema, [MarshalAs(UnmanagedType.U1)] bool bBind)
 	{
 		ushort* ptr = (ushort*)((byte*)p + 1116L);
 		int num = doj((ATL.rv*)((byte*)p + 1136L), session, guidSchema, (IRowset**)ptr);
@@ -1423,7 +1423,7 @@ internal partial class Module1
 			else
 			{
 				IRowset* pUnk = rowset;
-				int num2 = dov((ATL.sh*)p, (IUnknown*)pUnk);
+				int num2 = BindColumns((ATL.sh*)p, (IUnknown*)pUnk);
 				int num3;
 				if (num2 < 0)
 				{
@@ -1440,7 +1440,7 @@ internal partial class Module1
 		return num;
 	}
 
-	internal static unsafe int dny(ATL.rr* p, ATL.CSession* session, _GUID* guidSchema, [MarshalAs(UnmanagedType.U1)] bool bBind)
+	internal static unsafe int Open(ATL.rr* p, ATL.CSession* session, _GUID* guidSchema, [MarshalAs(UnmanagedType.U1)] bool bBind)
 	{
 		ushort* ptr = (ushort*)((byte*)p + 2016L);
 		int num = doo((ATL.sc*)((byte*)p + 2036L), session, guidSchema, (IRowset**)ptr);
@@ -1454,7 +1454,7 @@ internal partial class Module1
 			else
 			{
 				IRowset* pUnk = rowset;
-				int num2 = dow((ATL.sj*)p, (IUnknown*)pUnk);
+				int num2 = BindColumns((ATL.sj*)p, (IUnknown*)pUnk);
 				int num3;
 				if (num2 < 0)
 				{
@@ -1471,7 +1471,7 @@ internal partial class Module1
 		return num;
 	}
 
-	internal static unsafe int doc(ATL.rp* p, ATL.CSession* session, _GUID* guidSchema, [MarshalAs(UnmanagedType.U1)] bool bBind)
+	internal static unsafe int Open(ATL.rp* p, ATL.CSession* session, _GUID* guidSchema, [MarshalAs(UnmanagedType.U1)] bool bBind)
 	{
 		ushort* ptr = (ushort*)((byte*)p + 676L);
 		int num = doo((ATL.sc*)((byte*)p + 696L), session, guidSchema, (IRowset**)ptr);
@@ -1485,7 +1485,7 @@ internal partial class Module1
 			else
 			{
 				IRowset* pUnk = rowset;
-				int num2 = dou((ATL.sk*)p, (IUnknown*)pUnk);
+				int num2 = BindColumns((ATL.sk*)p, (IUnknown*)pUnk);
 				int num3;
 				if (num2 < 0)
 				{
@@ -1506,9 +1506,9 @@ internal partial class Module1
 	/// Executes the command into the rowset at offset 16; the accessor is bound only after a
 	/// successful execute when bBind is set.
 	/// </summary>
-	internal static unsafe int dms(ATL.rs* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+	internal static unsafe int Open(ATL.rs* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
 	{
-		int num = doy(p, (IUnknown**)((byte*)p + 16L), 0U, pPropSet, pRowsAffected, ulPropSets);
+		int num = Execute(p, (IUnknown**)((byte*)p + 16L), 0U, pPropSet, pRowsAffected, ulPropSets);
 		int num2;
 		if (num < 0)
 		{
@@ -1516,7 +1516,7 @@ internal partial class Module1
 		}
 		else if (bBind)
 		{
-			num2 = dox((ATL.rz*)p);
+			num2 = Bind((ATL.rz*)p);
 		}
 		else
 		{
@@ -1525,9 +1525,9 @@ internal partial class Module1
 		return num2;
 	}
 
-	internal static unsafe int dng(ATL.rn* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+	internal static unsafe int Open(ATL.rn* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
 	{
-		int num = dpa(p, (IUnknown**)((byte*)p + 16L), 0U, pPropSet, pRowsAffected, ulPropSets);
+		int num = Execute(p, (IUnknown**)((byte*)p + 16L), 0U, pPropSet, pRowsAffected, ulPropSets);
 		int num2;
 		if (num < 0)
 		{
@@ -1535,7 +1535,7 @@ internal partial class Module1
 		}
 		else if (bBind)
 		{
-			num2 = doz((ATL.sg*)p);
+			num2 = Bind((ATL.sg*)p);
 		}
 		else
 		{
@@ -1544,7 +1544,7 @@ internal partial class Module1
 		return num2;
 	}
 
-	internal static unsafe int dou(ATL.sk* p, IUnknown* pUnk)
+	internal static unsafe int BindColumns(ATL.sk* p, IUnknown* pUnk)
 	{
 		ATL.sk* ptr2;
 		if (p != null)
@@ -1557,7 +1557,7 @@ internal partial class Module1
 			ptr2 = null;
 		}
 		*(int*)((byte*)p + 8L) = (int)ptr2;
-		dpc(p);
-		return dpb(p, 1U, 664U, pUnk);
+		ClearRecordMemory(p);
+		return BindAccessors(p, 1U, 664U, pUnk);
 	}
 }

@@ -5,7 +5,7 @@ namespace ZensaNia;
 
 internal partial class Module1
 {
-    internal unsafe static int dov(ATL.sh* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.sh* p, IUnknown* pUnk)
     {
         ATL.sh* t;
 
@@ -15,13 +15,13 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        dpe(p);
+        ClearRecordMemory(p);
         // Binds accessor 1 with a 1104-byte row buffer to the row set; the other binders differ
         // only in type, offset and buffer size.
-        return dpd(p, 1u, 1104u, pUnk);
+        return BindAccessors(p, 1u, 1104u, pUnk);
     }
 
-    internal unsafe static int dow(ATL.sj* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.sj* p, IUnknown* pUnk)
     {
         ATL.sj* t;
 
@@ -31,11 +31,11 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        dpg(p);
-        return dpf(p, 1u, 2004u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 2004u, pUnk);
     }
 
-    internal unsafe static int dox(ATL.rz* p)
+    internal unsafe static int Bind(ATL.rz* p)
     {
         int hr;
 
@@ -46,7 +46,7 @@ internal partial class Module1
         if (t == 0) return -2147467259;
 
         IRowset* pRowset = ((IRowset*)t);
-        hr = dpi(((ATL.si*)(p)), (IUnknown*)pRowset);
+        hr = BindColumns(((ATL.si*)(p)), (IUnknown*)pRowset);
 
         int r;
 
@@ -62,7 +62,7 @@ internal partial class Module1
         return hr;
     }
 
-    internal unsafe static int doz(ATL.sg* p)
+    internal unsafe static int Bind(ATL.sg* p)
     {
         int hr;
 
@@ -71,7 +71,7 @@ internal partial class Module1
         if (t == 0) return -2147467259;
 
         IRowset* pRowset = ((IRowset*)t);
-        hr = dpk(((ATL.sl*)(p)), (IUnknown*)pRowset);
+        hr = BindColumns(((ATL.sl*)(p)), (IUnknown*)pRowset);
 
         int r;
 
@@ -85,7 +85,7 @@ internal partial class Module1
         return hr;
     }
 
-    internal unsafe static int dpi(ATL.si* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.si* p, IUnknown* pUnk)
     {
         ATL.si* t;
 
@@ -95,11 +95,11 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        dpp(p);
-        return dpo(p, 1u, 4u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 4u, pUnk);
     }
 
-    internal unsafe static int dpk(ATL.sl* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.sl* p, IUnknown* pUnk)
     {
         ATL.sl* t;
 
@@ -109,8 +109,8 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        dpr(p);
-        return dpq(p, 1u, 4u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 4u, pUnk);
     }
     /// <summary>
     /// Orders entries by the int at offset 0 and then by the int at offset 8, ascending; this gives
@@ -218,7 +218,7 @@ internal partial class Module1
     /// Releases the accessor bound to the open row set first and then the row set itself, so
     /// accessor handles are freed while the IRowset is still alive.
     /// </summary>
-    internal unsafe static void dro(ATL.sv* p)
+    internal unsafe static void Close(ATL.sv* p)
     {
         var pRowsetField = ((ATL.sv*)((int)p + 276));
 
@@ -229,150 +229,150 @@ internal partial class Module1
         if (rowsetAddress != 0)
         {
             IRowset* t = ((IRowset*)rowsetAddress);
-            drz(((ATL.sw*)(p)), t);
-            bpz(((ATL.CAccessorBase*)(p)), (IUnknown*)t);
-            drw(((ATL.su*)pRowsetField));
+            FreeRecordMemory(((ATL.sw*)(p)), t);
+            ReleaseAccessors(((ATL.CAccessorBase*)(p)), (IUnknown*)t);
+            CloseRowset(((ATL.su*)pRowsetField));
         }
     }
 
     /// <summary>
-    /// Prepares the command text with bqo on the command part at offset 48, then opens it; if
+    /// Prepares the command text with Create on the command part at offset 48, then opens it; if
     /// preparing fails, execution is skipped and its HRESULT is returned.
     /// </summary>
-    internal unsafe static int drs(ATL.ss* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.ss* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
-        int t = bqo(((ATL.CCommandBase*)((int)p + 48)), session, wszCommand, guidCommand);
+        int t = Create(((ATL.CCommandBase*)((int)p + 48)), session, wszCommand, guidCommand);
 
-        if (t >= 0) return drs(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+        if (t >= 0) return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
 
         return t;
     }
-    internal unsafe static int drt(ATL.sr* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.sr* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
-        int t = bqo(((ATL.CCommandBase*)((int)p + 312)), session, wszCommand, guidCommand);
+        int t = Create(((ATL.CCommandBase*)((int)p + 312)), session, wszCommand, guidCommand);
 
-        if (t >= 0) return drt(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+        if (t >= 0) return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
 
         return t;
     }
-    internal unsafe static int dry(ATL.sq* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.sq* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
-        int t = bqo(((ATL.CCommandBase*)((int)p + 296)), session, wszCommand, guidCommand);
+        int t = Create(((ATL.CCommandBase*)((int)p + 296)), session, wszCommand, guidCommand);
 
-        if (t >= 0) return dry(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+        if (t >= 0) return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
 
         return t;
     }
-    internal unsafe static int dsa(ATL.sp* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.sp* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
-        int t = bqo(((ATL.CCommandBase*)((int)p + 372)), session, wszCommand, guidCommand);
+        int t = Create(((ATL.CCommandBase*)((int)p + 372)), session, wszCommand, guidCommand);
 
-        if (t >= 0) return dsa(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+        if (t >= 0) return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
 
         return t;
     }
-    internal unsafe static int dsb(ATL.sn* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.sn* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
-        int t = bqo(((ATL.CCommandBase*)((int)p + 292)), session, wszCommand, guidCommand);
+        int t = Create(((ATL.CCommandBase*)((int)p + 292)), session, wszCommand, guidCommand);
 
-        if (t >= 0) return dsb(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+        if (t >= 0) return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
 
         return t;
     }
 
-    internal unsafe static int drs(ATL.ss* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.ss* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int hr;
 
         // Executes into the row set pointer at offset 28; binding runs only on success and only if
         // bBind is set, otherwise the execute result passes through unchanged.
-        int t = dsd(p, ((IUnknown**)((int)p + 28)), 0, pPropSet, pRowsAffected, ulPropSets);
+        int t = Execute(p, ((IUnknown**)((int)p + 28)), 0, pPropSet, pRowsAffected, ulPropSets);
 
         if (t < 0)
             hr = t;
         else if (bBind)
-            hr = cun(((ATL.nt*)(p)));
+            hr = Bind(((ATL.nt*)(p)));
         else
             hr = t;
 
         return hr;
     }
-    internal unsafe static int drt(ATL.sr* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.sr* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int hr;
 
-        int t = dse(p, ((IUnknown**)((int)p + 288)), 0, pPropSet, pRowsAffected, ulPropSets);
+        int t = Execute(p, ((IUnknown**)((int)p + 288)), 0, pPropSet, pRowsAffected, ulPropSets);
 
         if (t < 0)
             hr = t;
         else if (bBind)
-            hr = cva(((ATL.of*)(p)));
+            hr = Bind(((ATL.of*)(p)));
         else
             hr = t;
 
         return hr;
     }
-    internal unsafe static int dry(ATL.sq* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.sq* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int hr;
 
-        int t = dsg(p, ((IUnknown**)((int)p + 276)), 0, pPropSet, pRowsAffected, ulPropSets);
+        int t = Execute(p, ((IUnknown**)((int)p + 276)), 0, pPropSet, pRowsAffected, ulPropSets);
 
         if (t < 0)
             hr = t;
         else if (bBind)
-            hr = dsf(((ATL.sv*)(p)));
+            hr = Bind(((ATL.sv*)(p)));
         else
             hr = t;
 
         return hr;
     }
-    internal unsafe static int dsa(ATL.sp* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.sp* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int hr;
 
-        int t = dsh(p, ((IUnknown**)((int)p + 352)), 0, pPropSet, pRowsAffected, ulPropSets);
+        int t = Execute(p, ((IUnknown**)((int)p + 352)), 0, pPropSet, pRowsAffected, ulPropSets);
 
         if (t < 0)
             hr = t;
         else if (bBind)
-            hr = cuu(((ATL.oc*)(p)));
+            hr = Bind(((ATL.oc*)(p)));
         else
             hr = t;
 
         return hr;
     }
-    internal unsafe static int drr(ATL.so* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.so* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int hr;
 
-        int t = dsi(p, ((IUnknown**)((int)p + 28)), 0, pPropSet, pRowsAffected, ulPropSets);
+        int t = Execute(p, ((IUnknown**)((int)p + 28)), 0, pPropSet, pRowsAffected, ulPropSets);
 
         if (t < 0)
             hr = t;
         else if (bBind)
-            hr = cux(((ATL.oe*)(p)));
+            hr = Bind(((ATL.oe*)(p)));
         else
             hr = t;
 
         return hr;
     }
-    internal unsafe static int dsb(ATL.sn* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.sn* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int hr;
 
-        int t = dsj(p, ((IUnknown**)((int)p + 272)), 0, pPropSet, pRowsAffected, ulPropSets);
+        int t = Execute(p, ((IUnknown**)((int)p + 272)), 0, pPropSet, pRowsAffected, ulPropSets);
 
         if (t < 0)
             hr = t;
         else if (bBind)
-            hr = cur(((ATL.ny*)(p)));
+            hr = Bind(((ATL.ny*)(p)));
         else
             hr = t;
 
         return hr;
     }
-    internal unsafe static int dsf(ATL.sv* p)
+    internal unsafe static int Bind(ATL.sv* p)
     {
         int hr;
 
@@ -381,7 +381,7 @@ internal partial class Module1
         if (t == 0) return -2147467259;
 
         IRowset* pRowset = ((IRowset*)t);
-        hr = dsl(((ATL.sw*)(p)), (IUnknown*)pRowset);
+        hr = BindColumns(((ATL.sw*)(p)), (IUnknown*)pRowset);
 
         int r;
 
@@ -394,7 +394,7 @@ internal partial class Module1
 
         return hr;
     }
-    internal unsafe static int dsl(ATL.sw* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.sw* p, IUnknown* pUnk)
     {
         ATL.sw* t;
 
@@ -404,8 +404,8 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        dsn(p);
-        return dsm(p, 1u, 264u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 264u, pUnk);
     }
 
     internal unsafe static void dst(sx* p)
@@ -542,7 +542,7 @@ internal partial class Module1
         _Deallocate((void*)*((int*)p), 1u, 16u);
     }
 
-    internal unsafe static void dvz(ATL.uw* p)
+    internal unsafe static void Close(ATL.uw* p)
     {
         var pRowsetField = ((ATL.uw*)((int)p + 272));
 
@@ -551,13 +551,13 @@ internal partial class Module1
         if (rowsetAddress != 0)
         {
             IRowset* t = (IRowset*)rowsetAddress;
-            dwr((ATL.vb*)p, t);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)t);
-            dwp((ATL.uv*)pRowsetField);
+            FreeRecordMemory((ATL.vb*)p, t);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)t);
+            CloseRowset((ATL.uv*)pRowsetField);
         }
     }
 
-    internal unsafe static void dwe(ATL.uy* p)
+    internal unsafe static void Close(ATL.uy* p)
     {
         var pRowsetField = ((ATL.uy*)((int)p + 272));
 
@@ -566,13 +566,13 @@ internal partial class Module1
         if (rowsetAddress != 0)
         {
             IRowset* t = (IRowset*)rowsetAddress;
-            dww((ATL.vc*)p, t);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)t);
-            dwu((ATL.ux*)pRowsetField);
+            FreeRecordMemory((ATL.vc*)p, t);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)t);
+            CloseRowset((ATL.ux*)pRowsetField);
         }
     }
 
-    internal unsafe static void dwj(ATL.va* p)
+    internal unsafe static void Close(ATL.va* p)
     {
         var pRowsetField = ((ATL.va*)((int)p + 272));
 
@@ -581,58 +581,58 @@ internal partial class Module1
         if (rowsetAddress != 0)
         {
             IRowset* t = (IRowset*)rowsetAddress;
-            dxb((ATL.vd*)p, t);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)t);
-            dwz((ATL.uz*)pRowsetField);
+            FreeRecordMemory((ATL.vd*)p, t);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)t);
+            CloseRowset((ATL.uz*)pRowsetField);
         }
     }
-    internal unsafe static int dwc(ATL.uu* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.uu* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int hr;
 
-        var t = dxg(p, ((IUnknown**)((int)p + 272)), 0, pPropSet, pRowsAffected, ulPropSets);
+        var t = Execute(p, ((IUnknown**)((int)p + 272)), 0, pPropSet, pRowsAffected, ulPropSets);
 
         if (t < 0)
             hr = t;
         else if (bBind)
-            hr = dxf(((ATL.uw*)(p)));
+            hr = Bind(((ATL.uw*)(p)));
         else
             hr = t;
 
         return hr;
     }
-    internal unsafe static int dwh(ATL.ut* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.ut* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int hr;
 
-        var t = dxi(p, ((IUnknown**)((int)p + 272)), 0, pPropSet, pRowsAffected, ulPropSets);
+        var t = Execute(p, ((IUnknown**)((int)p + 272)), 0, pPropSet, pRowsAffected, ulPropSets);
 
         if (t < 0)
             hr = t;
         else if (bBind)
-            hr = dxh(((ATL.uy*)(p)));
+            hr = Bind(((ATL.uy*)(p)));
         else
             hr = t;
 
         return hr;
     }
-    internal unsafe static int dwm(ATL.us* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.us* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int hr;
 
-        var t = dxk(p, ((IUnknown**)((int)p + 272)), 0, pPropSet, pRowsAffected, ulPropSets);
+        var t = Execute(p, ((IUnknown**)((int)p + 272)), 0, pPropSet, pRowsAffected, ulPropSets);
 
         if (t < 0)
             hr = t;
         else if (bBind)
-            hr = dxj(((ATL.va*)(p)));
+            hr = Bind(((ATL.va*)(p)));
         else
             hr = t;
 
         return hr;
     }
 
-    internal unsafe static int dxf(ATL.uw* p)
+    internal unsafe static int Bind(ATL.uw* p)
     {
         int hr;
 
@@ -641,7 +641,7 @@ internal partial class Module1
         if (t == 0) return -2147467259;
 
         IRowset* pRowset = ((IRowset*)t);
-        hr = dxm(((ATL.vb*)(p)), (IUnknown*)pRowset);
+        hr = BindColumns(((ATL.vb*)(p)), (IUnknown*)pRowset);
 
         int r;
 
@@ -654,7 +654,7 @@ internal partial class Module1
 
         return hr;
     }
-    internal unsafe static int dxh(ATL.uy* p)
+    internal unsafe static int Bind(ATL.uy* p)
     {
         int hr;
 
@@ -663,7 +663,7 @@ internal partial class Module1
         if (t == 0) return -2147467259;
 
         IRowset* pRowset = ((IRowset*)t);
-        hr = dxo(((ATL.vc*)(p)), (IUnknown*)pRowset);
+        hr = BindColumns(((ATL.vc*)(p)), (IUnknown*)pRowset);
 
         int r;
 
@@ -676,7 +676,7 @@ internal partial class Module1
 
         return hr;
     }
-    internal unsafe static int dxj(ATL.va* p)
+    internal unsafe static int Bind(ATL.va* p)
     {
         int hr;
 
@@ -685,7 +685,7 @@ internal partial class Module1
         if (t == 0) return -2147467259;
 
         IRowset* pRowset = ((IRowset*)t);
-        hr = dxq(((ATL.vd*)(p)), (IUnknown*)pRowset);
+        hr = BindColumns(((ATL.vd*)(p)), (IUnknown*)pRowset);
 
         int r;
 
@@ -698,7 +698,7 @@ internal partial class Module1
 
         return hr;
     }
-    internal unsafe static int dxm(ATL.vb* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.vb* p, IUnknown* pUnk)
     {
         ATL.vb* t;
 
@@ -708,10 +708,10 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        dxs(p);
-        return dxr(p, 1u, 260u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 260u, pUnk);
     }
-    internal unsafe static int dxo(ATL.vc* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.vc* p, IUnknown* pUnk)
     {
         ATL.vc* t;
 
@@ -721,10 +721,10 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        dxu(p);
-        return dxt(p, 1u, 260u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 260u, pUnk);
     }
-    internal unsafe static int dxq(ATL.vd* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.vd* p, IUnknown* pUnk)
     {
         ATL.vd* t;
 
@@ -734,8 +734,8 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        dxw(p);
-        return dxv(p, 1u, 260u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 260u, pUnk);
     }
     /// <summary>
     /// nType 0 and 1 pick between two readers for the same entry and attribute; any other type
@@ -785,11 +785,11 @@ internal partial class Module1
         {
             // The just-opened manager is closed again before reopening it with the third argument
             // true; the session is then built on the data source at offset 20.
-            dko(databaseManager);
+            Close(databaseManager);
 
             if (!dkn(databaseManager, GetString(((ATL.CSimpleStringT*)((int)p + 4))), true))
                 result = 0;
-            else if (!dlg(((COleDBSessionManager*)((int)p + 24)), ((ATL.CDataSource*)((int)p + 20)), GetString(((ATL.CSimpleStringT*)((int)p + 4)))))
+            else if (!Open(((COleDBSessionManager*)((int)p + 24)), ((ATL.CDataSource*)((int)p + 20)), GetString(((ATL.CSimpleStringT*)((int)p + 4)))))
                 result = 0;
         }
         else
@@ -801,8 +801,8 @@ internal partial class Module1
     }
     internal unsafe static void dzk(COleDBDatabaseUtility* p, int bCompactOnClose)
     {
-        dlh(((COleDBSessionManager*)((int)p + 24)));
-        dko(((COleDBDatabaseManager*)((int)p + 12)));
+        Close(((COleDBSessionManager*)((int)p + 24)));
+        Close(((COleDBDatabaseManager*)((int)p + 12)));
 
         // Compaction runs only when the flag is exactly 1, and only after the session and manager
         // are closed, so the file is no longer held open.
@@ -811,7 +811,7 @@ internal partial class Module1
             dkq(GetString(((ATL.CSimpleStringT*)((int)p + 4))));
         }
     }
-    internal unsafe static void eac(ATL.vi* p)
+    internal unsafe static void Close(ATL.vi* p)
     {
         var pRowsetField = ((ATL.vi*)((int)p + 16));
 
@@ -820,12 +820,12 @@ internal partial class Module1
         if (rowsetAddress != 0)
         {
             IRowset* pUnk = (IRowset*)rowsetAddress;
-            eap(((ATL.vn*)(p)), pUnk);
-            bpz(((ATL.CAccessorBase*)(p)), (IUnknown*)pUnk);
-            eam(((ATL.vh*)pRowsetField));
+            FreeRecordMemory(((ATL.vn*)(p)), pUnk);
+            ReleaseAccessors(((ATL.CAccessorBase*)(p)), (IUnknown*)pUnk);
+            CloseRowset(((ATL.vh*)pRowsetField));
         }
     }
-    internal unsafe static void eag(ATL.vk* p)
+    internal unsafe static void Close(ATL.vk* p)
     {
         var pRowsetField = ((ATL.vk*)((int)p + 1328));
 
@@ -834,12 +834,12 @@ internal partial class Module1
         if (rowsetAddress != 0)
         {
             IRowset* pUnk = (IRowset*)rowsetAddress;
-            eay(((ATL.vo*)(p)), pUnk);
-            bpz(((ATL.CAccessorBase*)(p)), (IUnknown*)pUnk);
-            ear(((ATL.vj*)pRowsetField));
+            FreeRecordMemory(((ATL.vo*)(p)), pUnk);
+            ReleaseAccessors(((ATL.CAccessorBase*)(p)), (IUnknown*)pUnk);
+            CloseRowset(((ATL.vj*)pRowsetField));
         }
     }
-    internal unsafe static void eaj(ATL.vm* p)
+    internal unsafe static void Close(ATL.vm* p)
     {
         var pRowsetField = ((ATL.vm*)((int)p + 840));
 
@@ -848,35 +848,35 @@ internal partial class Module1
         if (rowsetAddress != 0)
         {
             IRowset* pUnk = (IRowset*)rowsetAddress;
-            eba(((ATL.vp*)(p)), pUnk);
-            bpz(((ATL.CAccessorBase*)(p)), (IUnknown*)pUnk);
-            eau(((ATL.vl*)pRowsetField));
+            FreeRecordMemory(((ATL.vp*)(p)), pUnk);
+            ReleaseAccessors(((ATL.CAccessorBase*)(p)), (IUnknown*)pUnk);
+            CloseRowset(((ATL.vl*)pRowsetField));
         }
     }
-    internal unsafe static int eao(ATL.vg* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.vg* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
-        int t = bqo(((ATL.CCommandBase*)((int)p + 36)), session, wszCommand, guidCommand);
+        int t = Create(((ATL.CCommandBase*)((int)p + 36)), session, wszCommand, guidCommand);
 
-        if (t >= 0) return eao(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+        if (t >= 0) return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
 
         return t;
     }
-    internal unsafe static int eao(ATL.vg* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    internal unsafe static int Open(ATL.vg* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int hr;
 
-        var t = ebf(p, ((IUnknown**)((int)p + 16)), 0, pPropSet, pRowsAffected, ulPropSets);
+        var t = Execute(p, ((IUnknown**)((int)p + 16)), 0, pPropSet, pRowsAffected, ulPropSets);
 
         if (t < 0)
             hr = t;
         else if (bBind)
-            hr = ebe(((ATL.vi*)(p)));
+            hr = Bind(((ATL.vi*)(p)));
         else
             hr = t;
 
         return hr;
     }
-    internal unsafe static int ebe(ATL.vi* p)
+    internal unsafe static int Bind(ATL.vi* p)
     {
         int hr;
 
@@ -885,7 +885,7 @@ internal partial class Module1
         if (t == 0) return -2147467259;
 
         IRowset* pRowset = ((IRowset*)t);
-        hr = ebj(((ATL.vn*)(p)), (IUnknown*)pRowset);
+        hr = BindColumns(((ATL.vn*)(p)), (IUnknown*)pRowset);
 
         int r;
 
@@ -898,7 +898,7 @@ internal partial class Module1
 
         return hr;
     }
-    internal unsafe static int ebg(ATL.vo* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.vo* p, IUnknown* pUnk)
     {
         ATL.vo* t;
 
@@ -908,10 +908,10 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        ebl(p);
-        return ebk(p, 1u, 1312u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 1312u, pUnk);
     }
-    internal unsafe static int ebh(ATL.vp* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.vp* p, IUnknown* pUnk)
     {
         ATL.vp* t;
 
@@ -921,10 +921,10 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        ebn(p);
-        return ebm(p, 1u, 824u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 824u, pUnk);
     }
-    internal unsafe static int ebj(ATL.vn* p, IUnknown* pUnk)
+    internal unsafe static int BindColumns(ATL.vn* p, IUnknown* pUnk)
     {
         ATL.vn* t;
 
@@ -934,8 +934,8 @@ internal partial class Module1
             t = null;
 
         *((int*)((int)p + 8)) = ((int)t);
-        ebp(p);
-        return ebo(p, 1u, 2u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 2u, pUnk);
     }
 
     /// <summary>

@@ -63,7 +63,7 @@ partial class Module1
     /// Closes the registry key handle held at offset 0, if any, and zeroes it so a second call does
     /// nothing. The word at offset 4 is cleared whether or not a key was open.
     /// </summary>
-    unsafe static internal void bot(ATL.CRegKey* p)
+    unsafe static internal void Close(ATL.CRegKey* p)
     {
         uint key = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p);
         if(key != 0)
@@ -226,7 +226,7 @@ partial class Module1
     /// Fills one OLE DB DBBINDING. Fields not given are zeroed, and the dwPart mask at offset 28
     /// starts as value-only (1).
     /// </summary>
-    unsafe static internal void bqc(tagDBBINDING* pBinding, uint nOrdinal, ushort wType, uint nLength, byte nPrecision, byte nScale, uint eParamIO, uint nDataOffset, uint nLengthOffset, uint nStatusOffset, tagDBOBJECT* pdbobject)
+    unsafe static internal void Bind(tagDBBINDING* pBinding, uint nOrdinal, ushort wType, uint nLength, byte nPrecision, byte nScale, uint eParamIO, uint nDataOffset, uint nLengthOffset, uint nStatusOffset, tagDBOBJECT* pdbobject)
     {
         if(pBinding == null)
         {
@@ -282,7 +282,7 @@ partial class Module1
     /// Frees the two CoTaskMem buffers at offsets 20 and 24 and the blocks at 8 and 16, zeroing
     /// each pointer so a repeated call is harmless. The word at 12 is reset along with them.
     /// </summary>
-    unsafe static internal void bqh(ATL.CDynamicAccessor* p)
+    unsafe static internal void Close(ATL.CDynamicAccessor* p)
     {
         CoTaskMemFree((void*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 20));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 20, val:  0);
@@ -344,16 +344,16 @@ partial class Module1
     /// first, then the rowset pointer itself. The order matters because the accessor release needs
     /// the live rowset.
     /// </summary>
-    unsafe static internal void bqy(ATL.fo* p)
+    unsafe static internal void Close(ATL.fo* p)
     {
         ATL.fo* rowsetField = (ATL.fo*)((byte*)p + 268);
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)rowsetField);
         if(rowset != 0)
         {
                 IRowset* pRowset = (IRowset*)rowset;
-            brk((ATL.fp*)p, pRowset);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
-            bri((ATL.fn*)rowsetField);
+            FreeRecordMemory((ATL.fp*)p, pRowset);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
+            CloseRowset((ATL.fn*)rowsetField);
         }
     }
     /// <summary>
@@ -410,17 +410,17 @@ partial class Module1
     /// Executes the command into the rowset at offset 268. When bBind is set and execution
     /// succeeds, the accessors are bound and their result replaces the execute result.
     /// </summary>
-    unsafe static internal int brb(ATL.fm* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    unsafe static internal int Open(ATL.fm* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int result;
-        int hr = brv(p, (IUnknown**)((byte*)p + 268), null, pPropSet, pRowsAffected, ulPropSets);
+        int hr = Execute(p, (IUnknown**)((byte*)p + 268), null, pPropSet, pRowsAffected, ulPropSets);
         if(hr < 0)
         {
                 result = hr;
         }
         else if(bBind)
         {
-                result = bru((ATL.fo*)p);
+                result = Bind((ATL.fo*)p);
         }
         else
         {
@@ -443,7 +443,7 @@ partial class Module1
     /// Binds accessors to the open rowset. E_FAIL is returned when no rowset is open, and any
     /// success code is normalised to S_OK.
     /// </summary>
-    unsafe static internal int bru(ATL.fo* p)
+    unsafe static internal int Bind(ATL.fo* p)
     {
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 268);
         if(rowset == 0)
@@ -451,7 +451,7 @@ partial class Module1
                 return -2147467259;
         }
         
-        int hr = brz((ATL.fp*)p, (IUnknown*)rowset);
+        int hr = BindColumns((ATL.fp*)p, (IUnknown*)rowset);
         if(hr >= 0)
         {
                 hr = 0;
@@ -463,7 +463,7 @@ partial class Module1
     /// Points the binding table pointer at offset 8 to the inline bindings at offset 12, then
     /// creates one accessor over a 256-byte row buffer.
     /// </summary>
-    unsafe static internal int brz(ATL.fp* p, IUnknown* pUnk)
+    unsafe static internal int BindColumns(ATL.fp* p, IUnknown* pUnk)
     {
         ATL.fp* bindings;
         if(p != null)
@@ -476,8 +476,8 @@ partial class Module1
         }
         
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
-        bsb(p);
-        return bsa(p, 1u, 256u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 256u, pUnk);
     }
     static internal void bsg()
     {
@@ -539,7 +539,7 @@ partial class Module1
     /// already opened are kept in the object even on failure.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe static internal bool btc(CLblAppendSharedMemory* p)
+    unsafe static internal bool Open(CLblAppendSharedMemory* p)
     {
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 4, val:  (int)OpenEventA(2031619u, 0, GetString((ATL.CSimpleStringT*)((byte*)p + 16))));
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)OpenEventA(2031619u, 0, GetString((ATL.CSimpleStringT*)((byte*)p + 20))));
@@ -564,9 +564,9 @@ partial class Module1
     {
         EnableWindow((HWND__*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 32), 1);
     }
-    unsafe static internal int btl(CDialog* p, uint nIDTemplate, CWnd* pParentWnd)
+    unsafe static internal int Create(CDialog* p, uint nIDTemplate, CWnd* pParentWnd)
     {
-        return btl(p, (ushort)nIDTemplate, pParentWnd);
+        return Create(p, (ushort)nIDTemplate, pParentWnd);
     }
     unsafe static internal CRuntimeClass* bto()
     {
@@ -678,7 +678,7 @@ partial class Module1
         uint rowset = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48168);
         if(rowset != 0)
         {
-                bwl((ATL.ie*)rowset);
+                Close((ATL.ie*)rowset);
             ATL.hl* command = (ATL.hl*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48168);
             if(command != null)
             {
@@ -691,7 +691,7 @@ partial class Module1
         rowset = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48172);
         if(rowset != 0)
         {
-                bwj((ATL.ic*)rowset);
+                Close((ATL.ic*)rowset);
             ATL.hm* command = (ATL.hm*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48172);
             if(command != null)
             {
@@ -704,7 +704,7 @@ partial class Module1
         rowset = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48188);
         if(rowset != 0)
         {
-                bwg((ATL.ib*)rowset);
+                Close((ATL.ib*)rowset);
             ATL.hn* command = (ATL.hn*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48188);
             if(command != null)
             {
@@ -717,7 +717,7 @@ partial class Module1
         rowset = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48192);
         if(rowset != 0)
         {
-                bwb((ATL.hz*)rowset);
+                Close((ATL.hz*)rowset);
             ATL.ho* command = (ATL.ho*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48192);
             if(command != null)
             {
@@ -730,7 +730,7 @@ partial class Module1
         rowset = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48196);
         if(rowset != 0)
         {
-                bvx((ATL.hx*)rowset);
+                Close((ATL.hx*)rowset);
             ATL.hp* command = (ATL.hp*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48196);
             if(command != null)
             {
@@ -743,7 +743,7 @@ partial class Module1
         rowset = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48200);
         if(rowset != 0)
         {
-                bvt((ATL.hv*)rowset);
+                Close((ATL.hv*)rowset);
             ATL.hq* command = (ATL.hq*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48200);
             if(command != null)
             {
@@ -781,82 +781,82 @@ partial class Module1
         CloseDatabaseOleDBAndCompact((COleDBDatabaseManager**)databaseManager, (COleDBSessionManager**)sessionManager);
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 148, val:  0);
     }
-    unsafe static internal void bvt(ATL.hv* p)
+    unsafe static internal void Close(ATL.hv* p)
     {
         ATL.hv* rowsetField = (ATL.hv*)((byte*)p + 1072);
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)rowsetField);
         if(rowset != 0)
         {
                 IRowset* pRowset = (IRowset*)rowset;
-            bxk((ATL.ig*)p, pRowset);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
-            bwu((ATL.hu*)rowsetField);
+            FreeRecordMemory((ATL.ig*)p, pRowset);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
+            CloseRowset((ATL.hu*)rowsetField);
         }
     }
-    unsafe static internal void bvx(ATL.hx* p)
+    unsafe static internal void Close(ATL.hx* p)
     {
         ATL.hx* rowsetField = (ATL.hx*)((byte*)p + 816);
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)rowsetField);
         if(rowset != 0)
         {
                 IRowset* pRowset = (IRowset*)rowset;
-            bxm((ATL.ih*)p, pRowset);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
-            bwx((ATL.hw*)rowsetField);
+            FreeRecordMemory((ATL.ih*)p, pRowset);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
+            CloseRowset((ATL.hw*)rowsetField);
         }
     }
-    unsafe static internal void bwb(ATL.hz* p)
+    unsafe static internal void Close(ATL.hz* p)
     {
         ATL.hz* rowsetField = (ATL.hz*)((byte*)p + 560);
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)rowsetField);
         if(rowset != 0)
         {
                 IRowset* pRowset = (IRowset*)rowset;
-            bxo((ATL.ii*)p, pRowset);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
-            bxa((ATL.hy*)rowsetField);
+            FreeRecordMemory((ATL.ii*)p, pRowset);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
+            CloseRowset((ATL.hy*)rowsetField);
         }
     }
-    unsafe static internal void bwg(ATL.ib* p)
+    unsafe static internal void Close(ATL.ib* p)
     {
         ATL.ib* rowsetField = (ATL.ib*)((byte*)p + 560);
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)rowsetField);
         if(rowset != 0)
         {
                 IRowset* pRowset = (IRowset*)rowset;
-            bxq((ATL.ij*)p, pRowset);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
-            bxd((ATL.ia*)rowsetField);
+            FreeRecordMemory((ATL.ij*)p, pRowset);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
+            CloseRowset((ATL.ia*)rowsetField);
         }
     }
-    unsafe static internal void bwj(ATL.ic* p)
+    unsafe static internal void Close(ATL.ic* p)
     {
         ATL.ic* rowsetField = (ATL.ic*)((byte*)p + 8212);
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)rowsetField);
         if(rowset != 0)
         {
                 IRowset* pRowset = (IRowset*)rowset;
-            byp((ATL.im*)p, pRowset);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
-            bxf((ATL.ik*)rowsetField);
+            FreeRecordMemory((ATL.im*)p, pRowset);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
+            CloseRowset((ATL.ik*)rowsetField);
         }
     }
-    unsafe static internal void bwl(ATL.ie* p)
+    unsafe static internal void Close(ATL.ie* p)
     {
         ATL.ie* rowsetField = (ATL.ie*)((byte*)p + 548);
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)rowsetField);
         if(rowset != 0)
         {
                 IRowset* pRowset = (IRowset*)rowset;
-            byq((ATL.io*)p, pRowset);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
-            bxh((ATL.il*)rowsetField);
+            FreeRecordMemory((ATL.io*)p, pRowset);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
+            CloseRowset((ATL.il*)rowsetField);
         }
     }
     unsafe static internal void bwr(ATL.gl* p)
     {
     }
-    unsafe static internal int bxu(ATL.hv* p)
+    unsafe static internal int Bind(ATL.hv* p)
     {
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 1072);
         if(rowset == 0)
@@ -864,7 +864,7 @@ partial class Module1
                 return -2147467259;
         }
         
-        int hr = byz((ATL.ig*)p, (IUnknown*)rowset);
+        int hr = BindColumns((ATL.ig*)p, (IUnknown*)rowset);
         if(hr >= 0)
         {
                 hr = 0;
@@ -872,7 +872,7 @@ partial class Module1
         
         return hr;
     }
-    unsafe static internal int bxw(ATL.hx* p)
+    unsafe static internal int Bind(ATL.hx* p)
     {
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 816);
         if(rowset == 0)
@@ -880,7 +880,7 @@ partial class Module1
                 return -2147467259;
         }
         
-        int hr = bza((ATL.ih*)p, (IUnknown*)rowset);
+        int hr = BindColumns((ATL.ih*)p, (IUnknown*)rowset);
         if(hr >= 0)
         {
                 hr = 0;
@@ -888,7 +888,7 @@ partial class Module1
         
         return hr;
     }
-    unsafe static internal int bxy(ATL.hz* p)
+    unsafe static internal int Bind(ATL.hz* p)
     {
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 560);
         if(rowset == 0)
@@ -896,7 +896,7 @@ partial class Module1
                 return -2147467259;
         }
         
-        int hr = bzb((ATL.ii*)p, (IUnknown*)rowset);
+        int hr = BindColumns((ATL.ii*)p, (IUnknown*)rowset);
         if(hr >= 0)
         {
                 hr = 0;
@@ -904,7 +904,7 @@ partial class Module1
         
         return hr;
     }
-    unsafe static internal int bya(ATL.ib* p)
+    unsafe static internal int Bind(ATL.ib* p)
     {
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 560);
         if(rowset == 0)
@@ -912,7 +912,7 @@ partial class Module1
                 return -2147467259;
         }
         
-        int hr = bzc((ATL.ij*)p, (IUnknown*)rowset);
+        int hr = BindColumns((ATL.ij*)p, (IUnknown*)rowset);
         if(hr >= 0)
         {
                 hr = 0;
@@ -920,11 +920,11 @@ partial class Module1
         
         return hr;
     }
-    unsafe static internal int bws(ATL.gh* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    unsafe static internal int Open(ATL.gh* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
-        return bzl(p, null, null, pPropSet, pRowsAffected, ulPropSets);
+        return Execute(p, null, null, pPropSet, pRowsAffected, ulPropSets);
     }
-    unsafe static internal int byz(ATL.ig* p, IUnknown* pUnk)
+    unsafe static internal int BindColumns(ATL.ig* p, IUnknown* pUnk)
     {
         ATL.ig* bindings;
         if(p != null)
@@ -937,10 +937,10 @@ partial class Module1
         }
         
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
-        bze(p);
-        return bzd(p, 1u, 1056u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 1056u, pUnk);
     }
-    unsafe static internal int bza(ATL.ih* p, IUnknown* pUnk)
+    unsafe static internal int BindColumns(ATL.ih* p, IUnknown* pUnk)
     {
         ATL.ih* bindings;
         if(p != null)
@@ -953,10 +953,10 @@ partial class Module1
         }
         
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
-        bzg(p);
-        return bzf(p, 1u, 800u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 800u, pUnk);
     }
-    unsafe static internal int bzb(ATL.ii* p, IUnknown* pUnk)
+    unsafe static internal int BindColumns(ATL.ii* p, IUnknown* pUnk)
     {
         ATL.ii* bindings;
         if(p != null)
@@ -969,10 +969,10 @@ partial class Module1
         }
         
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
-        bzi(p);
-        return bzh(p, 1u, 544u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 544u, pUnk);
     }
-    unsafe static internal int bzc(ATL.ij* p, IUnknown* pUnk)
+    unsafe static internal int BindColumns(ATL.ij* p, IUnknown* pUnk)
     {
         ATL.ij* bindings;
         if(p != null)
@@ -985,8 +985,8 @@ partial class Module1
         }
         
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
-        bzk(p);
-        return bzj(p, 1u, 544u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 544u, pUnk);
     }
     /// <summary>
     /// Returns the address of element nIndex; an index outside 0..count-1 throws an
@@ -1131,43 +1131,43 @@ partial class Module1
     {
         cdj(p);
     }
-    unsafe static internal void cdd(ATL.je* p)
+    unsafe static internal void Close(ATL.je* p)
     {
         ATL.je* rowsetField = (ATL.je*)((byte*)p + 24);
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)rowsetField);
         if(rowset != 0)
         {
                 IRowset* pRowset = (IRowset*)rowset;
-            cdm((ATL.ji*)p, pRowset);
-            bpz((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
-            cdl((ATL.jd*)rowsetField);
+            FreeRecordMemory((ATL.ji*)p, pRowset);
+            ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pRowset);
+            CloseRowset((ATL.jd*)rowsetField);
         }
     }
     /// <summary>
     /// Creates the command text on the session first; on failure its HRESULT is returned and
     /// nothing is executed.
     /// </summary>
-    unsafe static internal int cde(ATL.jc* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    unsafe static internal int Open(ATL.jc* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
-        int hr = bqo((ATL.CCommandBase*)((byte*)p + 44), session, wszCommand, guidCommand);
+        int hr = Create((ATL.CCommandBase*)((byte*)p + 44), session, wszCommand, guidCommand);
         if(hr < 0)
         {
                 return hr;
         }
         
-        return cde(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+        return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
     }
-    unsafe static internal int cde(ATL.jc* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
+    unsafe static internal int Open(ATL.jc* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)] bool bBind, uint ulPropSets)
     {
         int result;
-        int hr = cdo(p, (IUnknown**)((byte*)p + 24), null, pPropSet, pRowsAffected, ulPropSets);
+        int hr = Execute(p, (IUnknown**)((byte*)p + 24), null, pPropSet, pRowsAffected, ulPropSets);
         if(hr < 0)
         {
                 result = hr;
         }
         else if(bBind)
         {
-                result = cdn((ATL.je*)p);
+                result = Bind((ATL.je*)p);
         }
         else
         {
@@ -1176,7 +1176,7 @@ partial class Module1
         
         return result;
     }
-    unsafe static internal int cdn(ATL.je* p)
+    unsafe static internal int Bind(ATL.je* p)
     {
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 24);
         if(rowset == 0)
@@ -1184,7 +1184,7 @@ partial class Module1
                 return -2147467259;
         }
         
-        int hr = cdq((ATL.ji*)p, (IUnknown*)rowset);
+        int hr = BindColumns((ATL.ji*)p, (IUnknown*)rowset);
         if(hr >= 0)
         {
                 hr = 0;
@@ -1193,9 +1193,9 @@ partial class Module1
         return hr;
     }
     /// <summary>
-    /// Same binding setup as brz, here with a 12-byte row buffer.
+    /// Same binding setup as BindColumns(ATL.fp*), here with a 12-byte row buffer.
     /// </summary>
-    unsafe static internal int cdq(ATL.ji* p, IUnknown* pUnk)
+    unsafe static internal int BindColumns(ATL.ji* p, IUnknown* pUnk)
     {
         ATL.ji* bindings;
         if(p != null)
@@ -1208,8 +1208,8 @@ partial class Module1
         }
         
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
-        cds(p);
-        return cdr(p, 1u, 12u, pUnk);
+        ClearRecordMemory(p);
+        return BindAccessors(p, 1u, 12u, pUnk);
     }
     /// <summary>
     /// Serialises the array. When storing (archive flag bit 1 clear), the count is written; when

@@ -317,7 +317,7 @@ namespace ZensaNia
       // If there were no errors, open the DB and return 1, otherwise return 0
       if (*ppDatabaseManager != null && *ppSessionManager != null)
       {
-        if (dkn(*ppDatabaseManager, GetString((ATL.CSimpleStringT*)((nuint)p + 360L)), true) && dlg(*ppSessionManager, (ATL.CDataSource*)((nint)(*ppDatabaseManager) + 8), GetString((ATL.CSimpleStringT*)((nuint)p + 360L))))
+        if (dkn(*ppDatabaseManager, GetString((ATL.CSimpleStringT*)((nuint)p + 360L)), true) && Open(*ppSessionManager, (ATL.CDataSource*)((nint)(*ppDatabaseManager) + 8), GetString((ATL.CSimpleStringT*)((nuint)p + 360L))))
         {
           bDoClose = 1;
           // Version fields are written only into a file created in this call. An existing database
@@ -351,7 +351,7 @@ namespace ZensaNia
       {
         if (*(int*)((nuint)p + 23368L) != 0)
         {
-          cmz(*(ATL.oe**)((nuint)p + 23368L));
+          Close(*(ATL.oe**)((nuint)p + 23368L));
         }
       }
 
@@ -359,7 +359,7 @@ namespace ZensaNia
       {
         if (*(int*)((nuint)p + 23360L) != 0)
         {
-          cne(*(ATL.of**)((nuint)p + 23360L));
+          Close(*(ATL.of**)((nuint)p + 23360L));
         }
       }
 
@@ -367,7 +367,7 @@ namespace ZensaNia
       {
         if (*(int*)((nuint)p + 23364L) != 0)
         {
-          cms(*(ATL.oc**)((nuint)p + 23364L));
+          Close(*(ATL.oc**)((nuint)p + 23364L));
         }
       }
 
@@ -375,7 +375,7 @@ namespace ZensaNia
       {
         if (*(int*)((nuint)p + 23372L) != 0)
         {
-          cmo(*(ATL.oa**)((nuint)p + 23372L));
+          Close(*(ATL.oa**)((nuint)p + 23372L));
         }
       }
 
@@ -385,54 +385,54 @@ namespace ZensaNia
       {
         if (*(int*)((nuint)p + 23352L) != 0)
         {
-          cmv(*(ATL.od**)((nuint)p + 23352L));
+          Close(*(ATL.od**)((nuint)p + 23352L));
         }
 
         if (*(int*)((nuint)p + 23356L) != 0)
         {
-          cni(*(ATL.og**)((nuint)p + 23356L));
+          Close(*(ATL.og**)((nuint)p + 23356L));
         }
 
         if (bForceClose)
         {
           if (*(int*)((nuint)p + 23376L) != 0)
           {
-            cmf(*(ATL.nu**)((nuint)p + 23376L));
+            Close(*(ATL.nu**)((nuint)p + 23376L));
           }
 
           if (*(int*)((nuint)p + 23380L) != 0)
           {
-            cmk(*(ATL.ny**)((nuint)p + 23380L));
+            Close(*(ATL.ny**)((nuint)p + 23380L));
           }
 
           if (*(int*)((nuint)p + 23384L) != 0)
           {
-            cmh(*(ATL.nw**)((nuint)p + 23384L));
+            Close(*(ATL.nw**)((nuint)p + 23384L));
           }
 
           if (*(int*)((nuint)p + 23388L) != 0)
           {
-            cdd(*(ATL.je**)((nuint)p + 23388L));
+            Close(*(ATL.je**)((nuint)p + 23388L));
           }
 
           if (*(int*)((nuint)p + 23412L) != 0)
           {
-            cmc(*(ATL.nt**)((nuint)p + 23412L));
+            Close(*(ATL.nt**)((nuint)p + 23412L));
           }
 
           if (*(int*)((nuint)p + 23392L) != 0)
           {
-            clz(*(ATL.nr**)((nuint)p + 23392L));
+            Close(*(ATL.nr**)((nuint)p + 23392L));
           }
 
           if (*(int*)((nuint)p + 23396L) != 0)
           {
-            clw(*(ATL.np**)((nuint)p + 23396L));
+            Close(*(ATL.np**)((nuint)p + 23396L));
           }
 
           if (*(int*)((nuint)p + 23400L) != 0)
           {
-            cls(*(ATL.nn**)((nuint)p + 23400L));
+            Close(*(ATL.nn**)((nuint)p + 23400L));
           }
         }
       }
@@ -484,7 +484,7 @@ namespace ZensaNia
     /// bindings against that rowset first and then releases the rowset, since the bindings belong
     /// to the rowset. Calling one again after the rowset is gone has no effect.
     /// </summary>
-    unsafe internal static void ckl(ATL.mu* p)
+    unsafe internal static void Close(ATL.mu* p)
     {
       IRowset* pIRowset;
       ATL.mu* pStringAccessor;
@@ -492,13 +492,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        cob((ATL.om*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cnz((ATL.mt*)pStringAccessor);
+        FreeRecordMemory((ATL.om*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.mt*)pStringAccessor);
       }
     }
 
-    unsafe internal static void ckp(ATL.mw* p)
+    unsafe internal static void Close(ATL.mw* p)
     {
       IRowset* pIRowset;
       ATL.mw* pStringAccessor;
@@ -506,13 +506,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        coh((ATL.oo*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        coe((ATL.mv*)pStringAccessor);
+        FreeRecordMemory((ATL.oo*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.mv*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cku(ATL.na* p)
+    unsafe internal static void Close(ATL.na* p)
     {
       IRowset* pIRowset;
       ATL.na* pStringAccessor;
@@ -520,13 +520,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        col((ATL.op*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        coj((ATL.mz*)pStringAccessor);
+        FreeRecordMemory((ATL.op*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.mz*)pStringAccessor);
       }
     }
 
-    unsafe internal static void ckx(ATL.nc* p)
+    unsafe internal static void Close(ATL.nc* p)
     {
       IRowset* pIRowset;
       ATL.nc* pStringAccessor;
@@ -534,13 +534,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        csh((ATL.oq*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        con((ATL.nb*)pStringAccessor);
+        FreeRecordMemory((ATL.oq*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.nb*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cla(ATL.ne* p)
+    unsafe internal static void Close(ATL.ne* p)
     {
       IRowset* pIRowset;
       ATL.ne* pStringAccessor;
@@ -548,13 +548,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        csj((ATL.os*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        coq((ATL.nd*)pStringAccessor);
+        FreeRecordMemory((ATL.os*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.nd*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cld(ATL.ng* p)
+    unsafe internal static void Close(ATL.ng* p)
     {
       IRowset* pIRowset;
       ATL.ng* pStringAccessor;
@@ -562,13 +562,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        cox((ATL.ot*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cou((ATL.nf*)pStringAccessor);
+        FreeRecordMemory((ATL.ot*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.nf*)pStringAccessor);
       }
     }
 
-    unsafe internal static void clh(ATL.ni* p)
+    unsafe internal static void Close(ATL.ni* p)
     {
       IRowset* pIRowset;
       ATL.ni* pStringAccessor;
@@ -576,13 +576,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        cpd((ATL.ou*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cpa((ATL.nh*)pStringAccessor);
+        FreeRecordMemory((ATL.ou*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.nh*)pStringAccessor);
       }
     }
 
-    unsafe internal static void clk(ATL.nj* p)
+    unsafe internal static void Close(ATL.nj* p)
     {
       IRowset* pIRowset;
       ATL.nj* pStringAccessor;
@@ -590,13 +590,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        csv((ATL.ov*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cpe((ATL.pl*)pStringAccessor);
+        FreeRecordMemory((ATL.ov*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.pl*)pStringAccessor);
       }
     }
 
-    unsafe internal static void clo(ATL.nl* p)
+    unsafe internal static void Close(ATL.nl* p)
     {
       IRowset* pIRowset;
       ATL.nl* pStringAccessor;
@@ -604,13 +604,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        crj((ATL.ow*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cpj((ATL.nk*)pStringAccessor);
+        FreeRecordMemory((ATL.ow*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.nk*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cls(ATL.nn* p)
+    unsafe internal static void Close(ATL.nn* p)
     {
       IRowset* pIRowset;
       ATL.nn* pStringAccessor;
@@ -618,13 +618,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        csy((ATL.ox*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cpn((ATL.nm*)pStringAccessor);
+        FreeRecordMemory((ATL.ox*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.nm*)pStringAccessor);
       }
     }
 
-    unsafe internal static void clw(ATL.np* p)
+    unsafe internal static void Close(ATL.np* p)
     {
       IRowset* pIRowset;
       ATL.np* pStringAccessor;
@@ -632,13 +632,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        crk((ATL.oy*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cpr((ATL.no*)pStringAccessor);
+        FreeRecordMemory((ATL.oy*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.no*)pStringAccessor);
       }
     }
 
-    unsafe internal static void clz(ATL.nr* p)
+    unsafe internal static void Close(ATL.nr* p)
     {
       IRowset* pIRowset;
       ATL.nr* pStringAccessor;
@@ -646,13 +646,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        ctb((ATL.oz*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cpv((ATL.nq*)pStringAccessor);
+        FreeRecordMemory((ATL.oz*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.nq*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cmc(ATL.nt* p)
+    unsafe internal static void Close(ATL.nt* p)
     {
       IRowset* pIRowset;
       ATL.nt* pStringAccessor;
@@ -660,13 +660,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        cri((ATL.pa*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cqa((ATL.ns*)pStringAccessor);
+        FreeRecordMemory((ATL.pa*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.ns*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cmf(ATL.nu* p)
+    unsafe internal static void Close(ATL.nu* p)
     {
       IRowset* pIRowset;
       ATL.nu* pStringAccessor;
@@ -674,13 +674,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        cti((ATL.pb*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cqc((ATL.jf*)pStringAccessor);
+        FreeRecordMemory((ATL.pb*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.jf*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cmh(ATL.nw* p)
+    unsafe internal static void Close(ATL.nw* p)
     {
       IRowset* pIRowset;
       ATL.nw* pStringAccessor;
@@ -688,13 +688,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        cte((ATL.pc*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cqg((ATL.nv*)pStringAccessor);
+        FreeRecordMemory((ATL.pc*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.nv*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cmk(ATL.ny* p)
+    unsafe internal static void Close(ATL.ny* p)
     {
       IRowset* pIRowset;
       ATL.ny* pStringAccessor;
@@ -702,13 +702,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        ctg((ATL.pd*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cqk((ATL.nx*)pStringAccessor);
+        FreeRecordMemory((ATL.pd*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.nx*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cmo(ATL.oa* p)
+    unsafe internal static void Close(ATL.oa* p)
     {
       IRowset* pIRowset;
       ATL.oa* pStringAccessor;
@@ -716,13 +716,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        ctk((ATL.pe*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cqn((ATL.nz*)pStringAccessor);
+        FreeRecordMemory((ATL.pe*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.nz*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cms(ATL.oc* p)
+    unsafe internal static void Close(ATL.oc* p)
     {
       IRowset* pIRowset;
       ATL.oc* pStringAccessor;
@@ -730,13 +730,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        crm((ATL.pf*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cqr((ATL.ob*)pStringAccessor);
+        FreeRecordMemory((ATL.pf*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.ob*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cmv(ATL.od* p)
+    unsafe internal static void Close(ATL.od* p)
     {
       IRowset* pIRowset;
       ATL.od* pStringAccessor;
@@ -744,13 +744,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        ctr((ATL.pg*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cqt((ATL.jg*)pStringAccessor);
+        FreeRecordMemory((ATL.pg*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.jg*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cmz(ATL.oe* p)
+    unsafe internal static void Close(ATL.oe* p)
     {
       IRowset* pIRowset;
       ATL.oe* pStringAccessor;
@@ -758,13 +758,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        crl((ATL.ph*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cqx((ATL.gi*)pStringAccessor);
+        FreeRecordMemory((ATL.ph*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.gi*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cne(ATL.of* p)
+    unsafe internal static void Close(ATL.of* p)
     {
       IRowset* pIRowset;
       ATL.of* pStringAccessor;
@@ -772,13 +772,13 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        crn((ATL.pi*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cra((ATL.gj*)pStringAccessor);
+        FreeRecordMemory((ATL.pi*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.gj*)pStringAccessor);
       }
     }
 
-    unsafe internal static void cni(ATL.og* p)
+    unsafe internal static void Close(ATL.og* p)
     {
       IRowset* pIRowset;
       ATL.og* pStringAccessor;
@@ -786,9 +786,9 @@ namespace ZensaNia
       if (*(int*)pStringAccessor != 0)
       {
         pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
-        ctp((ATL.pj*)p, pIRowset);
-        bpz((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        cre((ATL.gk*)pStringAccessor);
+        FreeRecordMemory((ATL.pj*)p, pIRowset);
+        ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
+        CloseRowset((ATL.gk*)pStringAccessor);
       }
     }
 
@@ -847,64 +847,64 @@ namespace ZensaNia
     /// Prepares the command text on the session first and returns that failure HRESULT unchanged.
     /// Execution and optional binding run only after the prepare succeeds.
     /// </summary>
-    unsafe internal static int cnx(ATL.mp* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.mp* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
-      int hr = bqo((ATL.CCommandBase*)((nint)p + 1084), session, wszCommand, guidCommand);
+      int hr = Create((ATL.CCommandBase*)((nint)p + 1084), session, wszCommand, guidCommand);
       if (hr < 0)
       {
         return hr;
       }
-      return cnx(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+      return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
     }
 
-    unsafe internal static int bwq(ATL.hn* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.hn* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
-      int hr = bqo((ATL.CCommandBase*)((nint)p + 584), session, wszCommand, guidCommand);
+      int hr = Create((ATL.CCommandBase*)((nint)p + 584), session, wszCommand, guidCommand);
       if (hr < 0)
       {
         return hr;
       }
-      return bwq(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+      return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
     }
 
-    unsafe internal static int cog(ATL.mk* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.mk* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
-      int hr = bqo((ATL.CCommandBase*)((nint)p + 36), session, wszCommand, guidCommand);
+      int hr = Create((ATL.CCommandBase*)((nint)p + 36), session, wszCommand, guidCommand);
       if (hr < 0)
       {
         return hr;
       }
-      return cog(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+      return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
     }
 
-    unsafe internal static int cow(ATL.mg* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.mg* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
-      int hr = bqo((ATL.CCommandBase*)((nint)p + 292), session, wszCommand, guidCommand);
+      int hr = Create((ATL.CCommandBase*)((nint)p + 292), session, wszCommand, guidCommand);
       if (hr < 0)
       {
         return hr;
       }
-      return cow(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+      return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
     }
 
-    unsafe internal static int cpc(ATL.mf* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.mf* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
-      int hr = bqo((ATL.CCommandBase*)((nint)p + 292), session, wszCommand, guidCommand);
+      int hr = Create((ATL.CCommandBase*)((nint)p + 292), session, wszCommand, guidCommand);
       if (hr < 0)
       {
         return hr;
       }
-      return cpc(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+      return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
     }
 
-    unsafe internal static int crh(ATL.ml* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.ml* p, ATL.CSession* session, char* wszCommand, tagDBPROPSET* pPropSet, int* pRowsAffected, _GUID* guidCommand, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
-      int hr = bqo((ATL.CCommandBase*)((nint)p + 40), session, wszCommand, guidCommand);
+      int hr = Create((ATL.CCommandBase*)((nint)p + 40), session, wszCommand, guidCommand);
       if (hr < 0)
       {
         return hr;
       }
-      return crh(p, pPropSet, pRowsAffected, bBind, ulPropSets);
+      return Open(p, pPropSet, pRowsAffected, bBind, ulPropSets);
     }
 
     /// <summary>
@@ -1051,18 +1051,18 @@ namespace ZensaNia
     /// The execute HRESULT is returned unchanged when binding is skipped. When bBind is set, the
     /// result of binding replaces it.
     /// </summary>
-    unsafe internal static int cnx(ATL.mp* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.mp* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
       int __result;
       int hr;
-      hr = cve(p, (IUnknown**)((nint)p + 1064), 0, pPropSet, pRowsAffected, ulPropSets);
+      hr = Execute(p, (IUnknown**)((nint)p + 1064), 0, pPropSet, pRowsAffected, ulPropSets);
       if (hr < 0)
       {
         __result = hr;
       }
       else if (bBind)
       {
-        __result = ctz((ATL.mu*)p);
+        __result = Bind((ATL.mu*)p);
       }
       else
       {
@@ -1071,18 +1071,18 @@ namespace ZensaNia
       return __result;
     }
 
-    unsafe internal static int cog(ATL.mk* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.mk* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
       int __result;
       int hr;
-      hr = cvh(p, (IUnknown**)((nint)p + 16), 0, pPropSet, pRowsAffected, ulPropSets);
+      hr = Execute(p, (IUnknown**)((nint)p + 16), 0, pPropSet, pRowsAffected, ulPropSets);
       if (hr < 0)
       {
         __result = hr;
       }
       else if (bBind)
       {
-        __result = cvg((ATL.mw*)p);
+        __result = Bind((ATL.mw*)p);
       }
       else
       {
@@ -1091,18 +1091,18 @@ namespace ZensaNia
       return __result;
     }
 
-    unsafe internal static int cow(ATL.mg* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.mg* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
       int __result;
       int hr;
-      hr = cvm(p, (IUnknown**)((nint)p + 272), 0, pPropSet, pRowsAffected, ulPropSets);
+      hr = Execute(p, (IUnknown**)((nint)p + 272), 0, pPropSet, pRowsAffected, ulPropSets);
       if (hr < 0)
       {
         __result = hr;
       }
       else if (bBind)
       {
-        __result = cvl((ATL.ng*)p);
+        __result = Bind((ATL.ng*)p);
       }
       else
       {
@@ -1111,18 +1111,18 @@ namespace ZensaNia
       return __result;
     }
 
-    unsafe internal static int cpc(ATL.mf* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.mf* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
       int __result;
       int hr;
-      hr = cvn(p, (IUnknown**)((nint)p + 272), 0, pPropSet, pRowsAffected, ulPropSets);
+      hr = Execute(p, (IUnknown**)((nint)p + 272), 0, pPropSet, pRowsAffected, ulPropSets);
       if (hr < 0)
       {
         __result = hr;
       }
       else if (bBind)
       {
-        __result = cuf((ATL.ni*)p);
+        __result = Bind((ATL.ni*)p);
       }
       else
       {
@@ -1131,18 +1131,18 @@ namespace ZensaNia
       return __result;
     }
 
-    unsafe internal static int crh(ATL.ml* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
+    unsafe internal static int Open(ATL.ml* p, tagDBPROPSET* pPropSet, int* pRowsAffected, [MarshalAs(UnmanagedType.U1)]bool bBind, uint ulPropSets)
     {
       int __result;
       int hr;
-      hr = cvp(p, (IUnknown**)((nint)p + 20), 0, pPropSet, pRowsAffected, ulPropSets);
+      hr = Execute(p, (IUnknown**)((nint)p + 20), 0, pPropSet, pRowsAffected, ulPropSets);
       if (hr < 0)
       {
         __result = hr;
       }
       else if (bBind)
       {
-        __result = cui((ATL.nl*)p);
+        __result = Bind((ATL.nl*)p);
       }
       else
       {
@@ -1170,7 +1170,7 @@ namespace ZensaNia
     /// Returns E_FAIL (-2147467259) if no rowset is open. Any success code from binding, including
     /// informational ones, comes back as 0, so callers only need to test for failure.
     /// </summary>
-    unsafe internal static int ctz(ATL.mu* p)
+    unsafe internal static int Bind(ATL.mu* p)
     {
       int hr;
       int _Ans;
@@ -1178,13 +1178,13 @@ namespace ZensaNia
       {
         return -2147467259;
       }
-      hr = cvf((ATL.om*)p, (IUnknown*)(nuint)(*(int*)((nuint)p + 1064L)));
+      hr = BindColumns((ATL.om*)p, (IUnknown*)(nuint)(*(int*)((nuint)p + 1064L)));
       _Ans = hr < 0 ? hr : 0;
       hr = _Ans;
       return hr;
     }
 
-    unsafe internal static int cuf(ATL.ni* p)
+    unsafe internal static int Bind(ATL.ni* p)
     {
       int hr;
       int _Ans;
@@ -1192,7 +1192,7 @@ namespace ZensaNia
       {
         return -2147467259;
       }
-      hr = cvo((ATL.ou*)p, (IUnknown*)(nuint)(*(int*)((nuint)p + 272L)));
+      hr = BindColumns((ATL.ou*)p, (IUnknown*)(nuint)(*(int*)((nuint)p + 272L)));
       _Ans = hr < 0 ? hr : 0;
       hr = _Ans;
       return hr;
