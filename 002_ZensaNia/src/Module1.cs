@@ -494,42 +494,42 @@ partial class Module1
         delete(p);
     }
     /// <summary>
-    /// Each of bsm..bsr tests a single bit of the flag word at offset 172; the result is the bit's
-    /// value (1, 2, 4, ...), not 0/1.
+    /// Each of SupportsRestartManager..RestoreAutosavedFilesAtRestart tests a single bit of the flag
+    /// word at offset 172; the result is the bit's value (1, 2, 4, ...), not 0/1.
     /// </summary>
-    unsafe static internal int bsm(CWinApp* p)
+    unsafe static internal int SupportsRestartManager(CWinApp* p)
     {
         return System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 172) & 1;
     }
-    unsafe static internal int bsn(CWinApp* p)
+    unsafe static internal int SupportsApplicationRecovery(CWinApp* p)
     {
         return System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 172) & 2;
     }
-    unsafe static internal int bso(CWinApp* p)
+    unsafe static internal int SupportsAutosaveAtRestart(CWinApp* p)
     {
         return System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 172) & 4;
     }
-    unsafe static internal int bsp(CWinApp* p)
+    unsafe static internal int SupportsAutosaveAtInterval(CWinApp* p)
     {
         return System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 172) & 8;
     }
-    unsafe static internal int bsq(CWinApp* p)
+    unsafe static internal int ReopenPreviousFilesAtRestart(CWinApp* p)
     {
         return System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 172) & 16;
     }
-    unsafe static internal int bsr(CWinApp* p)
+    unsafe static internal int RestoreAutosavedFilesAtRestart(CWinApp* p)
     {
         return System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 172) & 32;
     }
-    unsafe static internal uint bss(CWinApp* p)
+    unsafe static internal uint GetApplicationRestartFlags(CWinApp* p)
     {
         return 0u;
     }
-    unsafe static internal void* bst(CWinApp* p)
+    unsafe static internal void* GetApplicationRecoveryParameter(CWinApp* p)
     {
         return null;
     }
-    unsafe static internal uint bsu(CWinApp* p)
+    unsafe static internal uint GetApplicationRecoveryPingInterval(CWinApp* p)
     {
         return 5000u;
     }
@@ -556,11 +556,11 @@ partial class Module1
             && System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 4) != 0
             && System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 8) != 0;
     }
-    unsafe static internal void btj(CWnd* p)
+    unsafe static internal void BeginModalState(CWnd* p)
     {
         EnableWindow((HWND__*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 32), 0);
     }
-    unsafe static internal void btk(CWnd* p)
+    unsafe static internal void EndModalState(CWnd* p)
     {
         EnableWindow((HWND__*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 32), 1);
     }
@@ -572,28 +572,28 @@ partial class Module1
     {
         return ehb();
     }
-    unsafe static internal void btv(CXMLLabelsNetMsgs* p, CDataExchange* pDX)
+    unsafe static internal void DoDataExchange(CXMLLabelsNetMsgs* p, CDataExchange* pDX)
     {
     }
-    unsafe static internal AFX_MSGMAP* btw(CXMLLabelsNetMsgs* p)
+    unsafe static internal AFX_MSGMAP* GetMessageMap(CXMLLabelsNetMsgs* p)
     {
-        return btx();
+        return GetThisMessageMap();
     }
     /// <summary>
     /// Dialog initialisation: stores the controls with IDs 1001 and 1007 and sends message 1025 to
     /// the second one. Returning 1 lets the system set the default focus.
     /// </summary>
-    unsafe static internal int bty(CXMLLabelsNetMsgs* p)
+    unsafe static internal int OnInitDialog(CXMLLabelsNetMsgs* p)
     {
-        ehd((CDialog*)p);
-        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 168, val:  (int)ehg((CWnd*)p, 1001));
-        CWnd* messagesWnd = ehg((CWnd*)p, 1007);
+        OnInitDialog((CDialog*)p);
+        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 168, val:  (int)GetDlgItem((CWnd*)p, 1001));
+        CWnd* messagesWnd = GetDlgItem((CWnd*)p, 1007);
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 172, val:  (int)messagesWnd);
         SendMessageA((HWND__*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)messagesWnd + 32), 1025u, 0u, 6553600);
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 176, val:  0);
         return 1;
     }
-    unsafe static internal void btz(CXMLLabelsNetMsgs* p, uint nID, int lParam)
+    unsafe static internal void OnSysCommand(CXMLLabelsNetMsgs* p, uint nID, int lParam)
     {
         ehh((CWnd*)p);
     }

@@ -28,7 +28,7 @@ internal unsafe partial class Module1
     internal static int Execute(ATL.fm* a0, IUnknown** a1, void* a2, tagDBPROPSET* a3, int* a4, uint a5) => E_FAIL;
     internal static int BindAccessors(ATL.fp* a0, uint a1, uint a2, IUnknown* a3) => E_FAIL;
     internal static void ClearRecordMemory(ATL.fp* a0) { }
-    internal static AFX_MSGMAP* btx() => null;
+    internal static AFX_MSGMAP* GetThisMessageMap() => null;
     internal static void buv(ATL.hl* a0) { }
     internal static void buw(ATL.hm* a0) { }
     internal static void bux(ATL.hn* a0) { }
@@ -287,8 +287,8 @@ internal unsafe partial class Module1
     internal static int egc(ATL.CStringT* a0, sbyte* a1) => -1;
     internal static ATL.CStringT* ValueAt(CMapStringToString* a0, sbyte* a1) => null;
     internal static CRuntimeClass* ehb() => null;
-    internal static void ehd(CDialog* a0) { }
-    internal static CWnd* ehg(CWnd* a0, int a1) => null;
+    internal static void OnInitDialog(CDialog* a0) { }
+    internal static CWnd* GetDlgItem(CWnd* a0, int a1) => null;
     internal static void ehh(CWnd* a0) { }
     internal static uint Read(CArchive* a0, void* a1, uint a2) => 0;
     internal static void Write(CArchive* a0, void* a1, uint a2) { }
