@@ -1274,7 +1274,7 @@ internal partial class Module1
 	/// Stores the file names and the log stream for the merge job. The log handle is kept but not
 	/// owned, so the caller must keep it open for as long as the object uses it. Always returns 0.
 	/// </summary>
-	internal static unsafe int djc(CLabelDatabaseMerging* p, ATL.CStringT* csLabelDBsFile, ATL.CStringT* csLabelDatabase, ATL.CStringT* csLabelDatabaseSchemaFileName, _iobuf* pLogFile)
+	internal static unsafe int Initialize(CLabelDatabaseMerging* p, ATL.CStringT* csLabelDBsFile, ATL.CStringT* csLabelDatabase, ATL.CStringT* csLabelDatabaseSchemaFileName, _iobuf* pLogFile)
 	{
 		Assign((ATL.CStringT*)p, csLabelDBsFile);
 		Assign((ATL.CStringT*)((byte*)p + 4L), csLabelDatabase);
@@ -1287,7 +1287,7 @@ internal partial class Module1
 	/// Commits only while a transaction is marked active at offset 16. The flag is cleared before
 	/// the commit, so a failed commit is not retried. Returns 1 on success and 0 otherwise.
 	/// </summary>
-	internal static unsafe int dll(COleDBSessionManager* p)
+	internal static unsafe int CommitTransaction(COleDBSessionManager* p)
 	{
 		int result = 0;
 		if (*((byte*)p + 16L) == 1)
@@ -1325,7 +1325,7 @@ internal partial class Module1
 	/// <summary>
 	/// Grants every permission; null out-pointers are skipped.
 	/// </summary>
-	internal static unsafe void dmg(COleDBSessionManager* p, bool* pCreate, bool* pDelete, bool* pModify, bool* pPrint)
+	internal static unsafe void GetPermissions(COleDBSessionManager* p, bool* pCreate, bool* pDelete, bool* pModify, bool* pPrint)
 	{
 		if (pCreate != null)
 		{

@@ -741,7 +741,7 @@ internal partial class Module1
     /// nType 0 and 1 pick between two readers for the same entry and attribute; any other type
     /// leaves csValue untouched.
     /// </summary>
-    internal unsafe static void dyp(CFWPBinaryLableFileReader* p, int nType, int nEntry, int nAttribute, ATL.CStringT* csValue)
+    internal unsafe static void ReadValue(CFWPBinaryLableFileReader* p, int nType, int nEntry, int nAttribute, ATL.CStringT* csValue)
     {
         if (nType != 0)
         {
@@ -757,7 +757,7 @@ internal partial class Module1
     /// Clears the counter at offset 124 and empties all three string arrays; SetSize(0, -1)
     /// calls drop every element.
     /// </summary>
-    internal unsafe static void dzd(COleDBDatabaseUtility* p)
+    internal unsafe static void Reset(COleDBDatabaseUtility* p)
     {
         *((int*)((int)p + 124)) = 0;
 
@@ -769,12 +769,12 @@ internal partial class Module1
     /// Returns 1 on success and 0 on failure; any previously open database is closed first, without
     /// compacting.
     /// </summary>
-    internal unsafe static int dzj(COleDBDatabaseUtility* p, sbyte* pcsFileName, int iDatabaseVersion)
+    internal unsafe static int OpenDatabase(COleDBDatabaseUtility* p, sbyte* pcsFileName, int iDatabaseVersion)
     {
         int result = 1;
 
         Assign(((ATL.CStringT*)((int)p + 4)), pcsFileName);
-        dzk(p, 0);
+        CloseDatabase(p, 0);
         var pbCreateNonexistantDatabase = false;
         // Only version 1 asks for the database to be created when it is missing.
         if (iDatabaseVersion == 1) pbCreateNonexistantDatabase = true;
@@ -799,7 +799,7 @@ internal partial class Module1
 
         return result;
     }
-    internal unsafe static void dzk(COleDBDatabaseUtility* p, int bCompactOnClose)
+    internal unsafe static void CloseDatabase(COleDBDatabaseUtility* p, int bCompactOnClose)
     {
         Close(((COleDBSessionManager*)((int)p + 24)));
         Close(((COleDBDatabaseManager*)((int)p + 12)));
@@ -808,7 +808,7 @@ internal partial class Module1
         // are closed, so the file is no longer held open.
         if (bCompactOnClose == 1)
         {
-            dkq(GetString(((ATL.CSimpleStringT*)((int)p + 4))));
+            CompactDatabase(GetString(((ATL.CSimpleStringT*)((int)p + 4))));
         }
     }
     internal unsafe static void Close(ATL.vi* p)
@@ -1050,16 +1050,16 @@ internal partial class Module1
     /// nIndex 0 reads the next token; a larger index reads forward until it is reached, returning 0
     /// if the source runs out first.
     /// </summary>
-    internal unsafe static int eco(CToken* p, int nIndex)
+    internal unsafe static int ReadToken(CToken* p, int nIndex)
     {
         var _nCurrentSourceIndex = *((int*)((int)p + 24));
-        if (0 == nIndex) return eco(p);
+        if (0 == nIndex) return ReadToken(p);
 
         if (_nCurrentSourceIndex < nIndex)
         {
             do
             {
-                if (eco(p) == 0) return 0;
+                if (ReadToken(p) == 0) return 0;
                 _nCurrentSourceIndex = _nCurrentSourceIndex + 1;
             }
             while (_nCurrentSourceIndex < nIndex);
@@ -1087,7 +1087,7 @@ internal partial class Module1
     /// A new source string resets the read position at offset 44 and empties the stored tokens; a
     /// null string keeps the current source, and a null terminator keeps the current separators.
     /// </summary>
-    internal unsafe static void ecp(CToken* p, sbyte* pcString, sbyte* pcTerm)
+    internal unsafe static void SetSource(CToken* p, sbyte* pcString, sbyte* pcTerm)
     {
         if (pcString != null)
         {

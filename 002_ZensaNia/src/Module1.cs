@@ -656,9 +656,9 @@ partial class Module1
     /// Releases the processor's commands and rowsets, empties the string array when it holds
     /// elements, and resets the builder and the counters at 136, 140 and 144.
     /// </summary>
-    unsafe static internal void but(CLabelsProcessor* p, [MarshalAs(UnmanagedType.U1)] bool bCleanUpMemoryMaps)
+    unsafe static internal void CleanUp(CLabelsProcessor* p, [MarshalAs(UnmanagedType.U1)] bool bCleanUpMemoryMaps)
     {
-        buu(p);
+        CloseCommands(p);
         if((System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 36)) != 0)
         {
                 SetSize((CStringArray*)((byte*)p + 28), 0, -1);
@@ -673,7 +673,7 @@ partial class Module1
     /// For each of six command slots: close the rowset, destroy the command and free it with its
     /// exact allocation size, then clear the slot so a later call skips it.
     /// </summary>
-    unsafe static internal void buu(CLabelsProcessor* p)
+    unsafe static internal void CloseCommands(CLabelsProcessor* p)
     {
         uint rowset = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48168);
         if(rowset != 0)
@@ -682,7 +682,7 @@ partial class Module1
             ATL.hl* command = (ATL.hl*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48168);
             if(command != null)
             {
-                    buv(command);
+                    Destroy(command);
                 delete((void*)command, 576u);
             }
             System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 48168, val:  0);
@@ -695,7 +695,7 @@ partial class Module1
             ATL.hm* command = (ATL.hm*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48172);
             if(command != null)
             {
-                    buw(command);
+                    Destroy(command);
                 delete((void*)command, 8240u);
             }
             System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 48172, val:  0);
@@ -708,7 +708,7 @@ partial class Module1
             ATL.hn* command = (ATL.hn*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48188);
             if(command != null)
             {
-                    bux(command);
+                    Destroy(command);
                 delete((void*)command, 592u);
             }
             System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 48188, val:  0);
@@ -721,7 +721,7 @@ partial class Module1
             ATL.ho* command = (ATL.ho*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48192);
             if(command != null)
             {
-                    buy(command);
+                    Destroy(command);
                 delete((void*)command, 592u);
             }
             System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 48192, val:  0);
@@ -734,7 +734,7 @@ partial class Module1
             ATL.hp* command = (ATL.hp*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48196);
             if(command != null)
             {
-                    buz(command);
+                    Destroy(command);
                 delete((void*)command, 848u);
             }
             System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 48196, val:  0);
@@ -747,7 +747,7 @@ partial class Module1
             ATL.hq* command = (ATL.hq*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 48200);
             if(command != null)
             {
-                    bva(command);
+                    Destroy(command);
                 delete((void*)command, 1104u);
             }
             System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 48200, val:  0);
@@ -758,7 +758,7 @@ partial class Module1
     /// repeated calls close once. The plain close, builder steps and compacting close follow in
     /// this order.
     /// </summary>
-    unsafe static internal void bvq(CLabelsProcessor* p)
+    unsafe static internal void CloseDatabase(CLabelsProcessor* p)
     {
         if(System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 148) == 0)
         {
@@ -769,7 +769,7 @@ partial class Module1
         CLabelsProcessor* databaseManager = (CLabelsProcessor*)((byte*)p + 556);
         CloseDatabaseOleDB((COleDBDatabaseManager*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)databaseManager), (COleDBSessionManager*)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)sessionManager), 1);
         CLabelDatabaseBuilder* builder = (CLabelDatabaseBuilder*)((byte*)p + 156);
-        chq(builder, true);
+        CloseQueries(builder, true);
         // The extra builder step with the two stored strings runs only when the byte flag at
         // offset 458 is set.
         if(*((byte*)p + 458) != 0)
@@ -1024,7 +1024,7 @@ partial class Module1
     /// Clears the VARIANT inside each 52-byte property entry, then frees the entry array. An empty
     /// set skips the loop and frees directly.
     /// </summary>
-    unsafe static internal void cag(ATL.CDBPropSet* p)
+    unsafe static internal void Destroy(ATL.CDBPropSet* p)
     {
         uint index = 0;
         if(index < (uint)System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 4))
@@ -1082,7 +1082,7 @@ partial class Module1
     /// including for an empty array.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe static internal bool cat(XMLProcessing* p, ATL.CStringT* csClassDefUID)
+    unsafe static internal bool IsClassDefUIDUnique(XMLProcessing* p, ATL.CStringT* csClassDefUID)
     {
         bool isUnique = true;
         int count = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 23824);
@@ -1113,7 +1113,7 @@ partial class Module1
         
         return isUnique;
     }
-    unsafe static internal h.__l14.iv* ccl(h.__l14.iv* p, SourceClassInformation** pSCInfo, XMLProcessing* __this, ATL.jc* pCurrSCInfo, int* pCurrSCID, int* pCurrSCXMLID, int* p_SABInfo)
+    unsafe static internal h.__l14.iv* Construct(h.__l14.iv* p, SourceClassInformation** pSCInfo, XMLProcessing* __this, ATL.jc* pCurrSCInfo, int* pCurrSCID, int* pCurrSCXMLID, int* p_SABInfo)
     {
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p, val:  (int)pSCInfo);
         System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 4, val:  (int)__this);

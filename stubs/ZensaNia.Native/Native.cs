@@ -29,12 +29,12 @@ internal unsafe partial class Module1
     internal static int BindAccessors(ATL.fp* a0, uint a1, uint a2, IUnknown* a3) => E_FAIL;
     internal static void ClearRecordMemory(ATL.fp* a0) { }
     internal static AFX_MSGMAP* GetThisMessageMap() => null;
-    internal static void buv(ATL.hl* a0) { }
-    internal static void buw(ATL.hm* a0) { }
-    internal static void bux(ATL.hn* a0) { }
-    internal static void buy(ATL.ho* a0) { }
-    internal static void buz(ATL.hp* a0) { }
-    internal static void bva(ATL.hq* a0) { }
+    internal static void Destroy(ATL.hl* a0) { }
+    internal static void Destroy(ATL.hm* a0) { }
+    internal static void Destroy(ATL.hn* a0) { }
+    internal static void Destroy(ATL.ho* a0) { }
+    internal static void Destroy(ATL.hp* a0) { }
+    internal static void Destroy(ATL.hq* a0) { }
     internal static int Open(ATL.hn* a0, tagDBPROPSET* a1, int* a2, bool a3, uint a4) => E_FAIL;
     internal static void CloseRowset(ATL.hu* a0) { }
     internal static void CloseRowset(ATL.hw* a0) { }
@@ -67,9 +67,9 @@ internal unsafe partial class Module1
     internal static void cgw(CLabelDatabaseBuilder* a0, bool a1) { }
     internal static void cgx(CLabelDatabaseBuilder* a0) { }
     internal static void chk(CLabelDatabaseBuilder* a0, sbyte* a1) { }
-    internal static void chl(CLabelDatabaseBuilder* a0, sbyte* a1, ATL.CStringT* a2, ATL.CStringT* a3, ATL.CStringT* a4, ATL.CStringT* a5, int a6) { }
+    internal static void CreateDatabase(CLabelDatabaseBuilder* a0, sbyte* a1, ATL.CStringT* a2, ATL.CStringT* a3, ATL.CStringT* a4, ATL.CStringT* a5, int a6) { }
     internal static void chp(CLabelDatabaseBuilder* a0) { }
-    internal static uint chv(CLabelDatabaseBuilder* a0, sbyte* a1) => 0;
+    internal static uint GetDatabaseFileSize(CLabelDatabaseBuilder* a0, sbyte* a1) => 0;
     internal static void cin(CLabelDatabaseBuilder* a0, sbyte* a1, sbyte* a2) { }
     internal static void cnn(std._Hash* a0) { }
     internal static void CloseRowset(ATL.mt* a0) { }
@@ -187,14 +187,14 @@ internal unsafe partial class Module1
     internal static int BindAccessors(ATL.qq* a0, uint a1, uint a2, IUnknown* a3) => E_FAIL;
     internal static void ClearRecordMemory(ATL.qq* a0) { }
     internal static std.ld* dhf(std.ld* a0, std.ld* a1, std.ld* a2, std.pu* a3, std._General_ptr_iterator_tag a4, std._Any_tag a5) => null;
-    internal static COleDBDatabaseManager* dkl(COleDBDatabaseManager* a0) => null;
-    internal static void dkm(COleDBDatabaseManager* a0) { }
+    internal static COleDBDatabaseManager* Construct(COleDBDatabaseManager* a0) => null;
+    internal static void Destroy(COleDBDatabaseManager* a0) { }
     internal static bool dkn(COleDBDatabaseManager* a0, sbyte* a1, bool a2) => false;
     internal static void Close(COleDBDatabaseManager* a0) { }
     internal static bool dkp(COleDBDatabaseManager* a0, sbyte* a1, bool a2) => false;
-    internal static void dkq(sbyte* a0) { }
-    internal static COleDBSessionManager* dld(COleDBSessionManager* a0) => null;
-    internal static void dlf(COleDBSessionManager* a0) { }
+    internal static void CompactDatabase(sbyte* a0) { }
+    internal static COleDBSessionManager* Construct(COleDBSessionManager* a0) => null;
+    internal static void Destroy(COleDBSessionManager* a0) { }
     internal static bool Open(COleDBSessionManager* a0, ATL.CDataSource* a1, sbyte* a2) => false;
     internal static void Close(COleDBSessionManager* a0) { }
     internal static void dlq(ATL.rp* a0) { }
@@ -274,7 +274,7 @@ internal unsafe partial class Module1
     internal static int BindAccessors(ATL.vn* a0, uint a1, uint a2, IUnknown* a3) => E_FAIL;
     internal static void ClearRecordMemory(ATL.vn* a0) { }
     internal static void SetSize(vq* a0, int a1, int a2) { }
-    internal static int eco(CToken* a0) => 0;
+    internal static int ReadToken(CToken* a0) => 0;
     internal static void DeleteArray(int a0) { }
     internal static void Assign(ATL.CStringT* a0, void* a1) { }
     internal static void efe(ATL.CStringT* a0) { }

@@ -208,7 +208,7 @@ namespace ZensaNia
     /// manager exist and the path is non-empty and exists on disk.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool chf(CLabelDatabaseBuilder* p)
+    unsafe internal static bool CompactDatabaseIfNeeded(CLabelDatabaseBuilder* p)
     {
       CLabelDatabaseBuilder* pCLabelDatabaseBuilder;
       CLabelDatabaseBuilder* pLabelDb;
@@ -224,9 +224,9 @@ namespace ZensaNia
           pCLabelDatabaseBuilder = (CLabelDatabaseBuilder*)((nuint)p + 360L);
           if (0U != GetLength((ATL.CSimpleStringT*)pCLabelDatabaseBuilder))
           {
-            // chv returns uint.MaxValue when it cannot get the size, so that value is excluded
-            // rather than treated as a huge file that needs compacting.
-            if (PathFileExistsA(GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder)) != 0 && (uSizeDb = chv(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder))) >= (uint)(*(int*)((nuint)p + 388L)) && uint.MaxValue != uSizeDb)
+            // GetDatabaseFileSize returns uint.MaxValue when it cannot get the size, so that value
+            // is excluded rather than treated as a huge file that needs compacting.
+            if (PathFileExistsA(GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder)) != 0 && (uSizeDb = GetDatabaseFileSize(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder))) >= (uint)(*(int*)((nuint)p + 388L)) && uint.MaxValue != uSizeDb)
             {
               // The database and session are closed before compaction and only afterwards is the
               // file handled by path again, so the file is not compacted while its connection is
@@ -234,7 +234,7 @@ namespace ZensaNia
               cgx(p);
               CloseDatabaseOleDBAndCompact((COleDBDatabaseManager**)(nuint)((nuint)p + 400L), (COleDBSessionManager**)(nuint)pLabelDb);
               chk(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder));
-              uCompactedSize = chv(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder));
+              uCompactedSize = GetDatabaseFileSize(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder));
               // If compaction did not bring the file under the limit, the limit moves halfway from
               // the compacted size toward 2^31. That stops every later call from compacting again.
               // For example, a compacted size of 100000000 gives 100000000 + (2147483648 -
@@ -257,7 +257,7 @@ namespace ZensaNia
     /// the data source and the session opened; otherwise it returns 0. Managers made by an earlier
     /// call are reused, never replaced.
     /// </summary>
-    unsafe internal static int chj(CLabelDatabaseBuilder* p)
+    unsafe internal static int OpenDatabase(CLabelDatabaseBuilder* p)
     {
       int bDoClose = 0;
       bool bCreated = false;
@@ -265,7 +265,7 @@ namespace ZensaNia
       // if it does not exist, create it from scratch
       if (0 == CheckFileExistence(GetString((ATL.CSimpleStringT*)((nuint)p + 360L))))
       {
-        chl(p, GetString((ATL.CSimpleStringT*)((nuint)p + 360L)), (ATL.CStringT*)((nuint)p + 364L), (ATL.CStringT*)((nuint)p + 372L), (ATL.CStringT*)((nuint)p + 376L), (ATL.CStringT*)((nuint)p + 380L), *(int*)((nuint)p + 304L));
+        CreateDatabase(p, GetString((ATL.CSimpleStringT*)((nuint)p + 360L)), (ATL.CStringT*)((nuint)p + 364L), (ATL.CStringT*)((nuint)p + 372L), (ATL.CStringT*)((nuint)p + 376L), (ATL.CStringT*)((nuint)p + 380L), *(int*)((nuint)p + 304L));
         bCreated = true;
       }
 
@@ -281,7 +281,7 @@ namespace ZensaNia
         bool bConstructed = false;
         try
         {
-          *ppDatabaseManager = pNewDatabaseManager != null ? dkl(pNewDatabaseManager) : null;
+          *ppDatabaseManager = pNewDatabaseManager != null ? Construct(pNewDatabaseManager) : null;
           bConstructed = true;
         }
         finally
@@ -302,7 +302,7 @@ namespace ZensaNia
         bool bConstructed = false;
         try
         {
-          *ppSessionManager = pNewSessionManager != null ? dld(pNewSessionManager) : null;
+          *ppSessionManager = pNewSessionManager != null ? Construct(pNewSessionManager) : null;
           bConstructed = true;
         }
         finally
@@ -340,7 +340,7 @@ namespace ZensaNia
     /// strictly greater than 2500, while the others use greater-or-equal. Each pointer is tested
     /// for null because any query may never have been opened.
     /// </summary>
-    unsafe internal static void chq(CLabelDatabaseBuilder* p, [MarshalAs(UnmanagedType.U1)]bool bForceClose)
+    unsafe internal static void CloseQueries(CLabelDatabaseBuilder* p, [MarshalAs(UnmanagedType.U1)]bool bForceClose)
     {
       if (*(int*)((nuint)p + 556L) != 0)
       {
@@ -452,7 +452,7 @@ namespace ZensaNia
 
     /// <summary>
     /// Destroys and frees the owned session manager, if there is one. The 100-byte size matches the
-    /// allocation in chj. The slot itself is left unchanged.
+    /// allocation in OpenDatabase. The slot itself is left unchanged.
     /// </summary>
     unsafe internal static void Destroy(std.mr* p)
     {
@@ -460,7 +460,7 @@ namespace ZensaNia
       if (*(int*)p != 0)
       {
         pCOleDBSessionManager = (COleDBSessionManager*)((nuint)(*(int*)p));
-        dlf(pCOleDBSessionManager);
+        Destroy(pCOleDBSessionManager);
         delete(pCOleDBSessionManager, 100U);
       }
     }
@@ -474,7 +474,7 @@ namespace ZensaNia
       if (*(int*)p != 0)
       {
         pCOleDBDatabaseManager = (COleDBDatabaseManager*)((nuint)(*(int*)p));
-        dkm(pCOleDBDatabaseManager);
+        Destroy(pCOleDBDatabaseManager);
         delete(pCOleDBDatabaseManager, 12U);
       }
     }
