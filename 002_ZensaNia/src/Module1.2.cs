@@ -14,7 +14,7 @@ internal partial class Module1
 		int num = *(int*)((byte*)p + 20L);
 		if (num == 0)
 		{
-			result = -2147467259;
+			result = E_FAIL;
 		}
 		else
 		{
@@ -41,7 +41,7 @@ internal partial class Module1
 		int num = *(int*)((byte*)p + 28L);
 		if (num == 0)
 		{
-			result = -2147467259;
+			result = E_FAIL;
 		}
 		else
 		{
@@ -68,7 +68,7 @@ internal partial class Module1
 		int num = *(int*)((byte*)p + 272L);
 		if (num == 0)
 		{
-			result = -2147467259;
+			result = E_FAIL;
 		}
 		else
 		{
@@ -95,7 +95,7 @@ internal partial class Module1
 		int num = *(int*)((byte*)p + 352L);
 		if (num == 0)
 		{
-			result = -2147467259;
+			result = E_FAIL;
 		}
 		else
 		{
@@ -122,7 +122,7 @@ internal partial class Module1
 		int num = *(int*)((byte*)p + 28L);
 		if (num == 0)
 		{
-			result = -2147467259;
+			result = E_FAIL;
 		}
 		else
 		{
@@ -149,7 +149,7 @@ internal partial class Module1
 		int num = *(int*)((byte*)p + 288L);
 		if (num == 0)
 		{
-			result = -2147467259;
+			result = E_FAIL;
 		}
 		else
 		{
@@ -198,7 +198,7 @@ internal partial class Module1
 		int num = *(int*)((byte*)p + 16L);
 		if (num == 0)
 		{
-			result = -2147467259;
+			result = E_FAIL;
 		}
 		else
 		{
@@ -276,7 +276,7 @@ internal partial class Module1
 		int num = *(int*)((byte*)p + 272L);
 		if (num == 0)
 		{
-			result = -2147467259;
+			result = E_FAIL;
 		}
 		else
 		{
@@ -1418,7 +1418,7 @@ internal partial class Module1
 			IRowset* rowset = (IRowset*)(*(int*)ptr);
 			if (rowset == null)
 			{
-				num = -2147467259;
+				num = E_FAIL;
 			}
 			else
 			{
@@ -1449,7 +1449,7 @@ internal partial class Module1
 			IRowset* rowset = (IRowset*)(*(int*)ptr);
 			if (rowset == null)
 			{
-				num = -2147467259;
+				num = E_FAIL;
 			}
 			else
 			{
@@ -1480,7 +1480,7 @@ internal partial class Module1
 			IRowset* rowset = (IRowset*)(*(int*)ptr);
 			if (rowset == null)
 			{
-				num = -2147467259;
+				num = E_FAIL;
 			}
 			else
 			{

@@ -43,7 +43,7 @@ internal partial class Module1
 
         // Offset 16 holds the IRowset pointer; with no row set open this returns E_FAIL
         // (-2147467259) and binds nothing.
-        if (t == 0) return -2147467259;
+        if (t == 0) return E_FAIL;
 
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.si*)(p)), (IUnknown*)pRowset);
@@ -68,7 +68,7 @@ internal partial class Module1
 
         int t = *((int*)((int)p + 16));
 
-        if (t == 0) return -2147467259;
+        if (t == 0) return E_FAIL;
 
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.sl*)(p)), (IUnknown*)pRowset);
@@ -378,7 +378,7 @@ internal partial class Module1
 
         int t = *((int*)((int)p + 276));
 
-        if (t == 0) return -2147467259;
+        if (t == 0) return E_FAIL;
 
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.sw*)(p)), (IUnknown*)pRowset);
@@ -638,7 +638,7 @@ internal partial class Module1
 
         var t = *((int*)((int)p + 272));
 
-        if (t == 0) return -2147467259;
+        if (t == 0) return E_FAIL;
 
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.vb*)(p)), (IUnknown*)pRowset);
@@ -660,7 +660,7 @@ internal partial class Module1
 
         var t = *((int*)((int)p + 272));
 
-        if (t == 0) return -2147467259;
+        if (t == 0) return E_FAIL;
 
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.vc*)(p)), (IUnknown*)pRowset);
@@ -682,7 +682,7 @@ internal partial class Module1
 
         var t = *((int*)((int)p + 272));
 
-        if (t == 0) return -2147467259;
+        if (t == 0) return E_FAIL;
 
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.vd*)(p)), (IUnknown*)pRowset);
@@ -882,7 +882,7 @@ internal partial class Module1
 
         var t = *((int*)((int)p + 16));
 
-        if (t == 0) return -2147467259;
+        if (t == 0) return E_FAIL;
 
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.vn*)(p)), (IUnknown*)pRowset);

@@ -15,7 +15,7 @@ partial class Module1
         ulong total = (ulong)nCount * nSize;
         // A 32-bit size cannot hold a larger request, so null is returned rather than allocating a
         // truncated block.
-        if(total > 4294967295)
+        if(total > uint.MaxValue)
         {
                 return null;
         }
@@ -230,7 +230,7 @@ partial class Module1
     {
         if(pBinding == null)
         {
-                AtlThrowImpl(-2147467259);
+                AtlThrowImpl(E_FAIL);
         }
         
         // When the by-reference bit (0x4000) is set in the type, the memory-owner field is set to
@@ -448,7 +448,7 @@ partial class Module1
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 268);
         if(rowset == 0)
         {
-                return -2147467259;
+                return E_FAIL;
         }
         
         int hr = BindColumns((ATL.fp*)p, (IUnknown*)rowset);
@@ -861,7 +861,7 @@ partial class Module1
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 1072);
         if(rowset == 0)
         {
-                return -2147467259;
+                return E_FAIL;
         }
         
         int hr = BindColumns((ATL.ig*)p, (IUnknown*)rowset);
@@ -877,7 +877,7 @@ partial class Module1
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 816);
         if(rowset == 0)
         {
-                return -2147467259;
+                return E_FAIL;
         }
         
         int hr = BindColumns((ATL.ih*)p, (IUnknown*)rowset);
@@ -893,7 +893,7 @@ partial class Module1
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 560);
         if(rowset == 0)
         {
-                return -2147467259;
+                return E_FAIL;
         }
         
         int hr = BindColumns((ATL.ii*)p, (IUnknown*)rowset);
@@ -909,7 +909,7 @@ partial class Module1
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 560);
         if(rowset == 0)
         {
-                return -2147467259;
+                return E_FAIL;
         }
         
         int hr = BindColumns((ATL.ij*)p, (IUnknown*)rowset);
@@ -1013,7 +1013,7 @@ partial class Module1
     unsafe static internal void* AtlCoTaskMemRecalloc(void* pvMemory, uint nCount, uint nSize)
     {
         ulong total = (ulong)nCount * nSize;
-        if(total > 4294967295)
+        if(total > uint.MaxValue)
         {
                 return null;
         }
@@ -1181,7 +1181,7 @@ partial class Module1
         int rowset = System.Runtime.InteropServices.Marshal.ReadInt32(ptr:  (IntPtr)p + 24);
         if(rowset == 0)
         {
-                return -2147467259;
+                return E_FAIL;
         }
         
         int hr = BindColumns((ATL.ji*)p, (IUnknown*)rowset);

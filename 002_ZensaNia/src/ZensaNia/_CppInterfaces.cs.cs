@@ -1176,7 +1176,7 @@ namespace ZensaNia
       int _Ans;
       if (*(int*)((nuint)p + 1064L) == 0)
       {
-        return -2147467259;
+        return E_FAIL;
       }
       hr = BindColumns((ATL.om*)p, (IUnknown*)(nuint)(*(int*)((nuint)p + 1064L)));
       _Ans = hr < 0 ? hr : 0;
@@ -1190,7 +1190,7 @@ namespace ZensaNia
       int _Ans;
       if (*(int*)((nuint)p + 272L) == 0)
       {
-        return -2147467259;
+        return E_FAIL;
       }
       hr = BindColumns((ATL.ou*)p, (IUnknown*)(nuint)(*(int*)((nuint)p + 272L)));
       _Ans = hr < 0 ? hr : 0;
