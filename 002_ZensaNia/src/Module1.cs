@@ -460,22 +460,22 @@ partial class Module1
         return hr;
     }
     /// <summary>
-    /// Points the binding table pointer at offset 8 to the inline bindings at offset 12, then
-    /// creates one accessor over a 256-byte row buffer.
+    /// Points the buffer pointer at offset 8 at the record at offset 12, then creates one accessor
+    /// over a 256-byte row buffer.
     /// </summary>
     unsafe static internal int BindColumns(ATL.fp* p, IUnknown* pUnk)
     {
-        ATL.fp* bindings;
+        ATL.fp* record;
         if(p != null)
         {
-                bindings = (ATL.fp*)((byte*)p + 12);
+                record = (ATL.fp*)((byte*)p + 12);
         }
         else
         {
-                bindings = null;
+                record = null;
         }
         
-        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
+        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 256u, pUnk);
     }
@@ -926,65 +926,65 @@ partial class Module1
     }
     unsafe static internal int BindColumns(ATL.ig* p, IUnknown* pUnk)
     {
-        ATL.ig* bindings;
+        ATL.ig* record;
         if(p != null)
         {
-                bindings = (ATL.ig*)((byte*)p + 16);
+                record = (ATL.ig*)((byte*)p + 16);
         }
         else
         {
-                bindings = null;
+                record = null;
         }
         
-        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
+        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 1056u, pUnk);
     }
     unsafe static internal int BindColumns(ATL.ih* p, IUnknown* pUnk)
     {
-        ATL.ih* bindings;
+        ATL.ih* record;
         if(p != null)
         {
-                bindings = (ATL.ih*)((byte*)p + 16);
+                record = (ATL.ih*)((byte*)p + 16);
         }
         else
         {
-                bindings = null;
+                record = null;
         }
         
-        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
+        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 800u, pUnk);
     }
     unsafe static internal int BindColumns(ATL.ii* p, IUnknown* pUnk)
     {
-        ATL.ii* bindings;
+        ATL.ii* record;
         if(p != null)
         {
-                bindings = (ATL.ii*)((byte*)p + 16);
+                record = (ATL.ii*)((byte*)p + 16);
         }
         else
         {
-                bindings = null;
+                record = null;
         }
         
-        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
+        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 544u, pUnk);
     }
     unsafe static internal int BindColumns(ATL.ij* p, IUnknown* pUnk)
     {
-        ATL.ij* bindings;
+        ATL.ij* record;
         if(p != null)
         {
-                bindings = (ATL.ij*)((byte*)p + 16);
+                record = (ATL.ij*)((byte*)p + 16);
         }
         else
         {
-                bindings = null;
+                record = null;
         }
         
-        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
+        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 544u, pUnk);
     }
@@ -1197,17 +1197,17 @@ partial class Module1
     /// </summary>
     unsafe static internal int BindColumns(ATL.ji* p, IUnknown* pUnk)
     {
-        ATL.ji* bindings;
+        ATL.ji* record;
         if(p != null)
         {
-                bindings = (ATL.ji*)((byte*)p + 12);
+                record = (ATL.ji*)((byte*)p + 12);
         }
         else
         {
-                bindings = null;
+                record = null;
         }
         
-        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)bindings);
+        System.Runtime.InteropServices.Marshal.WriteInt32(ptr:  (IntPtr)p + 8, val:  (int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 12u, pUnk);
     }

@@ -210,31 +210,31 @@ namespace ZensaNia
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool CompactDatabaseIfNeeded(CLabelDatabaseBuilder* p)
     {
-      CLabelDatabaseBuilder* pCLabelDatabaseBuilder;
-      CLabelDatabaseBuilder* pLabelDb;
+      CLabelDatabaseBuilder* pDatabasePath;
+      CLabelDatabaseBuilder* pSessionManagerSlot;
       uint uSizeDb;
       uint uCompactedSize;
       CLabelDatabaseBuilder* pDatabaseManagerSlot;
       bool flag = false;
       if (*(int*)(pDatabaseManagerSlot = (CLabelDatabaseBuilder*)((nuint)p + 400L)) != 0)
       {
-        pLabelDb = (CLabelDatabaseBuilder*)((nuint)p + 404L);
-        if (*(int*)pLabelDb != 0)
+        pSessionManagerSlot = (CLabelDatabaseBuilder*)((nuint)p + 404L);
+        if (*(int*)pSessionManagerSlot != 0)
         {
-          pCLabelDatabaseBuilder = (CLabelDatabaseBuilder*)((nuint)p + 360L);
-          if (0U != GetLength((ATL.CSimpleStringT*)pCLabelDatabaseBuilder))
+          pDatabasePath = (CLabelDatabaseBuilder*)((nuint)p + 360L);
+          if (0U != GetLength((ATL.CSimpleStringT*)pDatabasePath))
           {
             // GetDatabaseFileSize returns uint.MaxValue when it cannot get the size, so that value
             // is excluded rather than treated as a huge file that needs compacting.
-            if (PathFileExistsA(GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder)) != 0 && (uSizeDb = GetDatabaseFileSize(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder))) >= (uint)(*(int*)((nuint)p + 388L)) && uint.MaxValue != uSizeDb)
+            if (PathFileExistsA(GetString((ATL.CSimpleStringT*)pDatabasePath)) != 0 && (uSizeDb = GetDatabaseFileSize(p, GetString((ATL.CSimpleStringT*)pDatabasePath))) >= (uint)(*(int*)((nuint)p + 388L)) && uint.MaxValue != uSizeDb)
             {
               // The database and session are closed before compaction and only afterwards is the
               // file handled by path again, so the file is not compacted while its connection is
               // still open.
               cgx(p);
-              CloseDatabaseOleDBAndCompact((COleDBDatabaseManager**)(nuint)((nuint)p + 400L), (COleDBSessionManager**)(nuint)pLabelDb);
-              chk(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder));
-              uCompactedSize = GetDatabaseFileSize(p, GetString((ATL.CSimpleStringT*)pCLabelDatabaseBuilder));
+              CloseDatabaseOleDBAndCompact((COleDBDatabaseManager**)(nuint)((nuint)p + 400L), (COleDBSessionManager**)(nuint)pSessionManagerSlot);
+              chk(p, GetString((ATL.CSimpleStringT*)pDatabasePath));
+              uCompactedSize = GetDatabaseFileSize(p, GetString((ATL.CSimpleStringT*)pDatabasePath));
               // If compaction did not bring the file under the limit, the limit moves halfway from
               // the compacted size toward 2^31. That stops every later call from compacting again.
               // For example, a compacted size of 100000000 gives 100000000 + (2147483648 -
@@ -487,308 +487,308 @@ namespace ZensaNia
     unsafe internal static void Close(ATL.mu* p)
     {
       IRowset* pIRowset;
-      ATL.mu* pStringAccessor;
-      pStringAccessor = (ATL.mu*)((nuint)p + 1064L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.mu* pRowsetField;
+      pRowsetField = (ATL.mu*)((nuint)p + 1064L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.om*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.mt*)pStringAccessor);
+        CloseRowset((ATL.mt*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.mw* p)
     {
       IRowset* pIRowset;
-      ATL.mw* pStringAccessor;
-      pStringAccessor = (ATL.mw*)((nuint)p + 16L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.mw* pRowsetField;
+      pRowsetField = (ATL.mw*)((nuint)p + 16L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.oo*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.mv*)pStringAccessor);
+        CloseRowset((ATL.mv*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.na* p)
     {
       IRowset* pIRowset;
-      ATL.na* pStringAccessor;
-      pStringAccessor = (ATL.na*)((nuint)p + 328L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.na* pRowsetField;
+      pRowsetField = (ATL.na*)((nuint)p + 328L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.op*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.mz*)pStringAccessor);
+        CloseRowset((ATL.mz*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.nc* p)
     {
       IRowset* pIRowset;
-      ATL.nc* pStringAccessor;
-      pStringAccessor = (ATL.nc*)((nuint)p + 96L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.nc* pRowsetField;
+      pRowsetField = (ATL.nc*)((nuint)p + 96L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.oq*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.nb*)pStringAccessor);
+        CloseRowset((ATL.nb*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.ne* p)
     {
       IRowset* pIRowset;
-      ATL.ne* pStringAccessor;
-      pStringAccessor = (ATL.ne*)((nuint)p + 840L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.ne* pRowsetField;
+      pRowsetField = (ATL.ne*)((nuint)p + 840L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.os*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.nd*)pStringAccessor);
+        CloseRowset((ATL.nd*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.ng* p)
     {
       IRowset* pIRowset;
-      ATL.ng* pStringAccessor;
-      pStringAccessor = (ATL.ng*)((nuint)p + 272L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.ng* pRowsetField;
+      pRowsetField = (ATL.ng*)((nuint)p + 272L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.ot*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.nf*)pStringAccessor);
+        CloseRowset((ATL.nf*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.ni* p)
     {
       IRowset* pIRowset;
-      ATL.ni* pStringAccessor;
-      pStringAccessor = (ATL.ni*)((nuint)p + 272L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.ni* pRowsetField;
+      pRowsetField = (ATL.ni*)((nuint)p + 272L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.ou*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.nh*)pStringAccessor);
+        CloseRowset((ATL.nh*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.nj* p)
     {
       IRowset* pIRowset;
-      ATL.nj* pStringAccessor;
-      pStringAccessor = (ATL.nj*)((nuint)p + 532L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.nj* pRowsetField;
+      pRowsetField = (ATL.nj*)((nuint)p + 532L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.ov*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.pl*)pStringAccessor);
+        CloseRowset((ATL.pl*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.nl* p)
     {
       IRowset* pIRowset;
-      ATL.nl* pStringAccessor;
-      pStringAccessor = (ATL.nl*)((nuint)p + 20L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.nl* pRowsetField;
+      pRowsetField = (ATL.nl*)((nuint)p + 20L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.ow*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.nk*)pStringAccessor);
+        CloseRowset((ATL.nk*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.nn* p)
     {
       IRowset* pIRowset;
-      ATL.nn* pStringAccessor;
-      pStringAccessor = (ATL.nn*)((nuint)p + 272L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.nn* pRowsetField;
+      pRowsetField = (ATL.nn*)((nuint)p + 272L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.ox*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.nm*)pStringAccessor);
+        CloseRowset((ATL.nm*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.np* p)
     {
       IRowset* pIRowset;
-      ATL.np* pStringAccessor;
-      pStringAccessor = (ATL.np*)((nuint)p + 792L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.np* pRowsetField;
+      pRowsetField = (ATL.np*)((nuint)p + 792L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.oy*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.no*)pStringAccessor);
+        CloseRowset((ATL.no*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.nr* p)
     {
       IRowset* pIRowset;
-      ATL.nr* pStringAccessor;
-      pStringAccessor = (ATL.nr*)((nuint)p + 20L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.nr* pRowsetField;
+      pRowsetField = (ATL.nr*)((nuint)p + 20L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.oz*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.nq*)pStringAccessor);
+        CloseRowset((ATL.nq*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.nt* p)
     {
       IRowset* pIRowset;
-      ATL.nt* pStringAccessor;
-      pStringAccessor = (ATL.nt*)((nuint)p + 28L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.nt* pRowsetField;
+      pRowsetField = (ATL.nt*)((nuint)p + 28L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.pa*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.ns*)pStringAccessor);
+        CloseRowset((ATL.ns*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.nu* p)
     {
       IRowset* pIRowset;
-      ATL.nu* pStringAccessor;
-      pStringAccessor = (ATL.nu*)((nuint)p + 20L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.nu* pRowsetField;
+      pRowsetField = (ATL.nu*)((nuint)p + 20L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.pb*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.jf*)pStringAccessor);
+        CloseRowset((ATL.jf*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.nw* p)
     {
       IRowset* pIRowset;
-      ATL.nw* pStringAccessor;
-      pStringAccessor = (ATL.nw*)((nuint)p + 528L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.nw* pRowsetField;
+      pRowsetField = (ATL.nw*)((nuint)p + 528L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.pc*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.nv*)pStringAccessor);
+        CloseRowset((ATL.nv*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.ny* p)
     {
       IRowset* pIRowset;
-      ATL.ny* pStringAccessor;
-      pStringAccessor = (ATL.ny*)((nuint)p + 272L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.ny* pRowsetField;
+      pRowsetField = (ATL.ny*)((nuint)p + 272L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.pd*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.nx*)pStringAccessor);
+        CloseRowset((ATL.nx*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.oa* p)
     {
       IRowset* pIRowset;
-      ATL.oa* pStringAccessor;
-      pStringAccessor = (ATL.oa*)((nuint)p + 4112L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.oa* pRowsetField;
+      pRowsetField = (ATL.oa*)((nuint)p + 4112L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.pe*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.nz*)pStringAccessor);
+        CloseRowset((ATL.nz*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.oc* p)
     {
       IRowset* pIRowset;
-      ATL.oc* pStringAccessor;
-      pStringAccessor = (ATL.oc*)((nuint)p + 352L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.oc* pRowsetField;
+      pRowsetField = (ATL.oc*)((nuint)p + 352L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.pf*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.ob*)pStringAccessor);
+        CloseRowset((ATL.ob*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.od* p)
     {
       IRowset* pIRowset;
-      ATL.od* pStringAccessor;
-      pStringAccessor = (ATL.od*)((nuint)p + 276L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.od* pRowsetField;
+      pRowsetField = (ATL.od*)((nuint)p + 276L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.pg*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.jg*)pStringAccessor);
+        CloseRowset((ATL.jg*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.oe* p)
     {
       IRowset* pIRowset;
-      ATL.oe* pStringAccessor;
-      pStringAccessor = (ATL.oe*)((nuint)p + 28L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.oe* pRowsetField;
+      pRowsetField = (ATL.oe*)((nuint)p + 28L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.ph*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.gi*)pStringAccessor);
+        CloseRowset((ATL.gi*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.of* p)
     {
       IRowset* pIRowset;
-      ATL.of* pStringAccessor;
-      pStringAccessor = (ATL.of*)((nuint)p + 288L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.of* pRowsetField;
+      pRowsetField = (ATL.of*)((nuint)p + 288L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.pi*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.gj*)pStringAccessor);
+        CloseRowset((ATL.gj*)pRowsetField);
       }
     }
 
     unsafe internal static void Close(ATL.og* p)
     {
       IRowset* pIRowset;
-      ATL.og* pStringAccessor;
-      pStringAccessor = (ATL.og*)((nuint)p + 280L);
-      if (*(int*)pStringAccessor != 0)
+      ATL.og* pRowsetField;
+      pRowsetField = (ATL.og*)((nuint)p + 280L);
+      if (*(int*)pRowsetField != 0)
       {
-        pIRowset = (IRowset*)((nuint)(*(int*)pStringAccessor));
+        pIRowset = (IRowset*)((nuint)(*(int*)pRowsetField));
         FreeRecordMemory((ATL.pj*)p, pIRowset);
         ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pIRowset);
-        CloseRowset((ATL.gk*)pStringAccessor);
+        CloseRowset((ATL.gk*)pRowsetField);
       }
     }
 
