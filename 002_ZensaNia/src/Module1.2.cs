@@ -18,19 +18,12 @@ internal partial class Module1
 		}
 		else
 		{
-			ushort* ptr = (ushort*)num;
-			IRowset* unk = (IRowset*)ptr;
+			IRowset* unk = (IRowset*)num;
 			result = BindColumns((ATL.ow*)p, (IUnknown*)unk);
-			int num2;
-			if (result < 0)
+			if (result >= 0)
 			{
-				num2 = result;
+				result = 0;
 			}
-			else
-			{
-				num2 = 0;
-			}
-			result = num2;
 		}
 		return result;
 	}
@@ -45,19 +38,12 @@ internal partial class Module1
 		}
 		else
 		{
-			ushort* ptr2 = (ushort*)num;
-			IRowset* unk = (IRowset*)ptr2;
+			IRowset* unk = (IRowset*)num;
 			result = BindColumns((ATL.pa*)p, (IUnknown*)unk);
-			int num2;
-			if (result < 0)
+			if (result >= 0)
 			{
-				num2 = result;
+				result = 0;
 			}
-			else
-			{
-				num2 = 0;
-			}
-			result = num2;
 		}
 		return result;
 	}
@@ -72,19 +58,12 @@ internal partial class Module1
 		}
 		else
 		{
-			ushort* ptr = (ushort*)num;
-			IRowset* unk = (IRowset*)ptr;
+			IRowset* unk = (IRowset*)num;
 			result = BindColumns((ATL.pd*)p, (IUnknown*)unk);
-			int num2;
-			if (result < 0)
+			if (result >= 0)
 			{
-				num2 = result;
+				result = 0;
 			}
-			else
-			{
-				num2 = 0;
-			}
-			result = num2;
 		}
 		return result;
 	}
@@ -99,19 +78,12 @@ internal partial class Module1
 		}
 		else
 		{
-			ushort* ptr = (ushort*)num;
-			IRowset* unk = (IRowset*)ptr;
+			IRowset* unk = (IRowset*)num;
 			result = BindColumns((ATL.pf*)p, (IUnknown*)unk);
-			int num2;
-			if (result < 0)
+			if (result >= 0)
 			{
-				num2 = result;
+				result = 0;
 			}
-			else
-			{
-				num2 = 0;
-			}
-			result = num2;
 		}
 		return result;
 	}
@@ -126,19 +98,12 @@ internal partial class Module1
 		}
 		else
 		{
-			ushort* ptr = (ushort*)num;
-			IRowset* unk = (IRowset*)ptr;
+			IRowset* unk = (IRowset*)num;
 			result = BindColumns((ATL.ph*)p, (IUnknown*)unk);
-			int num2;
-			if (result < 0)
+			if (result >= 0)
 			{
-				num2 = result;
+				result = 0;
 			}
-			else
-			{
-				num2 = 0;
-			}
-			result = num2;
 		}
 		return result;
 	}
@@ -153,19 +118,12 @@ internal partial class Module1
 		}
 		else
 		{
-			ushort* ptr = (ushort*)num;
-			IRowset* unk = (IRowset*)ptr;
+			IRowset* unk = (IRowset*)num;
 			result = BindColumns((ATL.pi*)p, (IUnknown*)unk);
-			int num2;
-			if (result < 0)
+			if (result >= 0)
 			{
-				num2 = result;
+				result = 0;
 			}
-			else
-			{
-				num2 = 0;
-			}
-			result = num2;
 		}
 		return result;
 	}
@@ -177,17 +135,16 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int BindColumns(ATL.om* p, IUnknown* pUnk)
 	{
-		ATL.om* ptr2;
+		ATL.om* record;
 		if (p != null)
 		{
-			ATL.om* ptr = (ATL.om*)((byte*)p + 16);
-			ptr2 = ptr;
+			record = (ATL.om*)((byte*)p + 16);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 1048U, pUnk);
 	}
@@ -202,70 +159,60 @@ internal partial class Module1
 		}
 		else
 		{
-			ushort* ptr = (ushort*)num;
-			IRowset* unk = (IRowset*)ptr;
+			IRowset* unk = (IRowset*)num;
 			result = BindColumns((ATL.oo*)p, (IUnknown*)unk);
-			int num2;
-			if (result < 0)
+			if (result >= 0)
 			{
-				num2 = result;
+				result = 0;
 			}
-			else
-			{
-				num2 = 0;
-			}
-			result = num2;
 		}
 		return result;
 	}
 
 	internal static unsafe int BindColumns(ATL.op* p, IUnknown* pUnk)
 	{
-		ATL.op* ptr2;
+		ATL.op* record;
 		if (p != null)
 		{
-			ATL.op* ptr = (ATL.op*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.op*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 316U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.oq* p, IUnknown* pUnk)
 	{
-		ATL.oq* ptr2;
+		ATL.oq* record;
 		if (p != null)
 		{
-			ATL.oq* ptr = (ATL.oq*)((byte*)p + 16);
-			ptr2 = ptr;
+			record = (ATL.oq*)((byte*)p + 16);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 80U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.os* p, IUnknown* pUnk)
 	{
-		ATL.os* ptr2;
+		ATL.os* record;
 		if (p != null)
 		{
-			ATL.os* ptr = (ATL.os*)((byte*)p + 16);
-			ptr2 = ptr;
+			record = (ATL.os*)((byte*)p + 16);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 824U, pUnk);
 	}
@@ -280,291 +227,268 @@ internal partial class Module1
 		}
 		else
 		{
-			ushort* ptr = (ushort*)num;
-			IRowset* unk = (IRowset*)ptr;
+			IRowset* unk = (IRowset*)num;
 			result = BindColumns((ATL.ot*)p, (IUnknown*)unk);
-			int num2;
-			if (result < 0)
+			if (result >= 0)
 			{
-				num2 = result;
+				result = 0;
 			}
-			else
-			{
-				num2 = 0;
-			}
-			result = num2;
 		}
 		return result;
 	}
 
 	internal static unsafe int BindColumns(ATL.ou* p, IUnknown* pUnk)
 	{
-		ATL.ou* ptr2;
+		ATL.ou* record;
 		if (p != null)
 		{
-			ATL.ou* ptr = (ATL.ou*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.ou*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 260U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.pa* p, IUnknown* pUnk)
 	{
-		ATL.pa* ptr2;
+		ATL.pa* record;
 		if (p != null)
 		{
-			ATL.pa* ptr = (ATL.pa*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.pa*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 16U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.ov* p, IUnknown* pUnk)
 	{
-		ATL.ov* ptr2;
+		ATL.ov* record;
 		if (p != null)
 		{
-			ATL.ov* ptr = (ATL.ov*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.ov*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 520U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.ow* p, IUnknown* pUnk)
 	{
-		ATL.ow* ptr2;
+		ATL.ow* record;
 		if (p != null)
 		{
-			ATL.ow* ptr = (ATL.ow*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.ow*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 8U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.ox* p, IUnknown* pUnk)
 	{
-		ATL.ox* ptr2;
+		ATL.ox* record;
 		if (p != null)
 		{
-			ATL.ox* ptr = (ATL.ox*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.ox*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 260U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.oy* p, IUnknown* pUnk)
 	{
-		ATL.oy* ptr2;
+		ATL.oy* record;
 		if (p != null)
 		{
-			ATL.oy* ptr = (ATL.oy*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.oy*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 780U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.oz* p, IUnknown* pUnk)
 	{
-		ATL.oz* ptr2;
+		ATL.oz* record;
 		if (p != null)
 		{
-			ATL.oz* ptr = (ATL.oz*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.oz*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 8U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.pc* p, IUnknown* pUnk)
 	{
-		ATL.pc* ptr2;
+		ATL.pc* record;
 		if (p != null)
 		{
-			ATL.pc* ptr = (ATL.pc*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.pc*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 516U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.pd* p, IUnknown* pUnk)
 	{
-		ATL.pd* ptr2;
+		ATL.pd* record;
 		if (p != null)
 		{
-			ATL.pd* ptr = (ATL.pd*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.pd*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 260U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.pb* p, IUnknown* pUnk)
 	{
-		ATL.pb* ptr2;
+		ATL.pb* record;
 		if (p != null)
 		{
-			ATL.pb* ptr = (ATL.pb*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.pb*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 8U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.pe* p, IUnknown* pUnk)
 	{
-		ATL.pe* ptr2;
+		ATL.pe* record;
 		if (p != null)
 		{
-			ATL.pe* ptr = (ATL.pe*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.pe*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 4100U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.ph* p, IUnknown* pUnk)
 	{
-		ATL.ph* ptr2;
+		ATL.ph* record;
 		if (p != null)
 		{
-			ATL.ph* ptr = (ATL.ph*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.ph*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 16U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.pf* p, IUnknown* pUnk)
 	{
-		ATL.pf* ptr2;
+		ATL.pf* record;
 		if (p != null)
 		{
-			ATL.pf* ptr = (ATL.pf*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.pf*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 340U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.pi* p, IUnknown* pUnk)
 	{
-		ATL.pi* ptr2;
+		ATL.pi* record;
 		if (p != null)
 		{
-			ATL.pi* ptr = (ATL.pi*)((byte*)p + 16);
-			ptr2 = ptr;
+			record = (ATL.pi*)((byte*)p + 16);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 272U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.pj* p, IUnknown* pUnk)
 	{
-		ATL.pj* ptr2;
+		ATL.pj* record;
 		if (p != null)
 		{
-			ATL.pj* ptr = (ATL.pj*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.pj*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 268U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.pg* p, IUnknown* pUnk)
 	{
-		ATL.pg* ptr2;
+		ATL.pg* record;
 		if (p != null)
 		{
-			ATL.pg* ptr = (ATL.pg*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.pg*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 264U, pUnk);
 	}
@@ -613,34 +537,32 @@ internal partial class Module1
 
 	internal static unsafe int BindColumns(ATL.oo* p, IUnknown* pUnk)
 	{
-		ATL.oo* ptr2;
+		ATL.oo* record;
 		if (p != null)
 		{
-			ATL.oo* ptr = (ATL.oo*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.oo*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 4U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.ot* p, IUnknown* pUnk)
 	{
-		ATL.ot* ptr2;
+		ATL.ot* record;
 		if (p != null)
 		{
-			ATL.ot* ptr = (ATL.ot*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.ot*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 260U, pUnk);
 	}
@@ -1061,9 +983,8 @@ internal partial class Module1
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 272L));
 		if (rowset != null)
 		{
-			IRowset* pUnk = rowset;
-			FreeRecordMemory((ATL.qd*)p, pUnk);
-			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			FreeRecordMemory((ATL.qd*)p, rowset);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)rowset);
 			CloseRowset((ATL.qa*)((byte*)p + 272L));
 		}
 	}
@@ -1080,17 +1001,16 @@ internal partial class Module1
 
 	internal static unsafe int BindColumns(ATL.qd* p, IUnknown* pUnk)
 	{
-		ATL.qd* ptr2;
+		ATL.qd* record;
 		if (p != null)
 		{
-			ATL.qd* ptr = (ATL.qd*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.qd*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 260U, pUnk);
 	}
@@ -1113,9 +1033,8 @@ internal partial class Module1
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 528L));
 		if (rowset != null)
 		{
-			IRowset* pUnk = rowset;
-			FreeRecordMemory((ATL.qp*)p, pUnk);
-			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			FreeRecordMemory((ATL.qp*)p, rowset);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)rowset);
 			CloseRowset((ATL.qj*)((byte*)p + 528L));
 		}
 	}
@@ -1130,9 +1049,8 @@ internal partial class Module1
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 272L));
 		if (rowset != null)
 		{
-			IRowset* pUnk = rowset;
-			FreeRecordMemory((ATL.qq*)p, pUnk);
-			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			FreeRecordMemory((ATL.qq*)p, rowset);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)rowset);
 			CloseRowset((ATL.qm*)((byte*)p + 272L));
 		}
 	}
@@ -1185,34 +1103,32 @@ internal partial class Module1
 
 	internal static unsafe int BindColumns(ATL.qp* p, IUnknown* pUnk)
 	{
-		ATL.qp* ptr2;
+		ATL.qp* record;
 		if (p != null)
 		{
-			ATL.qp* ptr = (ATL.qp*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.qp*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 516U, pUnk);
 	}
 
 	internal static unsafe int BindColumns(ATL.qq* p, IUnknown* pUnk)
 	{
-		ATL.qq* ptr2;
+		ATL.qq* record;
 		if (p != null)
 		{
-			ATL.qq* ptr = (ATL.qq*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.qq*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 260U, pUnk);
 	}
@@ -1350,9 +1266,8 @@ internal partial class Module1
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 1116L));
 		if (rowset != null)
 		{
-			IRowset* pUnk = rowset;
-			FreeRecordMemory((ATL.sh*)p, pUnk);
-			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			FreeRecordMemory((ATL.sh*)p, rowset);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)rowset);
 			CloseRowset((ATL.rw*)((byte*)p + 1116L));
 		}
 	}
@@ -1362,9 +1277,8 @@ internal partial class Module1
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 16L));
 		if (rowset != null)
 		{
-			IRowset* pUnk = rowset;
-			FreeRecordMemory((ATL.si*)p, pUnk);
-			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			FreeRecordMemory((ATL.si*)p, rowset);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)rowset);
 			CloseRowset((ATL.ry*)((byte*)p + 16L));
 		}
 	}
@@ -1374,9 +1288,8 @@ internal partial class Module1
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 2016L));
 		if (rowset != null)
 		{
-			IRowset* pUnk = rowset;
-			FreeRecordMemory((ATL.sj*)p, pUnk);
-			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			FreeRecordMemory((ATL.sj*)p, rowset);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)rowset);
 			CloseRowset((ATL.sa*)((byte*)p + 2016L));
 		}
 	}
@@ -1386,9 +1299,8 @@ internal partial class Module1
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 676L));
 		if (rowset != null)
 		{
-			IRowset* pUnk = rowset;
-			FreeRecordMemory((ATL.sk*)p, pUnk);
-			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			FreeRecordMemory((ATL.sk*)p, rowset);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)rowset);
 			CloseRowset((ATL.sd*)((byte*)p + 676L));
 		}
 	}
@@ -1398,9 +1310,8 @@ internal partial class Module1
 		IRowset* rowset = (IRowset*)(*(int*)((byte*)p + 16L));
 		if (rowset != null)
 		{
-			IRowset* pUnk = rowset;
-			FreeRecordMemory((ATL.sl*)p, pUnk);
-			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)pUnk);
+			FreeRecordMemory((ATL.sl*)p, rowset);
+			ReleaseAccessors((ATL.CAccessorBase*)p, (IUnknown*)rowset);
 			CloseRowset((ATL.sf*)((byte*)p + 16L));
 		}
 	}
@@ -1422,19 +1333,11 @@ internal partial class Module1
 			}
 			else
 			{
-				IRowset* pUnk = rowset;
-				int num2 = BindColumns((ATL.sh*)p, (IUnknown*)pUnk);
-				int num3;
-				if (num2 < 0)
+				num = BindColumns((ATL.sh*)p, (IUnknown*)rowset);
+				if (num >= 0)
 				{
-					num3 = num2;
+					num = 0;
 				}
-				else
-				{
-					num3 = 0;
-				}
-				num2 = num3;
-				num = num2;
 			}
 		}
 		return num;
@@ -1453,19 +1356,11 @@ internal partial class Module1
 			}
 			else
 			{
-				IRowset* pUnk = rowset;
-				int num2 = BindColumns((ATL.sj*)p, (IUnknown*)pUnk);
-				int num3;
-				if (num2 < 0)
+				num = BindColumns((ATL.sj*)p, (IUnknown*)rowset);
+				if (num >= 0)
 				{
-					num3 = num2;
+					num = 0;
 				}
-				else
-				{
-					num3 = 0;
-				}
-				num2 = num3;
-				num = num2;
 			}
 		}
 		return num;
@@ -1484,19 +1379,11 @@ internal partial class Module1
 			}
 			else
 			{
-				IRowset* pUnk = rowset;
-				int num2 = BindColumns((ATL.sk*)p, (IUnknown*)pUnk);
-				int num3;
-				if (num2 < 0)
+				num = BindColumns((ATL.sk*)p, (IUnknown*)rowset);
+				if (num >= 0)
 				{
-					num3 = num2;
+					num = 0;
 				}
-				else
-				{
-					num3 = 0;
-				}
-				num2 = num3;
-				num = num2;
 			}
 		}
 		return num;
@@ -1546,17 +1433,16 @@ internal partial class Module1
 
 	internal static unsafe int BindColumns(ATL.sk* p, IUnknown* pUnk)
 	{
-		ATL.sk* ptr2;
+		ATL.sk* record;
 		if (p != null)
 		{
-			ATL.sk* ptr = (ATL.sk*)((byte*)p + 12);
-			ptr2 = ptr;
+			record = (ATL.sk*)((byte*)p + 12);
 		}
 		else
 		{
-			ptr2 = null;
+			record = null;
 		}
-		*(int*)((byte*)p + 8L) = (int)ptr2;
+		*(int*)((byte*)p + 8L) = (int)record;
 		ClearRecordMemory(p);
 		return BindAccessors(p, 1U, 664U, pUnk);
 	}

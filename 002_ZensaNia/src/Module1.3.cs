@@ -7,14 +7,14 @@ internal partial class Module1
 {
     internal unsafe static int BindColumns(ATL.sh* p, IUnknown* pUnk)
     {
-        ATL.sh* t;
+        ATL.sh* record;
 
         if (p != null)
-            t = ((ATL.sh*)((int)p + 12));
+            record = ((ATL.sh*)((int)p + 12));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         // Binds accessor 1 with a 1104-byte row buffer to the row set; the other binders differ
         // only in type, offset and buffer size.
@@ -23,14 +23,14 @@ internal partial class Module1
 
     internal unsafe static int BindColumns(ATL.sj* p, IUnknown* pUnk)
     {
-        ATL.sj* t;
+        ATL.sj* record;
 
         if (p != null)
-            t = ((ATL.sj*)((int)p + 12));
+            record = ((ATL.sj*)((int)p + 12));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 2004u, pUnk);
     }
@@ -48,16 +48,10 @@ internal partial class Module1
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.si*)(p)), (IUnknown*)pRowset);
 
-        int r;
-
         // Positive success codes are turned into S_OK, so callers only ever see a failure code or
         // 0.
-        if (hr < 0)
-            r = hr;
-        else
-            r = 0;
-
-        hr = r;
+        if (hr >= 0)
+            hr = 0;
 
         return hr;
     }
@@ -73,42 +67,36 @@ internal partial class Module1
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.sl*)(p)), (IUnknown*)pRowset);
 
-        int r;
-
-        if (hr < 0)
-            r = hr;
-        else
-            r = 0;
-
-        hr = r;
+        if (hr >= 0)
+            hr = 0;
 
         return hr;
     }
 
     internal unsafe static int BindColumns(ATL.si* p, IUnknown* pUnk)
     {
-        ATL.si* t;
+        ATL.si* record;
 
         if (p != null)
-            t = ((ATL.si*)((int)p + 12));
+            record = ((ATL.si*)((int)p + 12));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 4u, pUnk);
     }
 
     internal unsafe static int BindColumns(ATL.sl* p, IUnknown* pUnk)
     {
-        ATL.sl* t;
+        ATL.sl* record;
 
         if (p != null)
-            t = ((ATL.sl*)((int)p + 12));
+            record = ((ATL.sl*)((int)p + 12));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 4u, pUnk);
     }
@@ -176,13 +164,11 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int CompareUIDNameList(void* pvPointer1, void* pvPointer2)
     {
-        int t = _mbsicmp((byte*)((int)pvPointer1 + 12), (byte*)((int)pvPointer2 + 12));
-        return t;
+        return _mbsicmp((byte*)((int)pvPointer1 + 12), (byte*)((int)pvPointer2 + 12));
     }
     internal unsafe static int CompareRelationshipNameList(void* pvPointer1, void* pvPointer2)
     {
-        int t = _mbsicmp((byte*)((int)pvPointer1 + 28), (byte*)((int)pvPointer2 + 28));
-        return t;
+        return _mbsicmp((byte*)((int)pvPointer1 + 28), (byte*)((int)pvPointer2 + 28));
     }
     internal unsafe static int CompareEnumAliasIndexList(void* pvPointer1, void* pvPointer2)
     {
@@ -200,18 +186,15 @@ internal partial class Module1
     }
     internal unsafe static int CompareOwnerUIDRelationList(void* pvPointer1, void* pvPointer2)
     {
-        int t = _mbsicmp((byte*)((int)pvPointer1 + 16), (byte*)((int)pvPointer2 + 16));
-        return t;
+        return _mbsicmp((byte*)((int)pvPointer1 + 16), (byte*)((int)pvPointer2 + 16));
     }
     internal unsafe static int CompareMemberUIDRelationList(void* pvPointer1, void* pvPointer2)
     {
-        int t = _mbsicmp((byte*)((int)pvPointer1 + 58), (byte*)((int)pvPointer2 + 58));
-        return t;
+        return _mbsicmp((byte*)((int)pvPointer1 + 58), (byte*)((int)pvPointer2 + 58));
     }
     internal unsafe static int CompareSystemPath(void* pvPointer1, void* pvPointer2)
     {
-        int t = _mbsicmp((byte*)((int)pvPointer1 + 46), (byte*)((int)pvPointer2 + 46));
-        return t;
+        return _mbsicmp((byte*)((int)pvPointer1 + 46), (byte*)((int)pvPointer2 + 46));
     }
 
     /// <summary>
@@ -383,27 +366,21 @@ internal partial class Module1
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.sw*)(p)), (IUnknown*)pRowset);
 
-        int r;
-
-        if (hr < 0)
-            r = hr;
-        else
-            r = 0;
-
-        hr = r;
+        if (hr >= 0)
+            hr = 0;
 
         return hr;
     }
     internal unsafe static int BindColumns(ATL.sw* p, IUnknown* pUnk)
     {
-        ATL.sw* t;
+        ATL.sw* record;
 
         if (p != null)
-            t = ((ATL.sw*)((int)p + 12));
+            record = ((ATL.sw*)((int)p + 12));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 264u, pUnk);
     }
@@ -643,14 +620,8 @@ internal partial class Module1
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.vb*)(p)), (IUnknown*)pRowset);
 
-        int r;
-
-        if (hr < 0)
-            r = hr;
-        else
-            r = 0;
-
-        hr = r;
+        if (hr >= 0)
+            hr = 0;
 
         return hr;
     }
@@ -665,14 +636,8 @@ internal partial class Module1
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.vc*)(p)), (IUnknown*)pRowset);
 
-        int r;
-
-        if (hr < 0)
-            r = hr;
-        else
-            r = 0;
-
-        hr = r;
+        if (hr >= 0)
+            hr = 0;
 
         return hr;
     }
@@ -687,53 +652,47 @@ internal partial class Module1
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.vd*)(p)), (IUnknown*)pRowset);
 
-        int r;
-
-        if (hr < 0)
-            r = hr;
-        else
-            r = 0;
-
-        hr = r;
+        if (hr >= 0)
+            hr = 0;
 
         return hr;
     }
     internal unsafe static int BindColumns(ATL.vb* p, IUnknown* pUnk)
     {
-        ATL.vb* t;
+        ATL.vb* record;
 
         if (p != null)
-            t = ((ATL.vb*)((int)p + 12));
+            record = ((ATL.vb*)((int)p + 12));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 260u, pUnk);
     }
     internal unsafe static int BindColumns(ATL.vc* p, IUnknown* pUnk)
     {
-        ATL.vc* t;
+        ATL.vc* record;
 
         if (p != null)
-            t = ((ATL.vc*)((int)p + 12));
+            record = ((ATL.vc*)((int)p + 12));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 260u, pUnk);
     }
     internal unsafe static int BindColumns(ATL.vd* p, IUnknown* pUnk)
     {
-        ATL.vd* t;
+        ATL.vd* record;
 
         if (p != null)
-            t = ((ATL.vd*)((int)p + 12));
+            record = ((ATL.vd*)((int)p + 12));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 260u, pUnk);
     }
@@ -887,53 +846,47 @@ internal partial class Module1
         IRowset* pRowset = ((IRowset*)t);
         hr = BindColumns(((ATL.vn*)(p)), (IUnknown*)pRowset);
 
-        int r;
-
-        if (hr < 0)
-            r = hr;
-        else
-            r = 0;
-
-        hr = r;
+        if (hr >= 0)
+            hr = 0;
 
         return hr;
     }
     internal unsafe static int BindColumns(ATL.vo* p, IUnknown* pUnk)
     {
-        ATL.vo* t;
+        ATL.vo* record;
 
         if (p != null)
-            t = ((ATL.vo*)((int)p + 16));
+            record = ((ATL.vo*)((int)p + 16));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 1312u, pUnk);
     }
     internal unsafe static int BindColumns(ATL.vp* p, IUnknown* pUnk)
     {
-        ATL.vp* t;
+        ATL.vp* record;
 
         if (p != null)
-            t = ((ATL.vp*)((int)p + 16));
+            record = ((ATL.vp*)((int)p + 16));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 824u, pUnk);
     }
     internal unsafe static int BindColumns(ATL.vn* p, IUnknown* pUnk)
     {
-        ATL.vn* t;
+        ATL.vn* record;
 
         if (p != null)
-            t = ((ATL.vn*)((int)p + 12));
+            record = ((ATL.vn*)((int)p + 12));
         else
-            t = null;
+            record = null;
 
-        *((int*)((int)p + 8)) = ((int)t);
+        *((int*)((int)p + 8)) = ((int)record);
         ClearRecordMemory(p);
         return BindAccessors(p, 1u, 2u, pUnk);
     }
@@ -1023,7 +976,7 @@ internal partial class Module1
                     uint byteCount = chunk * 4u;
                     // A short read means the archive ended early; this throws an archive
                     // exception, and the pointer array may already be partly filled at that point.
-                    if ((uint)Read(ar, (void*)buffer, byteCount) != byteCount)
+                    if (Read(ar, (void*)buffer, byteCount) != byteCount)
                     {
                         AfxThrowArchiveException(3, 0u);
                         return;
@@ -1111,8 +1064,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int CompareFieldNames(void* ptr1, void* ptr2)
     {
-        int t = _mbscmp((byte*)ptr1, (byte*)ptr2);
-        return t;
+        return _mbscmp((byte*)ptr1, (byte*)ptr2);
     }
 
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
@@ -1143,7 +1095,6 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal unsafe static System.Guid FromGUID(_GUID* guid)
     {
-        var gd = new System.Guid((uint)(*((int*)guid)), *((ushort*)((int)guid + 4)), *((ushort*)((int)guid + 6)), *((byte*)((int)guid + 8)), *((byte*)((int)guid + 9)), *((byte*)((int)guid + 10)), *((byte*)((int)guid + 11)), *((byte*)((int)guid + 12)), *((byte*)((int)guid + 13)), *((byte*)((int)guid + 14)), *((byte*)((int)guid + 15)));
-        return gd;
+        return new System.Guid((uint)(*((int*)guid)), *((ushort*)((int)guid + 4)), *((ushort*)((int)guid + 6)), *((byte*)((int)guid + 8)), *((byte*)((int)guid + 9)), *((byte*)((int)guid + 10)), *((byte*)((int)guid + 11)), *((byte*)((int)guid + 12)), *((byte*)((int)guid + 13)), *((byte*)((int)guid + 14)), *((byte*)((int)guid + 15)));
     }
 }

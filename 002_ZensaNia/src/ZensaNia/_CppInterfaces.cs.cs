@@ -139,7 +139,7 @@ namespace ZensaNia
         AfxThrowInvalidArgException();
       }
       sbyte* ptr = *pElement2;
-      return (byte)(efl(pElement1, ptr) == 0 ? 1 : 0);
+      return efl(pElement1, ptr) == 0 ? 1 : 0;
     }
 
     internal unsafe static void SetAt(CMapStringToPtr* p, sbyte* key, void* newValue)
@@ -1011,12 +1011,12 @@ namespace ZensaNia
         int offset = (int)((nint)_Left - (nint)_Right);
         while (true)
         {
-          if ((uint)leftByte < (uint)rightByte)
+          if (leftByte < rightByte)
           {
             _Ans = -1;
             break;
           }
-          if ((uint)leftByte > (uint)rightByte)
+          if (leftByte > rightByte)
           {
             _Ans = 1;
             break;
@@ -1173,28 +1173,24 @@ namespace ZensaNia
     unsafe internal static int Bind(ATL.mu* p)
     {
       int hr;
-      int _Ans;
       if (*(int*)((nuint)p + 1064L) == 0)
       {
         return E_FAIL;
       }
       hr = BindColumns((ATL.om*)p, (IUnknown*)(nuint)(*(int*)((nuint)p + 1064L)));
-      _Ans = hr < 0 ? hr : 0;
-      hr = _Ans;
+      hr = hr < 0 ? hr : 0;
       return hr;
     }
 
     unsafe internal static int Bind(ATL.ni* p)
     {
       int hr;
-      int _Ans;
       if (*(int*)((nuint)p + 272L) == 0)
       {
         return E_FAIL;
       }
       hr = BindColumns((ATL.ou*)p, (IUnknown*)(nuint)(*(int*)((nuint)p + 272L)));
-      _Ans = hr < 0 ? hr : 0;
-      hr = _Ans;
+      hr = hr < 0 ? hr : 0;
       return hr;
     }
     #endregion
